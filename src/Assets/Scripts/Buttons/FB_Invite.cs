@@ -1,0 +1,18 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class FB_Invite : MonoBehaviour
+{
+	public GameDataManager GameDataManagerComponent;
+	public virtual void  Start()
+	{
+		GameDataManagerComponent = UnityEngine.GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
+	}
+	public virtual void  OnMouseDown()
+	{
+	}
+	public virtual void  Main()
+	{
+	}
+}

@@ -1,0 +1,165 @@
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class EnemyJaint4 : MonoBehaviour
+{
+  public int WaitForFinal = 20;
+  public Transform[] WayPoint;
+  public float WalkSpeed = 1f;
+  public float AttackWait = 3f;
+  public GameObject Golole;
+  public GameObject DieEffect;
+  public GameObject Enemy_Destroyer;
+  public AudioClip Boos4Snd;
+  private int WayNumber;
+  private GameObject _Player;
+  private bool Die;
+  private GameObject Game_Controler;
+  private GameObject Sound_Player;
+  private bool Final;
+  private bool Movement = true;
+  private bool AttackState;
+
+  public virtual void Main()
+  {
+  }
+
+  public virtual IEnumerator Start()
+  {
+    GetComponent<Animation>()["EJ4_Idle"].speed = 0.1f;
+    GetComponent<Animation>()["EJ4_Pelk"].speed = 0.5f;
+    GetComponent<Animation>()["EJ4_angry"].speed = 0.5f;
+    GetComponent<Animation>()["EJ4_Hit"].speed = 0.8f;
+    GetComponent<Animation>()["EJ4_Walk"].speed = 0.7f;
+    GetComponent<Animation>()["EJ4_Idle"].layer = 0;
+    GetComponent<Animation>()["EJ4_Pelk"].layer = 1;
+    GetComponent<Animation>()["EJ4_angry"].layer = 3;
+    GetComponent<Animation>()["EJ4_Hit"].layer = 2;
+    GetComponent<Animation>()["EJ4_Walk"].layer = 2;
+    _Player = GameObject.Find("Player");
+    Game_Controler = GameObject.Find("GameControler");
+    Sound_Player = GameObject.Find("SoundPlayer");
+    Movement = false;
+    yield return (object) new WaitForSeconds(1f);
+    GetComponent<Animation>().Play("EJ4_Pelk");
+    yield return (object) new WaitForSeconds(2f);
+    Movement = true;
+    Final = false;
+    yield return (object) new WaitForSeconds((float) WaitForFinal);
+    Final = true;
+  }
+
+  public virtual void Update()
+  {
+    if (Die)
+      return;
+    if (GameControler.Enemys < 5 && Final && !GameControler.GameLose && !AttackState)
+    {
+      Die = true;
+      StartCoroutine_Auto(Fin());
+    }
+    Move();
+  }
+
+  public virtual void Move()
+  {
+    if (!Movement)
+      return;
+    float num1 = Mathf.Abs(WayPoint[WayNumber].position.x - transform.position.x);
+    float x = Mathf.Lerp(transform.position.x, WayPoint[WayNumber].position.x, Time.deltaTime * WalkSpeed / num1);
+    Vector3 position1 = transform.position;
+    position1.x = x;
+    transform.position = position1;
+    if (!GetComponent<Animation>().IsPlaying("EJ4_Walk"))
+      GetComponent<Animation>().Play("EJ4_Walk");
+    if ((double) Vector3.Distance(transform.position, WayPoint[WayNumber].position) >= 0.5)
+      return;
+    if (WayNumber + 1 == WayPoint.Length)
+    {
+      StartCoroutine_Auto(Wait());
+      Movement = false;
+      WayNumber = 0;
+    }
+    else
+    {
+      StartCoroutine_Auto(Wait());
+      Movement = false;
+      ++WayNumber;
+    }
+  }
+
+  public virtual IEnumerator Wait()
+  {
+    yield return (object) new WaitForSeconds(Random.Range(0.2f, 0.4f));
+    if ((int) Random.Range(0, 3) == 0)
+    {
+      StartCoroutine_Auto(Pelk());
+      yield return (object) new WaitForSeconds(0.8f);
+    }
+    StartCoroutine_Auto(Attack());
+    yield return (object) new WaitForSeconds(AttackWait);
+    Movement = true;
+  }
+
+  public virtual IEnumerator Attack()
+  {
+    if (Die)
+      yield break;
+    else
+    {
+      AttackState = true;
+      GetComponent<AudioSource>().PlayOneShot(Boos4Snd);
+      GetComponent<Animation>().Play("EJ4_angry");
+      while (GetComponent<Animation>().IsPlaying("EJ4_angry"))
+        yield return (object) null;
+      GetComponent<Animation>().Play("EJ4_Hit");
+      Object.Instantiate((Object) Golole, new Vector3(transform.position.x, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
+        yield return (object) null;
+      GetComponent<Animation>().Play("EJ4_Hit");
+      Object.Instantiate((Object) Golole, new Vector3(transform.position.x + 0.8f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
+        yield return (object) null;
+      GetComponent<Animation>().Play("EJ4_Hit");
+      Object.Instantiate((Object) Golole, new Vector3(transform.position.x - 0.8f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
+        yield return (object) null;
+      Object.Instantiate((Object) Golole, new Vector3(transform.position.x + 0.3f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      GetComponent<Animation>().Play("EJ4_Hit");
+      while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
+        yield return (object) null;
+      yield return (object) new WaitForSeconds(Random.Range(0.3f, 0.6f));
+      if ((int) Random.Range(0, 3) != 0)
+        StartCoroutine_Auto(Pelk());
+      AttackState = false;
+    }
+  }
+
+  public virtual IEnumerator Pelk()
+  {
+    if ((int) Random.Range(0, 2) == 0)
+    {
+      GetComponent<Animation>().Play("EJ4_Pelk");
+    }
+    else
+    {
+      GetComponent<Animation>().Play("EJ4_Pelk");
+      while (GetComponent<Animation>().IsPlaying("EJ4_Pelk"))
+        yield return (object) null;
+      GetComponent<Animation>().Play("EJ4_Pelk");
+    }
+  }
+
+  public virtual IEnumerator Fin()
+  {
+    Object.Instantiate((Object) Enemy_Destroyer, new Vector3(transform.position.x, transform.position.y, _Player.transform.position.z + 1f), Quaternion.identity);
+    yield return (object) new WaitForSeconds(1.5f);
+    GameControler.GeneratFinal = true;
+    GetComponent<Animation>().Play("EJ4_angry");
+    while (GetComponent<Animation>().IsPlaying("EJ4_angry"))
+      yield return (object) null;
+    Object.Instantiate((Object) DieEffect, new Vector3(transform.position.x, transform.position.y, _Player.transform.position.z + 1f), Quaternion.identity);
+    Object.Destroy((Object) gameObject);
+  }
+}

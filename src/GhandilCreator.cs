@@ -1,0 +1,78 @@
+using UnityEngine;
+
+using System.Collections;
+[System.Serializable]
+public class GhandilCreator : MonoBehaviour
+{
+	public GameObject Prefab;
+	public float FirstWait = 1;
+	public float Speed = 1;
+	public int MaxNumber = 10;
+	public int Gravity = -100;
+	public float ScaleRange = 0.2f;
+	public bool Survival = false;
+	private int Number_Cuont = 0;
+	public virtual void  Start (){
+		var Ob = ((GameObject)(Instantiate(Prefab, new Vector3(this.transform.position.x, this.transform.position.y - 0.8f, this.transform.position.z), Quaternion.identity) ));
+		var Rand = Random.Range(-this.ScaleRange, this.ScaleRange);
+		var _fx = Ob.transform.localScale.x + Rand;
+		var _vx = Ob.transform.localScale;
+		_vx.x = _fx;
+		Ob.transform.localScale = _vx;
+		var _local = Ob.transform.localScale;
+		var _f = Ob.transform.localScale.y + Rand;
+		var _v = _local;
+		_v.y = _f;
+		Ob.transform.localScale = _v;
+		if (!Survival) 
+		{
+			Number_Cuont++;
+		}
+		StartCoroutine(Shoot( Ob, (int) FirstWait ));
+	}
+
+	public virtual void  Create (){
+		if (Number_Cuont < MaxNumber) 
+		{
+			var Ob = ((GameObject)(Instantiate(Prefab, this.transform.position, Quaternion.identity) ));
+			var Rand = Random.Range(-this.ScaleRange/2, this.ScaleRange);
+			var _fx = Ob.transform.localScale.x + Rand;
+			var _vx = Ob.transform.localScale;
+			_vx.x = _fx;
+			Ob.transform.localScale = _vx;
+			var _local = Ob.transform.localScale;
+			var _f = Ob.transform.localScale.y + Rand;
+			var _v = _local;
+			_v.y = _f;
+			Ob.transform.localScale = _v;
+			if (!Survival) 
+			{
+				Number_Cuont++;
+			}
+			StartCoroutine(Move( Ob ));
+		}
+	}
+
+	public virtual IEnumerator Move ( GameObject obj  ){
+		var pos = obj.transform.position.y - 1;
+		while ( obj.transform.position.y > pos + 0.2f ) 
+		{
+			var _d = Mathf.Lerp(obj.transform.position.y, pos, Time.deltaTime * 3);
+			var _v = obj.transform.position;
+			_v.y = _d;
+			obj.transform.position = _v;
+			yield return null;
+		}
+		StartCoroutine(Shoot( obj, (int) Speed ));
+	}
+
+	public virtual IEnumerator Shoot ( GameObject obj , int  S  ){
+		yield return new WaitForSeconds (S);
+        obj.SendMessage("Enable");
+		yield return new WaitForSeconds (1.5f);
+		Create ();
+	}
+
+	public virtual void  Main (){
+	}
+}

@@ -1,0 +1,130 @@
+using UnityEngine;
+
+[System.Serializable]
+public class IceRock : MonoBehaviour
+{
+	private GameObject _Player;
+	private bool Aria ;
+	private float BrokeTime;
+	private bool OutOfRange ;
+	private bool Splash_Show ;
+	private bool Broke ;
+	public float BrokeDistance = 4;
+	public float RotationDestanc = 2;
+	public float AngleFactor = -2.5f;
+	public GameObject Graphic ;
+	public GameObject Splash_Fx ;
+	public Transform Splash_Right ;
+	public Transform Splash_Left ;
+	public GameObject Sprit ;
+	public bool PlayerTuch ;
+	public AudioClip IceRock_Audio ;
+	public AudioClip IceRockFall_Audio ;
+	public GameObject Shark ;
+	public Transform SharkPlaceLeft;
+	public Transform SharkPlaceRight ;
+	public virtual void  Start (){
+		_Player = GameObject.Find( "Player");
+	}
+
+	public virtual void  PlayerGranded ( bool Tuch  ){
+		PlayerTuch = Tuch;
+	}
+
+	public virtual void  Update (){
+		bool a = true ;
+		if (_Player.transform.position.y < this.transform.position.y) 
+		{
+			OutOfRange = true;
+		}
+		if ((_Player.transform.position.x > this.transform.position.x + RotationDestanc || _Player.transform.position.x < this.transform.position.x - RotationDestanc) && !OutOfRange && PlayerTuch == a) 
+		{
+			var x = (_Player.transform.position.x - this.transform.position.x) * AngleFactor;
+			var y = Mathf.LerpAngle( this.transform.localEulerAngles.z, x, Time.deltaTime * 2 );
+			var _local = this.transform.localEulerAngles;
+			var _f = y;
+			var _v = _local;
+			_v.z = _f;
+			this.transform.localEulerAngles = _v;
+			Aria = true;
+		}
+		else 
+		{
+			if (Aria == a) 
+			{
+				Sprit.GetComponent<Animation>().Play( Sprit.GetComponent<Animation>().clip.name );
+				this.GetComponent<AudioSource>().PlayOneShot( IceRock_Audio );
+			}
+			this.transform.rotation = Quaternion.Slerp( this.transform.rotation, Quaternion.Euler( new Vector3(0,0,0) ), 3 * Time.deltaTime );
+			Aria = false ;
+		}
+		if (this.transform.localEulerAngles.z > 12) 
+		{
+			if (this.transform.localEulerAngles.z < 50) 
+			{
+				var _local1 = this.transform.localEulerAngles;
+				var _f1 = 12;
+				var _v1 = _local1;
+				_v1.z = _f1;
+				this.transform.localEulerAngles = _v1;
+			}
+		}
+		if (this.transform.localEulerAngles.z < 348) 
+		{
+			if (this.transform.localEulerAngles.z > 300) 
+			{
+				var _local2 = this.transform.localEulerAngles;
+				var _f2 = 348;
+				var _v2 = _local2;
+				_v2.z = _f2;
+				this.transform.localEulerAngles = _v2;
+			}
+		}
+		if (Mathf.Abs(this.transform.position.x - _Player.transform.position.x) > BrokeDistance && !OutOfRange && PlayerTuch == a && Time.timeScale != 0) 
+		{
+			BrokeTime += 1 * Time.deltaTime * 60;
+			if (!Splash_Show) 
+			{
+				if (BrokeTime > 20) 
+				{
+					if (_Player.transform.position.x > this.transform.position.x) 
+					{
+						Instantiate( Splash_Fx, Splash_Right.transform.position, Quaternion.identity );
+					}
+					else 
+					{
+						Instantiate( Splash_Fx, Splash_Left.transform.position, Quaternion.identity );
+					}
+					this.GetComponent<AudioSource>().PlayOneShot( IceRockFall_Audio );
+					Splash_Show = true ;
+				}
+			}
+		}
+		else 
+		{
+			if (!Broke) 
+			{
+				BrokeTime = 0;
+				Splash_Show = false ;
+			}
+		}
+		if (BrokeTime > 100) 
+		{
+			if (!Player.PlayerDisable) 
+			{
+				BrokeTime = -120;
+				if (_Player.transform.position.x > this.transform.position.x) 
+				{
+					Instantiate( this.Shark, SharkPlaceRight.transform.position, Quaternion.identity );
+				}
+				else 
+				{
+					Instantiate( this.Shark, SharkPlaceLeft.transform.position, Quaternion.Euler(0, 180, 0) );
+				}
+			}
+		}
+	}
+
+	public virtual void  Main (){
+	}
+}

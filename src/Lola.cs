@@ -1,0 +1,199 @@
+using UnityEngine;
+
+using System.Collections;
+[System.Serializable]
+public class Lola : MonoBehaviour
+{
+	public float speed = 2.5f;
+	public Vector3 Angle ;
+	public int Range = 10;
+	public Transform Point;
+	public float DownForce = -2;
+	public float OpenWait = 4;
+	public AudioClip Lola_Audio ;
+	public AudioClip Steam_Audio ;
+	private int NUM ;
+	private bool Signal ;
+	private bool GoDown ;
+	private bool End ;
+	public GameObject LolaGraphic ;
+	public GameObject Smoke ;
+	public Transform SmokePlace ;
+	public Transform CharkhDande ;
+	public float MovePosition ;
+	private float MyPosition ;
+	private float MyScale ;
+	public float SmoothMove = 1.5f;
+	public bool MoveScale ;
+	public float MoveScaleRange = 3;
+	public float OpenTimeRate = 5;
+	private float OpenTime;
+	public virtual void  Start (){
+		MyPosition = LolaGraphic.transform.localPosition.x;
+		MyScale = LolaGraphic.transform.localScale.x;
+		OpenTime = Time.time + OpenTimeRate;
+	}
+
+	public virtual void  Update (){
+		bool a = true ;
+		if (Time.time > OpenTime) 
+		{
+			if (!Signal) 
+			{
+				if (!End) 
+				{
+					OpenTime = Time.time + OpenTimeRate + OpenWait + 2;
+					StartCoroutine( Open() );
+				}
+			} 
+		}
+		if (GameControler.Enemys < 23) 
+		{
+			if (GameControler.GeneratFinal == a) 
+			{
+				if (!Signal) 
+				{
+					if (!End) { StartCoroutine( EndOpen() ); }
+				}
+			}
+		}
+	}
+
+	public virtual void  OnTriggerEnter ( Collider other  ){
+		if (other.gameObject.tag == "baloon"  ) 
+		{
+			NUM++;
+		}
+	}
+
+	public virtual void  OnTriggerExit ( Collider other  ){
+		if (other.gameObject.tag == "baloon"  ) 
+		{
+			NUM--;
+		}
+	}
+
+	public virtual void  OnTriggerStay ( Collider other  ){
+		bool b = true ;
+		if (other.gameObject.tag == "baloon"  ) 
+		{
+			if (!Signal) 
+			{
+				var a = other.transform.position - Point.transform.position;
+				other.GetComponent<Rigidbody>().AddForceAtPosition( -a.normalized * 2, Point.transform.position );
+			}
+		}
+		if (GoDown == b) 
+		{
+			if (other.GetComponent<Rigidbody>()) 
+			{
+				other.GetComponent<Rigidbody>().AddForce( 0, DownForce, 0 );
+			}
+		}
+	}
+
+	public virtual IEnumerator  Open (){
+		if (Signal) yield break;
+		Signal = true ;
+		GoDown = true ;
+		if (SmokePlace != null) 
+		{
+			this.GetComponent<AudioSource>().PlayOneShot( Steam_Audio );
+			Instantiate( Smoke, SmokePlace.position, SmokePlace.rotation );
+			yield return new WaitForSeconds (1);
+		}
+		this.GetComponent<AudioSource>().PlayOneShot( Lola_Audio );
+		var RotSpeed = 300;
+		while (LolaGraphic.transform.localPosition.x < MovePosition - 0.02f) 
+		{
+			if (End) yield break;
+			var _d = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MovePosition, SmoothMove * Time.deltaTime);
+			var _local = LolaGraphic.transform.localPosition;
+			var _f = _d;
+			var _v = _local;
+			_v.x = _f;
+			LolaGraphic.transform.localPosition = _v;
+			CharkhDande.Rotate( new Vector3(0, 0, RotSpeed) * Time.deltaTime );
+			if (MoveScale) 
+			{
+				var _d1 = Mathf.Lerp(LolaGraphic.transform.localScale.x, MoveScaleRange, SmoothMove * Time.deltaTime);
+				var _local1 = LolaGraphic.transform.localScale;
+				var _f1 = _d1;
+				var _v1 = _local1;
+				_v1.x = _f1;
+				LolaGraphic.transform.localScale = _v1;
+			}
+			if (RotSpeed > 0) RotSpeed -= 4;
+			yield return null;
+		}
+		LolaGraphic.GetComponent<Collider>().enabled = false ;
+		GoDown = false ;
+		yield return new WaitForSeconds (OpenWait);
+		NUM = 0;
+		LolaGraphic.GetComponent<Collider>().enabled = true ;
+		RotSpeed = -300;
+		while (LolaGraphic.transform.localPosition.x > MyPosition + 0.02f) 
+		{
+			if (End) yield break;
+			var _d2 = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MyPosition, SmoothMove * 1.3f * Time.deltaTime);
+			var _local2 = LolaGraphic.transform.localPosition;
+			var _f2 = _d2;
+			var _v2 = _local2;
+			_v2.x = _f2;
+			LolaGraphic.transform.localPosition = _v2;
+			CharkhDande.Rotate( new Vector3(0, 0, RotSpeed) * Time.deltaTime );
+			if (MoveScale) 
+			{
+				var _d3 = Mathf.Lerp(LolaGraphic.transform.localScale.x, MyScale, SmoothMove * Time.deltaTime);
+				var _local3 = LolaGraphic.transform.localScale;
+				var _f3 = _d3;
+				var _v3 = _local3;
+				_v3.x = _f3;
+				LolaGraphic.transform.localScale = _v3;
+			}
+			if (RotSpeed < 0) RotSpeed += 4;
+			yield return null;
+		}
+		Signal = false ;
+	}
+
+	public virtual IEnumerator  EndOpen (){
+		if (End) yield break;
+		Signal = true ;
+		End = true ;
+		GoDown = true ;
+		if (SmokePlace != null) 
+		{
+			this.GetComponent<AudioSource>().PlayOneShot( Steam_Audio );
+			Instantiate( Smoke, SmokePlace.position, SmokePlace.rotation );
+			yield return new WaitForSeconds (1);
+		}
+		this.GetComponent<AudioSource>().PlayOneShot( Lola_Audio );
+		var RotSpeed = 300;
+		while (LolaGraphic.transform.localPosition.x < MovePosition - 0.02f) 
+		{
+			var _d = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MovePosition, SmoothMove * Time.deltaTime);
+			var _local = LolaGraphic.transform.localPosition;
+			var _f = _d;
+			var _v = _local;
+			_v.x = _f;
+			LolaGraphic.transform.localPosition = _v;
+			CharkhDande.Rotate( new Vector3(0, 0, RotSpeed) * Time.deltaTime );
+			if (MoveScale) 
+			{
+				var _d1 = Mathf.Lerp(LolaGraphic.transform.localScale.x, MoveScaleRange, SmoothMove * Time.deltaTime);
+				var _local1 = LolaGraphic.transform.localScale;
+				var _f1 = _d1;
+				var _v1 = _local1;
+				_v1.x = _f1;
+				LolaGraphic.transform.localScale = _v1;
+			}
+			if (RotSpeed > 0) RotSpeed -= 4;
+			yield return null;
+		}
+		GoDown = false ;
+	}
+
+	public virtual void  Main (){
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class ScoreChangTester : MonoBehaviour
+{
+	
+	public int LevelNumber;
+	
+	public int score;
+	
+	public ScoreChangTester ()
+	{
+		this.LevelNumber = 1;
+		this.score = 100;
+	}
+	
+	public virtual void Start ()
+	{
+		PlayerPrefs.SetInt (RuntimeServices.op_Addition (RuntimeServices.op_Addition ("L", this.LevelNumber), "_Score"), (int)this.score);
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

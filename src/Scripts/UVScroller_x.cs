@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class UVScroller_x : MonoBehaviour
+{
+	
+	
+	public float scrollSpeed;
+	
+	
+	public UVScroller_x ()
+	{
+		this.scrollSpeed = 0.1f;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update ()
+	{
+		Renderer rend = this.GetComponent<Renderer> ();
+		if (rend.material.shader.isSupported) {
+			((Camera)Camera.main).depthTextureMode = (DepthTextureMode)((int)((Camera)Camera.main).depthTextureMode | (int)DepthTextureMode.Depth);
+		}
+		float a = (float)Time.time * (float)this.scrollSpeed;
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a, (float)0));
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

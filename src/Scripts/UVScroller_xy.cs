@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class UVScroller_xy : MonoBehaviour
+{
+	
+	public float scrollSpeed;
+	
+	public UVScroller_xy ()
+	{
+		this.scrollSpeed = 0.1f;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update ()
+	{
+		Renderer rend = this.GetComponent<Renderer> ();
+		if (rend.material.shader.isSupported) {
+			((Camera)Camera.main).depthTextureMode = (DepthTextureMode)((int)((Camera)Camera.main).depthTextureMode | (int)DepthTextureMode.Depth);
+		}
+		float a = Time.time * this.scrollSpeed;
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a / (float)2, a));
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}
