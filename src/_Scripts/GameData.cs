@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using WyrmTale;
-using SimpleJSON;
 [System.Serializable]
 public class GameData
 {
