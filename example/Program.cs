@@ -27,6 +27,10 @@ static class Program
         levelLoader.LoadingAnimateTextures = new Texture2D[5];
         for (int i = 0; i < 5; i++) levelLoader.LoadingAnimateTextures[i] = new Texture2D("Loading" + i);
 
+        // The ad and sharing plugins' objects, kept through every level load.
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("AdManager", typeof(AdManager)));
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("GeneralSharing", typeof(GeneralSharing)));
+
         bool loaded = Engine.RunUntil(() => Application.loadedLevelName == "Menu", 1000);
         Console.WriteLine(firstRun ? "First run: volume prefs set." : "Progress found from an earlier run.");
         Console.WriteLine("Progress initialised: LevelCount " + data.LevelCount + ", survival " + data.LevelCountSurvival);

@@ -234,7 +234,7 @@ namespace UnityEngine
         bool Runs(AnimationState s)
         {
             WrapMode m = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-            return s.enabled && (m == WrapMode.Loop || m == WrapMode.PingPong || m == WrapMode.ClampForever || s.time < s.length);
+            return s.enabled && (m == WrapMode.Loop || m == WrapMode.PingPong || m == WrapMode.ClampForever || (s.speed < 0 ? s.time > 0 : s.time < s.length));
         }
         public bool isPlaying => states.Values.Any(Runs);
         public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && Runs(s);
@@ -243,7 +243,7 @@ namespace UnityEngine
         {
             foreach (var s in states.Values) s.enabled = false;
             var st = this[name];
-            st.enabled = true; st.time = 0;
+            st.enabled = true;
             return true;
         }
         public bool Play(string name, PlayMode mode) => Play(name);
@@ -263,7 +263,7 @@ namespace UnityEngine
         void IAnimated.Advance(float dt)
         {
             foreach (var s in states.Values)
-                if (s.enabled) { s.time += dt * s.speed; if (!Runs(s)) { s.enabled = false; s.time = s.length; } }
+                if (s.enabled) { s.time += dt * s.speed; if (!Runs(s)) { s.enabled = false; s.time = 0; } }
         }
         internal override void AfterClone() { states = states.ToDictionary(p => p.Key, p => p.Value.Copy()); }
     }

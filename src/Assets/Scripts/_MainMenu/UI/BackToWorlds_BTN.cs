@@ -21,6 +21,13 @@ public class BackToWorlds_BTN : MonoBehaviour
 	{
 	}
 	
+	int Close;
+	
+	public virtual void GetClose(int season)
+	{
+		Close = season;
+	}
+	
 	public virtual IEnumerator OnMouseUp()
 	{
 		bool X = true;

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 
 [System.Serializable]
-public class MMController	: MonoBehaviour 
+public class MainMenuControler	: MonoBehaviour 
 {
+	[System.NonSerialized] public static string State;
+	[System.NonSerialized] public static bool CameraInMove;
 	public Transform _Camera;
 	public float SmoothMove = 6;
 	
@@ -43,6 +45,7 @@ public class MMController	: MonoBehaviour
 	public virtual void Update ()
 	{
 		_Camera.position = Vector3.Lerp(_Camera.position,new Vector3(CameraPos.x, CameraPos.y, -10), Time.deltaTime * SmoothMove);
+		CameraInMove = Vector2.Distance(_Camera.position, CameraPos) > 0.1f;
 	}
 
 	public virtual void  SetPos( Vector2 pos)
@@ -51,6 +54,11 @@ public class MMController	: MonoBehaviour
 		CameraPos.y = pos.y;	
 	}
 		
+	public virtual void  CameraMove( Vector3 pos)
+	{
+		SetPos( new Vector2 (pos.x, pos.y) );
+	}
+
 		public virtual void  GoTo( Vector2 pos)
 	{
 		SetPos( new Vector2 (pos.x, pos.y) );
