@@ -11,7 +11,7 @@ public abstract class GameTest
     protected GameTest()
     {
         Engine.Reset();
-        Engine.Quiet = true;
+        Engine.Quiet = Environment.GetEnvironmentVariable("PUFFERO_LOG") == null;
         Soomla.Store.StoreInventory.Reset();
     }
 

@@ -63,8 +63,9 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => keysHeld.Contains(k);
         public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
         public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
-        public static bool GetButton(string name) => buttonsHeld.Contains(name);
-        public static bool GetButtonDown(string name) => buttonsDown.Contains(name);
+        // Unity's default input settings: "Fire1" is also the left mouse button.
+        public static bool GetButton(string name) => buttonsHeld.Contains(name) || name == "Fire1" && mouseHeld[0];
+        public static bool GetButtonDown(string name) => buttonsDown.Contains(name) || name == "Fire1" && mouseDown[0];
         public static float GetAxis(string name) => 0;
         public static int touchCount => Touches.Count;
         public static Touch GetTouch(int i) => Touches[i];
