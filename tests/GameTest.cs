@@ -13,6 +13,7 @@ public abstract class GameTest
         Engine.Reset();
         Engine.Quiet = Environment.GetEnvironmentVariable("PUFFERO_LOG") == null;
         Soomla.Store.StoreInventory.Reset();
+        FB.Reset();
     }
 
     /// <summary>A scene object with components of these types, as the scene file would hold it.</summary>

@@ -12,6 +12,7 @@ public class LevelScene
     public GameControler Controler;
     public Player Player;
     public Musmus Musmus;
+    public FB_Load Board;
     public GameObject Camera, Sound, GuiWin, GuiLose, GuiSurvival, Facebook;
     public GUITexture TimeBtn, FanBtn, TornadoBtn, NextLevel, IgmNextLevel;
     public GUIText Score, FinalScore, FinalHighScore, CoinNum, TimeText;
@@ -73,9 +74,15 @@ public class LevelScene
         shield.GetComponent<Renderer>().enabled = false;
         new GameObject("MagnetEffect", typeof(MeshRenderer)).GetComponent<Renderer>().enabled = false;
         s.Facebook = new GameObject("Facebook");
-        for (int i = 0; i < 3; i++) { var b = new GameObject("FB" + i); b.transform.parent = s.Facebook.transform; b.SetActive(false); }
-        var loading = Gui<GUITexture>("Loading").gameObject.AddComponent<FB_Load>();
+        var loading = s.Board = Gui<GUITexture>("Loading").gameObject.AddComponent<FB_Load>();
         loading.enabled = false;
+        loading.LoginBTN = Gui<GUITexture>("FBLogin").gameObject.AddComponent<FB_Login>().gameObject;
+        loading.ShareBTN = Gui<GUITexture>("FBShare").gameObject.AddComponent<FB_Share>().gameObject;
+        loading.SendBTN = Gui<GUITexture>("FBSend").gameObject.AddComponent<FB_Send>().gameObject;
+        foreach (var b in new[] { loading.LoginBTN, loading.ShareBTN, loading.SendBTN }) { b.transform.parent = s.Facebook.transform; b.SetActive(false); }
+        loading.playersNames = Enumerable.Range(0, 3).Select(i => Gui<GUIText>("Name" + i)).ToArray();
+        loading.playersScore = Enumerable.Range(0, 3).Select(i => Gui<GUIText>("Points" + i)).ToArray();
+        loading.LoadingTexture = new Texture2D("Loading");
         var friend = new GameObject("Friend", typeof(MeshRenderer), typeof(tk2dAnimatedSprite)).AddComponent<Friend>();
         friend.Trigger = new GameObject("FriendTrigger", typeof(BoxCollider)).GetComponent<Collider>();
 

@@ -97,5 +97,15 @@ namespace UnityEngine
         public Vector2 mousePosition => new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
     }
 
+    public static class GUIUtility
+    {
+        /// <summary>Turns what GUI draws next by the angle around the pivot (GUI coordinates).</summary>
+        public static void RotateAroundPivot(float angle, Vector2 pivot)
+        {
+            Vector3 p = GUI.matrix.MultiplyPoint(pivot);
+            GUI.matrix = Matrix4x4.TRS(p, Quaternion.Euler(0, 0, angle), Vector3.one) * Matrix4x4.TRS(-p, Quaternion.identity, Vector3.one) * GUI.matrix;
+        }
+    }
+
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 }

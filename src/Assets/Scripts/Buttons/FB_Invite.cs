@@ -11,6 +11,7 @@ public class FB_Invite : MonoBehaviour
 	}
 	public virtual void  OnMouseDown()
 	{
+		FB.AppRequest("Come and play Puffero with me!");
 	}
 	public virtual void  Main()
 	{

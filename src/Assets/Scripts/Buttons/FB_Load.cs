@@ -46,15 +46,46 @@ public class FB_Load : MonoBehaviour
 		Level = level;
 		Score = score;
 		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
+		ShareBTN.GetComponent<FB_Share>().initData(mode, level, score);
+		SendBTN.GetComponent<FB_Send>().initData(mode, level, score);
+		StartCoroutine(LoadBoard());
+	}
+	public virtual System.Collections.IEnumerator LoadBoard()
+	{
+		ShowGUI = true;
+		GameData board = GameDataManagerComponent.BoardData;
+		board.OnlineData["mode"] = Mode;
+		board.OnlineData["level"] = Level;
+		board.OnlineData["score"] = Score;
+		board.OnlineData["name"] = FB.IsLoggedIn ? FB.UserName : "You";
+		yield return StartCoroutine(board.GetScoreFromServer());
+		ShowGUI = false;
+		ShowPlayerList();
 	}
 	public virtual void  Update()
 	{
+		LoginBTN.SetActive(!FB.IsLoggedIn);
+		ShareBTN.SetActive(FB.IsLoggedIn);
+		SendBTN.SetActive(FB.IsLoggedIn);
+		if (ShowGUI)
+			rotAngle += 5;
 	}
 	public virtual void  OnGUI()
 	{
+		if (!ShowGUI)
+			return;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * Screen.width / width, 1f * Screen.height / height, 1f));
+		GUIUtility.RotateAroundPivot(rotAngle, new Vector2(719, 450));
+		GUI.DrawTexture(new Rect(669, 400, 100, 100), LoadingTexture);
 	}
 	public virtual void  ShowPlayerList()
 	{
+		WyrmTale.JSON[] players = GameDataManagerComponent.BoardData.OnlineData.ToArray("players");
+		for (int i = 0; i < playersNames.Length; i++)
+		{
+			playersNames[i].text = i < players.Length ? players[i].ToString("name") : string.Empty;
+			playersScore[i].text = i < players.Length ? string.Empty + players[i].ToInt("score") : string.Empty;
+		}
 	}
 	public virtual void  Main()
 	{

@@ -20,8 +20,17 @@ public class FB_Share : MonoBehaviour
 		Level = level;
 		Score = score;
 	}
-	public virtual void  OnMouseUp()
+	public virtual System.Collections.IEnumerator OnMouseUp()
 	{
+		transform.localScale = new Vector3(0.02f, 0.04f, transform.localScale.z);
+		int i = 0;
+		while (i < 10)
+		{
+			i++;
+			yield return null;
+		}
+		transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
+		FB.Feed("I scored " + Score + " in Puffero, " + Mode + " level " + Level + "!");
 	}
 	public virtual void  Main()
 	{
