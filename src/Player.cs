@@ -634,6 +634,20 @@ public class Player : MonoBehaviour
 		}
 	}
 	
+	public virtual IEnumerator  GoToFelesh( float[] Info )
+	{
+		float XPos = Info[6] == 1 ? Info[2] : Info[5];
+		transform.position = new Vector3(Info[6] == 1 ? Info[0] : Info[4], Info[1], transform.position.z);
+		Direction = (int)Info[6];
+		InJumpUp = true;
+		while (InJumpUp && !Die && (Mathf.Abs(XPos - transform.position.x) > 0.1f || Mathf.Abs(Info[3] - transform.position.y) > 0.1f))
+		{
+			controller.Move((new Vector3(XPos - transform.position.x, Info[3] - transform.position.y, 0) * Time.deltaTime * 4.5f));
+			yield return null;
+		}
+		InJumpUp = false;
+	}
+	
 	public virtual IEnumerator  GetDamage()
 	{
 		InDamage = true;

@@ -25,7 +25,7 @@ namespace UnityEngine
         public Color color = Color.white;
         public Texture mainTexture;
         public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
-        public Shader shader;
+        public Shader shader = new Shader { name = "Diffuse" };
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public Material() { }
         public Material(Material source)

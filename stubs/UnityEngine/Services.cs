@@ -176,7 +176,7 @@ namespace UnityEngine
         {
             string text = message?.ToString() ?? "Null";
             Engine.Log.Add(kind + text);
-            if (kind != "") Engine.Errors.Add(text);
+            if (kind != "") Engine.Errors.Add(kind + text);
             if (!Engine.Quiet) Console.WriteLine(kind + text);
         }
         public static void Log(object message) => Write("", message);
