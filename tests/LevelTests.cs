@@ -34,10 +34,31 @@ public class LevelTests : GameTest
         Assert.Equal(2000, GameControler.Score);
 
         float y = s.Player.transform.position.y;
-        s.Player.SendMessage("CallJump");
+        var jump = LevelScene.Gui<GUITexture>("JumpBTN").gameObject.AddComponent<JumpBTN>();
+        Engine.RunFrames(1);
+        jump.SendMessage("OnMouseUp");
         Engine.RunSeconds(0.3f);
         Assert.True(s.Player.transform.position.y > y + 1);
         Assert.True(Player.PlayerJumpUp);
+
+        var area = new GameObject("JumpArea").AddComponent<JumpArea>();
+        area.TouchCollider = LevelScene.Tagged("JumpArea");
+        var wall = new GameObject("TirScape").AddComponent<TirScape>();
+        var remains = new GameObject("PlayerDie").AddComponent<PlayerDie>();
+        remains.transform.position = new Vector3(0, -6, 0);
+        var fire = new GameObject("FireShot").AddComponent<FireBunosShoot>();
+        Engine.RunFrames(1);
+        area.SendMessage("OnTriggerEnter", s.Player.GetComponent<Collider>());
+        Assert.False(area.TouchCollider.enabled);
+        area.SendMessage("OnTriggerExit", s.Player.GetComponent<Collider>());
+        Assert.True(area.TouchCollider.enabled);
+        var shot = LevelScene.Tagged("Tir");
+        wall.SendMessage("OnTriggerEnter", shot);
+        Engine.RunSeconds(4);
+        Assert.False(shot);
+        Assert.NotNull(GameObject.Find("JaragheFx(Clone)"));
+        Assert.InRange(remains.transform.position.y, -5, -2.5f);
+        Assert.False(fire);
 
         Engine.RunSeconds(3);
         s.Player.SendMessage("OnTriggerEnter", LevelScene.Tagged("DamArea"));
