@@ -18,26 +18,26 @@ namespace UnityEngine
         /// <summary>Host: a blank placeholder texture with a name, for missing art.</summary>
         public Texture2D(string name) { this.name = name; }
     }
-    public class Shader : Object { public bool isSupported = true; public static Shader Find(string name) => new Shader { name = name }; }
+
+
+    public class Shader : Object { public bool isSupported = true; }
 
     public class Material : Object
     {
         public Color color = Color.white;
         public Texture mainTexture;
-        public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
-        public Shader shader = new Shader { name = "Diffuse" };
+        public Vector2 mainTextureOffset;
+        public Shader shader = new Shader();
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public Material() { }
         public Material(Material source)
         {
             name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader;
-            mainTextureOffset = source.mainTextureOffset; mainTextureScale = source.mainTextureScale;
+            mainTextureOffset = source.mainTextureOffset;
             foreach (var p in source.offsets) offsets[p.Key] = p.Value;
         }
         public void SetTextureOffset(string prop, Vector2 offset) { if (prop == "_MainTex") mainTextureOffset = offset; else offsets[prop] = offset; }
-        public Vector2 GetTextureOffset(string prop) => prop == "_MainTex" ? mainTextureOffset : offsets.TryGetValue(prop, out var o) ? o : Vector2.zero;
         public void SetColor(string prop, Color c) { if (prop == "_Color") color = c; }
-        public Color GetColor(string prop) => color;
     }
 
     public class Renderer : Component
@@ -46,42 +46,27 @@ namespace UnityEngine
         Material shared = new Material();
         public Material sharedMaterial { get => shared; set => shared = value; }
         public Material material { get => shared; set => shared = value; }
-        public Material[] materials { get => new[] { shared }; set => shared = value.FirstOrDefault(); }
         public bool isVisible => enabled && gameObject.activeInHierarchy;
-        public int sortingOrder;
         internal override void AfterClone() { shared = new Material(shared); }
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
-    public class LineRenderer : Renderer { }
 
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5, fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth;
+        public float orthographicSize = 5, fieldOfView = 60, nearClipPlane = 0.3f;
         public bool orthographic = true;
-        public Color backgroundColor;
-        public Rect rect = new Rect(0, 0, 1, 1);
         public static Camera main => Engine.SceneObjects().Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
-        public static Camera current => main;
         float? fixedAspect;
         public float aspect { get => fixedAspect ?? (float)Screen.width / Screen.height; set => fixedAspect = value; }
         public DepthTextureMode depthTextureMode;
 
-        float HalfHeight(float distance) => orthographic ? orthographicSize : distance * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+        float HalfHeight(float distance) => orthographic ? orthographicSize : distance * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float h = HalfHeight(p.z);
             Vector3 local = new Vector3((p.x / Screen.width * 2 - 1) * h * aspect, (p.y / Screen.height * 2 - 1) * h, p.z);
             return transform.position + transform.rotation * local;
         }
-        public Vector3 WorldToScreenPoint(Vector3 w)
-        {
-            Vector3 local = Quaternion.Inverse(transform.rotation) * (w - transform.position);
-            float h = HalfHeight(local.z);
-            return new Vector3((local.x / (h * aspect) + 1) / 2 * Screen.width, (local.y / h + 1) / 2 * Screen.height, local.z);
-        }
-        public Vector3 ViewportToWorldPoint(Vector3 p) => ScreenToWorldPoint(new Vector3(p.x * Screen.width, p.y * Screen.height, p.z));
-        public Vector3 WorldToViewportPoint(Vector3 w) { Vector3 s = WorldToScreenPoint(w); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
         public Ray ScreenPointToRay(Vector3 p)
         {
             Vector3 near = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane));
@@ -111,20 +96,11 @@ namespace UnityEngine
         }
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum TextAlignment { Left, Center, Right }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-    public class Font : Object { }
 
     public class GUIText : GUIElement
     {
         public string text = "";
         public Color color = Color.white;
-        public int fontSize;
-        public Font font;
-        public FontStyle fontStyle;
-        public TextAnchor anchor;
-        public Vector2 pixelOffset;
         public Material material = new Material();
         internal override void AfterClone() { material = new Material(material); }
     }
@@ -141,9 +117,6 @@ namespace UnityEngine
     {
         public string text = "";
         public Color color = Color.white;
-        public float characterSize = 1;
-        public int fontSize;
-        public TextAnchor anchor;
     }
 
     public class AudioClip : Object
@@ -163,13 +136,12 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1, pitch = 1, time;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop;
         bool playing;
         /// <summary>Host: every clip this source was asked to play, in order.</summary>
         public readonly List<AudioClip> Played = new List<AudioClip>();
         public bool isPlaying => playing;
         public void Play() { playing = clip != null && (clip.length > 0 || loop); time = 0; Played.Add(clip); }
-        public void Play(ulong delay) => Play();
         public void PlayOneShot(AudioClip c) => Played.Add(c);
         public void PlayOneShot(AudioClip c, float volumeScale) => Played.Add(c);
         public float maxDistance = 500;
@@ -178,7 +150,6 @@ namespace UnityEngine
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) => PlayedAtPoint.Add(c);
         public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) => PlayedAtPoint.Add(c);
         public void Stop() => playing = false;
-        public void Pause() => playing = false;
         void IAnimated.Advance(float dt)
         {
             if (!playing) return;
@@ -190,25 +161,18 @@ namespace UnityEngine
 
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum QueueMode { CompleteOthers, PlayNow = 2 }
 
-    public class AnimationClip : Object
-    {
-        public float length;
-        public WrapMode wrapMode;
-    }
+    public class AnimationClip : Object { }
 
     public class AnimationState
     {
         public string name;
         /// <summary>The clip's length in seconds; the host sets it (0 by default: the clip ends at once).</summary>
         public float length;
-        public float speed = 1, time, weight = 1;
+        public float speed = 1, time;
         public int layer;
         public bool enabled;
         public WrapMode wrapMode;
-        public AnimationClip clip;
-        public float normalizedTime { get => length > 0 ? time / length : 1; set => time = value * length; }
         internal AnimationState Copy() => (AnimationState)MemberwiseClone();
     }
 
@@ -217,7 +181,6 @@ namespace UnityEngine
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip;
         public WrapMode wrapMode;
-        public bool playAutomatically = true;
 
         public AnimationState this[string name]
         {
@@ -229,7 +192,6 @@ namespace UnityEngine
         }
         /// <summary>Host: adds a clip of the given length.</summary>
         public void AddClip(string name, float length) => this[name].length = length;
-        public void AddClip(AnimationClip c, string name) { this[name].length = c.length; this[name].clip = c; }
 
         bool Runs(AnimationState s)
         {
@@ -247,18 +209,8 @@ namespace UnityEngine
             return true;
         }
         public bool Play(string name, PlayMode mode) => Play(name);
-        public void CrossFade(string name) => Play(name);
-        public void CrossFade(string name, float fade) => Play(name);
-        public void CrossFade(string name, float fade, PlayMode mode) => Play(name);
-        public void Blend(string name) => this[name].enabled = true;
-        public void Blend(string name, float weight) => this[name].enabled = true;
-        public AnimationState PlayQueued(string name) { if (!isPlaying) Play(name); return this[name]; }
-        public AnimationState PlayQueued(string name, QueueMode mode) => PlayQueued(name);
         public void Stop() { foreach (var s in states.Values) { s.enabled = false; s.time = 0; } }
         public void Stop(string name) { var s = this[name]; s.enabled = false; s.time = 0; }
-        public void Rewind() { foreach (var s in states.Values) s.time = 0; }
-        public void Rewind(string name) => this[name].time = 0;
-        public void Sample() { }
         public System.Collections.IEnumerator GetEnumerator() => states.Values.ToList().GetEnumerator();
         void IAnimated.Advance(float dt)
         {
@@ -270,45 +222,18 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public float speed = 1;
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public void SetBool(string name, bool v) => parameters[name] = v;
-        public void SetFloat(string name, float v) => parameters[name] = v;
-        public void SetInteger(string name, int v) => parameters[name] = v;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-        public void Play(string state) => parameters["state"] = state;
-        public void Play(string state, int layer, float normalizedTime) => Play(state);
+        /// <summary>Host: the state last played.</summary>
+        public string State;
+        public void Play(string state, int layer, float normalizedTime) => State = state;
     }
 
     public class ParticleEmitter : Component
     {
-        public bool emit = true, enabled = true;
-        public float minSize, maxSize, minEnergy, maxEnergy, minEmission, maxEmission;
-        public Vector3 localVelocity, worldVelocity, rndVelocity;
-        public int particleCount;
-        public void Emit() => particleCount++;
-        public void Emit(int count) => particleCount += count;
-        public void ClearParticles() => particleCount = 0;
+        public bool emit = true;
+        public float minSize, maxSize;
     }
     public class ParticleRenderer : Renderer
     {
-        public float lengthScale, velocityScale, maxParticleSize;
-        public int uvAnimationXTile, uvAnimationYTile;
-        public float uvAnimationCycles;
-    }
-    public class ParticleAnimator : Component { public bool autodestruct; }
-    public class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public float emissionRate;
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-        public void Emit(int count) { }
-    }
-    public class Light : Behaviour
-    {
-        public float intensity = 1, range = 10;
-        public Color color = Color.white;
+        public float maxParticleSize;
     }
 }

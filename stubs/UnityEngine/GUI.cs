@@ -7,23 +7,10 @@ namespace UnityEngine
     public class GUIStyle
     {
         public string name = "";
-        public int fontSize;
-        public FontStyle fontStyle;
-        public TextAnchor alignment;
-        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-        public GUIStyle() { }
-        public GUIStyle(GUIStyle other) { name = other.name; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; }
-    }
-    public class GUIStyleState
-    {
-        public Color textColor = Color.white;
-        public Texture2D background;
     }
 
     public class GUISkin : Object
     {
-        public GUIStyle box = new GUIStyle { name = "box" }, button = new GUIStyle { name = "button" }, label = new GUIStyle { name = "label" };
-        public GUIStyle[] customStyles = new GUIStyle[0];
         readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
         public GUIStyle GetStyle(string name)
         {
@@ -32,13 +19,6 @@ namespace UnityEngine
         }
     }
 
-    public class GUIContent
-    {
-        public string text;
-        public Texture image;
-        public GUIContent(string text) { this.text = text; }
-        public GUIContent(Texture image) { this.image = image; }
-    }
 
     public static class GUI
     {
@@ -46,9 +26,6 @@ namespace UnityEngine
         static GUISkin defaultSkin = new GUISkin();
         public static Matrix4x4 matrix = Matrix4x4.identity;
         public static GUISkin skin { get; set; } = defaultSkin;
-        public static Color color = Color.white;
-        public static Color backgroundColor = Color.white;
-        public static int depth;
         public static bool enabled = true;
         /// <summary>Host: what the last OnGUI pass showed (labels, boxes, buttons and textures by name).</summary>
         public static List<string> Shown = new List<string>();
@@ -76,8 +53,6 @@ namespace UnityEngine
         public static bool Button(Rect r, string text, GUIStyle style) => Pressed(r, text == "" ? style?.name : text);
         public static bool Button(Rect r, Texture image) => Pressed(r, image);
         public static bool Button(Rect r, Texture image, GUIStyle style) => Pressed(r, image);
-        public static bool Button(Rect r, GUIContent content) => Pressed(r, content.text ?? (object)content.image);
-        public static bool Button(Rect r, GUIContent content, GUIStyle style) => Pressed(r, content.text ?? (object)content.image);
         public static void Box(Rect r, string text) => Show(text);
         public static void Box(Rect r, string text, GUIStyle style) => Show(text);
         public static void Box(Rect r, Texture image) => Show(image);

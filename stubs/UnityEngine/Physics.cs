@@ -6,17 +6,14 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
     public enum CollisionFlags { None = 0, Sides = 1, CollidedSides = 1, Above = 2, CollidedAbove = 2, Below = 4, CollidedBelow = 4 }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
         public float mass = 1, drag, angularDrag = 0.05f;
-        public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-        public RigidbodyConstraints constraints;
+        public bool useGravity = true, isKinematic;
         Vector3 force;
-        bool sleeping;
 
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
@@ -24,7 +21,6 @@ namespace UnityEngine
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z), ForceMode.Force);
         public void AddForce(Vector3 f, ForceMode mode)
         {
-            sleeping = false;
             switch (mode)
             {
                 case ForceMode.Force: force += f / mass; break;
@@ -33,7 +29,6 @@ namespace UnityEngine
                 default: velocity += f; break;
             }
         }
-        public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
         public Vector3 centerOfMass;
         public void AddTorque(Vector3 t) { }
         public void AddTorque(float x, float y, float z) { }
@@ -41,118 +36,75 @@ namespace UnityEngine
         public void AddForceAtPosition(Vector3 f, Vector3 position, ForceMode mode) => AddForce(f, mode);
         public void MoveRotation(Quaternion r) => transform.rotation = r;
         public void MovePosition(Vector3 p) => transform.position = p;
-        public void Sleep() { sleeping = true; velocity = Vector3.zero; }
-        public void WakeUp() => sleeping = false;
-        public bool IsSleeping() => sleeping;
 
         internal void Step(float dt)
         {
-            if (isKinematic || sleeping) { force = Vector3.zero; return; }
+            if (isKinematic) { force = Vector3.zero; return; }
             Vector3 a = force + (useGravity ? Physics.gravity : Vector3.zero);
             force = Vector3.zero;
             velocity = (velocity + a * dt) * Mathf.Clamp01(1 - drag * dt);
-            Vector3 v = velocity;
-            if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
-            if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
-            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
-            transform.position += v * dt;
+            transform.position += velocity * dt;
         }
     }
 
     public class Collider : Component
     {
         public bool enabled = true, isTrigger;
-        public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
     public class SphereCollider : Collider { public float radius = 0.5f; public Vector3 center; }
-    public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; public Vector3 center; }
-    public class MeshCollider : Collider { }
-
-    public struct Bounds
-    {
-        public Vector3 center, size;
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-        public Vector3 extents => size * 0.5f;
-        public Vector3 min => center - extents;
-        public Vector3 max => center + extents;
-    }
-
-    public struct ContactPoint
-    {
-        public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
-    }
 
     /// <summary>What the physics engine hands OnCollisionEnter; the host builds it.</summary>
     public class Collision
     {
         public Collider collider;
-        public Vector3 relativeVelocity;
-        public ContactPoint[] contacts = new ContactPoint[0];
         public Collision(Collider other) { collider = other; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 
     /// <summary>What the physics engine hands OnControllerColliderHit; the host builds it.</summary>
     public class ControllerColliderHit
     {
-        public CharacterController controller;
         public Collider collider;
-        public Vector3 point, normal, moveDirection;
-        public float moveLength;
-        public ControllerColliderHit(CharacterController controller, Collider other) { this.controller = controller; collider = other; }
+        public ControllerColliderHit(Collider other) { collider = other; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 
     public class CharacterController : Collider
     {
-        public float height = 2, radius = 0.5f, slopeLimit = 45, stepOffset = 0.3f;
+        public float height = 2, radius = 0.5f;
         public bool detectCollisions = true;
         public Vector3 center, velocity;
         /// <summary>Host: what the next moves report touching (the physics engine would find it); none by default.</summary>
         public CollisionFlags Touching;
         public CollisionFlags collisionFlags { get; private set; }
-        public bool isGrounded => (collisionFlags & CollisionFlags.Below) != 0;
         public CollisionFlags Move(Vector3 motion)
         {
             transform.position += motion;
             velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
             return collisionFlags = Touching;
         }
-        public bool SimpleMove(Vector3 speed) { Move((speed + Physics.gravity) * Time.deltaTime); return isGrounded; }
     }
 
-    public struct JointMotor { public float targetVelocity, force; public bool freeSpin; }
-    public struct JointLimits { public float min, max; }
+    /// <summary>A hinge; its angle is what the host's physics sets.</summary>
     public class HingeJoint : Component
     {
-        public JointMotor motor;
-        public JointLimits limits;
-        public bool useMotor, useLimits, useSpring;
-        public Vector3 axis = Vector3.right, anchor;
-        public Rigidbody connectedBody;
-        public float angle, velocity;
+        public float angle;
     }
 
     public struct Ray
     {
         public Vector3 origin, direction;
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-        public Vector3 GetPoint(float d) => origin + direction * d;
     }
 
     public struct RaycastHit
     {
-        public Vector3 point, normal;
+        public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform => collider?.transform;
     }
 
     public static class Physics
@@ -169,12 +121,9 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider a, Collider b) => IgnoreCollision(a, b, true);
         public static void IgnoreCollision(Collider a, Collider b, bool ignore) { if (ignore) ignoredPairs.Add((a, b)); else ignoredPairs.Remove((a, b)); }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction) => false;
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance) => false;
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { hit = default; return false; }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = default; return false; }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int mask) { hit = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default; return false; }
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = default; return false; }
     }
 }

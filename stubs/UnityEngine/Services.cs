@@ -58,19 +58,12 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
 
         public static bool GetMouseButton(int b) => mouseHeld[b];
-        public static bool GetMouseButtonDown(int b) => mouseDown[b];
-        public static bool GetMouseButtonUp(int b) => mouseUp[b];
-        public static bool GetKey(KeyCode k) => keysHeld.Contains(k);
         public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
-        public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
         // Unity's default input settings: "Fire1" is also the left mouse button.
         public static bool GetButton(string name) => buttonsHeld.Contains(name) || name == "Fire1" && mouseHeld[0];
         public static bool GetButtonDown(string name) => buttonsDown.Contains(name) || name == "Fire1" && mouseDown[0];
-        public static float GetAxis(string name) => 0;
         public static int touchCount => Touches.Count;
         public static Touch GetTouch(int i) => Touches[i];
-        public static bool multiTouchEnabled { get; set; }
-        public static Vector3 acceleration { get; set; }
 
         /// <summary>Host: press or release a mouse button (the down or up flag lasts one frame).</summary>
         public static void SetMouseButton(int b, bool held)
@@ -115,23 +108,17 @@ namespace UnityEngine
         public static int loadedLevel { get; internal set; }
         public static string loadedLevelName { get; internal set; } = "";
         public static bool isLoadingLevel { get; internal set; }
-        public static int levelCount => Engine.Levels.Count;
         public static void LoadLevel(int index) => Engine.RequestLevel(index);
         public static void LoadLevel(string name) => Engine.RequestLevel(name);
         public static void OpenURL(string url) => Engine.OpenedUrls.Add(url);
         public static void Quit() => Engine.QuitRequested = true;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
     }
 
     public static class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static int sleepTimeout { get; set; }
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     /// <summary>Saved preferences: kept in the file the host names with Open, only in memory when it names none.</summary>
     public static class PlayerPrefs
@@ -158,16 +145,7 @@ namespace UnityEngine
         }
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int def) => values.TryGetValue(key, out var v) && int.TryParse(v, out int i) ? i : def;
-        public static float GetFloat(string key) => GetFloat(key, 0);
-        public static float GetFloat(string key, float def) => values.TryGetValue(key, out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : def;
-        public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string def) => values.TryGetValue(key, out var v) ? v : def;
         public static void SetInt(string key, int value) => Set(key, value.ToString());
-        public static void SetFloat(string key, float value) => Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
-        public static void SetString(string key, string value) => Set(key, value ?? "");
-        public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { values.Remove(key); Save(); }
-        public static void DeleteAll() { values.Clear(); Save(); }
     }
 
     public static class Debug
@@ -180,13 +158,11 @@ namespace UnityEngine
             if (!Engine.Quiet) Console.WriteLine(kind + text);
         }
         public static void Log(object message) => Write("", message);
-        public static void LogWarning(object message) => Write("", "Warning: " + message);
         public static void LogError(object message) => Write("Error: ", message);
         public static void LogException(Exception e) => Write("Exception: ", e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         public static void DrawLine(Vector3 a, Vector3 b) { }
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
         public static void DrawRay(Vector3 a, Vector3 d) { }
         public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
-        public static void Break() { }
     }
 }
