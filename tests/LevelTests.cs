@@ -77,7 +77,7 @@ public class LevelTests : GameTest
         s.Controler.Star3_Score = 3000;
         s.Data.Coins = 100;
         Engine.RunSeconds(3.1f);
-        GameControler.Score = 2500;
+        GameControler.Score = 2000;
         GameControler.LevelCoin = 40;
         GameControler.Enemys = 1;
         GameControler.GeneratFinal = true;
@@ -92,9 +92,9 @@ public class LevelTests : GameTest
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(new[] { true, true, false }, s.Controler.FinalStars.Select(g => g.GetComponent<GUITexture>().enabled));
         Assert.True(s.Controler.NewRecord.GetComponent<GUITexture>().enabled);
-        Assert.Equal("2500", s.FinalScore.text);
+        Assert.Equal("2000", s.FinalScore.text);
         Assert.Equal(2, s.Data.getLevelMedalStar(5));
-        Assert.Equal(2500, s.Data.getLevelScore(5));
+        Assert.Equal(2000, s.Data.getLevelScore(5));
         Assert.Equal(140, s.Data.Coins);
         Assert.Equal(6, s.Data.LevelCount);
         Assert.Contains("ShowBannerAD", s.Ads.Requests);

@@ -757,11 +757,11 @@ public class GameControler : MonoBehaviour
 		}
 		else
 		{
-			if (Score > Star3_Score)
+			if (Score >= Star3_Score)
 			{
 				GameDataManagerComponent.setLevelCampaignStar(LevelNumber, 3);
 			}
-			else if (Score > Star2_Score)
+			else if (Score >= Star2_Score)
 			{
 				GameDataManagerComponent.setLevelCampaignStar(LevelNumber, 2);
 			}
