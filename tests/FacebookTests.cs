@@ -18,6 +18,7 @@ public class FacebookTests : GameTest
     {
         var server = new ScoreServer();
         var s = WonLevel(2600);
+        s.Data.BoardData.url = "http://localhost/puffero/scores";
         Engine.Serve(s.Data.BoardData.url, server.Handle);
         var rival = new WWWForm();
         rival.AddField("gameData", "{\"mode\":\"campaign\",\"level\":4,\"score\":5000,\"name\":\"Rival\"}");
