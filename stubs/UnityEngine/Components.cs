@@ -145,10 +145,7 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c) => Played.Add(c);
         public void PlayOneShot(AudioClip c, float volumeScale) => Played.Add(c);
         public float maxDistance = 500;
-        /// <summary>Host: every clip played in the world through PlayClipAtPoint.</summary>
-        public static readonly List<AudioClip> PlayedAtPoint = new List<AudioClip>();
-        public static void PlayClipAtPoint(AudioClip c, Vector3 position) => PlayedAtPoint.Add(c);
-        public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) => PlayedAtPoint.Add(c);
+        public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
         public void Stop() => playing = false;
         void IAnimated.Advance(float dt)
         {

@@ -44,14 +44,13 @@ namespace UnityEngine
         public static bool QuitRequested;
         /// <summary>Every error and exception logged, for the host to read.</summary>
         public static readonly List<string> Errors = new List<string>();
-        public static readonly List<string> Log = new List<string>();
         public static bool Quiet;
 
         /// <summary>Clears the whole scene and the clock, as a fresh start of the player.</summary>
         public static void Reset()
         {
             objects.Clear(); pendingAwake.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear();
-            servers.Clear(); OpenedUrls.Clear(); Errors.Clear(); Log.Clear();
+            servers.Clear(); OpenedUrls.Clear(); Errors.Clear();
             pendingLevel = null; QuitRequested = false; LevelBuilder = null; Levels = new List<string>();
             Time.Reset(); Input.Reset(); GUI.Reset(); PlayerPrefs.Open(null);
             Application.loadedLevel = 0; Application.loadedLevelName = ""; Application.isLoadingLevel = false;
@@ -399,9 +398,7 @@ namespace UnityEngine
                 if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
             foreach (var pair in map)
                 if (pair.Value is Component c) c.AfterClone();
-            foreach (var go in map.Values.OfType<GameObject>())
-                foreach (var b in go.components.OfType<MonoBehaviour>())
-                    if (InFrame && go.activeInHierarchy) AwakeNow(b); else pendingAwake.Add(b);
+            foreach (var c in map.Values.OfType<MonoBehaviour>().ToList()) ComponentAdded(c);
             return result;
         }
 

@@ -55,7 +55,6 @@ namespace UnityEngine
             found.CopyTo(typed);
             return typed;
         }
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -119,23 +118,11 @@ namespace UnityEngine
         public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && Engine.IsNamed(c.GetType(), type));
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
         public Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
-        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() => transform.SelfAndDescendants().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
 
         public void SendMessage(string method) => Engine.Send(this, method, null, false, SendMessageOptions.RequireReceiver);
         public void SendMessage(string method, object value) => Engine.Send(this, method, value, true, SendMessageOptions.RequireReceiver);
         public void SendMessage(string method, object value, SendMessageOptions options) => Engine.Send(this, method, value, true, options);
         public void SendMessage(string method, SendMessageOptions options) => Engine.Send(this, method, null, false, options);
-        public void BroadcastMessage(string method) => BroadcastMessage(method, null, SendMessageOptions.RequireReceiver, false);
-        public void BroadcastMessage(string method, object value) => BroadcastMessage(method, value, SendMessageOptions.RequireReceiver, true);
-        public void BroadcastMessage(string method, object value, SendMessageOptions options) => BroadcastMessage(method, value, options, true);
-        void BroadcastMessage(string method, object value, SendMessageOptions options, bool hasValue)
-        {
-            bool any = false;
-            foreach (var t in transform.SelfAndDescendants().ToList())
-                any |= Engine.Send(t.gameObject, method, value, hasValue, SendMessageOptions.DontRequireReceiver);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + method + " has no receiver!");
-        }
 
         public static GameObject Find(string name)
         {
@@ -171,14 +158,10 @@ namespace UnityEngine
         public Component GetComponent(string type) => owner.GetComponent(type);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
         public Component[] GetComponents(Type type) => owner.GetComponents(type);
-        public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
 
         public void SendMessage(string method) => owner.SendMessage(method);
         public void SendMessage(string method, object value) => owner.SendMessage(method, value);
         public void SendMessage(string method, object value, SendMessageOptions options) => owner.SendMessage(method, value, options);
-        public void BroadcastMessage(string method) => owner.BroadcastMessage(method);
-        public void BroadcastMessage(string method, object value) => owner.BroadcastMessage(method, value);
 
         // Engine components copy their whole state when instantiated; this mends what must not be shared.
         internal virtual void AfterClone() { }

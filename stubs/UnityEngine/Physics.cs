@@ -77,14 +77,12 @@ namespace UnityEngine
         public float height = 2, radius = 0.5f;
         public bool detectCollisions = true;
         public Vector3 center, velocity;
-        /// <summary>Host: what the next moves report touching (the physics engine would find it); none by default.</summary>
-        public CollisionFlags Touching;
         public CollisionFlags collisionFlags { get; private set; }
         public CollisionFlags Move(Vector3 motion)
         {
             transform.position += motion;
             velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
-            return collisionFlags = Touching;
+            return collisionFlags;
         }
     }
 

@@ -49,9 +49,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
-        static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
-        static readonly HashSet<string> buttonsHeld = new HashSet<string>(), buttonsDown = new HashSet<string>();
+        static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3];
+        static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
         /// <summary>Host: the touches of the coming frames.</summary>
         public static List<Touch> Touches = new List<Touch>();
@@ -60,39 +59,32 @@ namespace UnityEngine
         public static bool GetMouseButton(int b) => mouseHeld[b];
         public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
         // Unity's default input settings: "Fire1" is also the left mouse button.
-        public static bool GetButton(string name) => buttonsHeld.Contains(name) || name == "Fire1" && mouseHeld[0];
-        public static bool GetButtonDown(string name) => buttonsDown.Contains(name) || name == "Fire1" && mouseDown[0];
+        public static bool GetButton(string name) => name == "Fire1" && mouseHeld[0];
+        public static bool GetButtonDown(string name) => name == "Fire1" && mouseDown[0];
         public static int touchCount => Touches.Count;
         public static Touch GetTouch(int i) => Touches[i];
 
-        /// <summary>Host: press or release a mouse button (the down or up flag lasts one frame).</summary>
+        /// <summary>Host: press or release a mouse button (the down flag lasts one frame).</summary>
         public static void SetMouseButton(int b, bool held)
         {
             if (held && !mouseHeld[b]) mouseDown[b] = true;
-            if (!held && mouseHeld[b]) mouseUp[b] = true;
             mouseHeld[b] = held;
         }
-        /// <summary>Host: press or release a key (the down or up flag lasts one frame).</summary>
+        /// <summary>Host: press or release a key (the down flag lasts one frame).</summary>
         public static void SetKey(KeyCode k, bool held)
         {
             if (held && keysHeld.Add(k)) keysDown.Add(k);
-            if (!held && keysHeld.Remove(k)) keysUp.Add(k);
-        }
-        /// <summary>Host: press or release a virtual button such as "Jump".</summary>
-        public static void SetButton(string name, bool held)
-        {
-            if (held && buttonsHeld.Add(name)) buttonsDown.Add(name);
-            if (!held) buttonsHeld.Remove(name);
+            if (!held) keysHeld.Remove(k);
         }
 
         internal static void EndFrame()
         {
-            Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
-            keysDown.Clear(); keysUp.Clear(); buttonsDown.Clear();
+            Array.Clear(mouseDown, 0, 3);
+            keysDown.Clear();
         }
         internal static void Reset()
         {
-            EndFrame(); Array.Clear(mouseHeld, 0, 3); keysHeld.Clear(); buttonsHeld.Clear();
+            EndFrame(); Array.Clear(mouseHeld, 0, 3); keysHeld.Clear();
             Touches = new List<Touch>(); mousePosition = Vector3.zero;
         }
     }
@@ -153,7 +145,6 @@ namespace UnityEngine
         static void Write(string kind, object message)
         {
             string text = message?.ToString() ?? "Null";
-            Engine.Log.Add(kind + text);
             if (kind != "") Engine.Errors.Add(kind + text);
             if (!Engine.Quiet) Console.WriteLine(kind + text);
         }
