@@ -5,7 +5,7 @@ public class CampaignBTN : MonoBehaviour {
 	public Vector3 Posation;
 	
 	private GameObject MenuControler;
- 	public void Start () { MenuControler = GameObject.Find("MenuControler"); }
+ 	public void Start () { MenuControler = GameObject.Find("MenuController"); }
  	
      public void OnMouseDown() {
 

@@ -5,7 +5,7 @@ public class SurvivalBTN : MonoBehaviour {
 	public Vector3 Posation;
 	
 	private GameObject MenuControler;
- 	public void Start () { MenuControler = GameObject.Find("MenuControler"); }
+ 	public void Start () { MenuControler = GameObject.Find("MenuController"); }
  	
      public void OnMouseDown() {
  		  

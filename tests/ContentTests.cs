@@ -157,6 +157,25 @@ public class ContentTests : GameTest
     }
 
     [Fact]
+    public void FatFootAndClockBombMakerStayInTheirSpawnersBand()
+    {
+        foreach (var name in new[] { "EnemyFat", "EnemyFoot", "ClockBombMaker" })
+        {
+            Fresh();
+            var prefab = Engine.Prefab(Subject(name).gameObject);
+            var spawner = new GameObject("Spawner").AddComponent<GeneraterBig_S>();
+            spawner.transform.position = new Vector3(3, 5, 0);
+            spawner.Prefab = prefab;
+            spawner.Min_X = -1.5f; spawner.Max_X = 1.5f; spawner.Speed = 100;
+            Assert.True(Engine.RunUntil(() => GameObject.Find(name + "(Clone)") != null, 100));
+            var enemy = GameObject.Find(name + "(Clone)").transform;
+            Engine.RunSeconds(2);
+            for (int i = 0; i < 75; i++, Engine.Frame())
+                Assert.True(Mathf.Abs(enemy.position.x) <= 1.5f && enemy.position.y > 0, name + " left its band at " + enemy.position);
+        }
+    }
+
+    [Fact]
     public void BossesTakeShotsSpawnTheirEnemiesAndHoldThePlayerForTheirEntrance()
     {
         EachRuns("EnemyJaint EnemyJaint2 EnemyJaint2_New EnemyJaint3 EnemyJaint3_Side EnemyJaint4 BossDemo DragonHelp");
@@ -191,18 +210,34 @@ public class ContentTests : GameTest
         Assert.True(Engine.RunUntil(() => !piston.TriggerE.enabled, 500));
         Assert.True(piston.transform.position.y < -2.8f);
 
+        var down = (PistonDown)Subject("PistonDown");
+        down.MinY = -3; down.MaxY = 3;
+        var across = (Piston_LandEscap)Subject("Piston_LandEscap");
+        across.MinX = -3; across.MaxX = 3;
+        Assert.True(Engine.RunUntil(() => down.transform.position.y < -2.8f && !down.Trigger.GetComponent<Collider>().enabled, 500));
+        Assert.True(Engine.RunUntil(() => down.transform.position.y > 2.8f, 500));
+        Assert.True(Engine.RunUntil(() => across.transform.position.x < -2.8f, 500));
+        Assert.True(Engine.RunUntil(() => across.Trigger.GetComponent<Collider>().enabled && across.transform.position.x > 2.8f, 500));
+
         var arrow = (Felesh)Subject("Felesh");
+        var back = (Felesh)Subject("Felesh");
+        arrow.OtherFlesh = back.transform; back.OtherFlesh = arrow.transform;
         arrow.Point1.position = new Vector3(-4, 0, 0);
         arrow.Point2.position = new Vector3(4, 3, 0);
         Engine.RunFrames(2);
-        arrow.StartCoroutine("Move");
-        Assert.InRange(scene.Player.transform.position.x, -4, -3);
-        Assert.False(arrow.GetComponent<Collider>().enabled);
-        Assert.True(arrow.OtherFlesh.GetComponent<Collider>().enabled);
         var player = scene.Player.transform;
+        arrow.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Assert.InRange(player.position.x, -4, -3);
+        Assert.False(arrow.GetComponent<Collider>().enabled);
+        Assert.True(back.GetComponent<Collider>().enabled);
         Assert.True(Engine.RunUntil(() => (player.position - new Vector3(4, 3, player.position.z)).magnitude < 0.15f, 150));
         Engine.RunSeconds(1);
         Assert.Equal(180, arrow.transform.eulerAngles.y, 0);
+        back.Point1.position = new Vector3(4, 3, 0);
+        back.Point2.position = new Vector3(-4, 0, 0);
+        back.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
+        Assert.True(Engine.RunUntil(() => (player.position - new Vector3(-4, 0, player.position.z)).magnitude < 0.15f, 150));
+        Assert.True(arrow.GetComponent<Collider>().enabled);
     }
 
     [Fact]

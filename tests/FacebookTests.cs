@@ -26,8 +26,8 @@ public class FacebookTests : GameTest
         FB.PlayerName = "Ana";
         Engine.RunSeconds(2);
         Assert.True(s.Board.enabled);
-        Assert.Equal(new[] { "Rival", "You", "" }, s.Board.playersNames.Select(t => t.text));
-        Assert.Equal(new[] { "5000", "2600", "" }, s.Board.playersScore.Select(t => t.text));
+        Assert.Equal(new[] { "Rival", "", "" }, s.Board.playersNames.Select(t => t.text));
+        Assert.Equal(new[] { "5000", "", "" }, s.Board.playersScore.Select(t => t.text));
         Assert.True(s.Board.LoginBTN.activeSelf);
         Assert.False(s.Board.ShareBTN.activeSelf || s.Board.SendBTN.activeSelf);
 

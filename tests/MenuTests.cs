@@ -82,7 +82,6 @@ public class MenuTests : GameTest
     public void CampaignAndSurvivalButtonsMoveTheCameraUnlessItIsMoving()
     {
         MenuScene();
-        controller.gameObject.name = "MenuControler";
         var campaign = Add<CampaignBTN>("Campaign");
         campaign.Posation = new Vector3(0, -15, 0);
         var survival = Add<SurvivalBTN>("Survival");

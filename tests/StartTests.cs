@@ -149,6 +149,22 @@ public class StartTests : GameTest
     }
 
     [Fact]
+    public void OldLoaderFadesOnEveryLoad()
+    {
+        var loader = Obj("LevelLoader", typeof(GUITexture)).AddComponent<LevelLoaderOld>();
+        loader.Fade = true;
+        loader.skin = new GUISkin();
+        Engine.RunFrames(1);
+        loader.SendMessage("LoadByName", "Menu");
+        Engine.RunSeconds(1.1f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+        loader.SendMessage("LoadByName", "Level1");
+        Engine.RunSeconds(1.1f);
+        Assert.Equal("Level1", Application.loadedLevelName);
+        Assert.False(loader.GetComponent<GUITexture>().enabled);
+    }
+
+    [Fact]
     public void CreatorSpawnsItsPrefabUpToMaxNumber()
     {
         var prefab = Engine.Prefab(new GameObject("Drop"));

@@ -52,7 +52,7 @@ public class PistonDown : MonoBehaviour {
 		if(!UpToDown){
 			
 			//if the piston arrived to the bottom
-			if(transform.position.y <= (MinY - 0.1f) && Signal == 0){
+			if(transform.position.y < (MinY + 0.1f) && Signal == 0){
 				//play contact sound
 				GetComponent<AudioSource>().PlayOneShot(PistonContact_Audio);
 				//wait signal
@@ -65,7 +65,7 @@ public class PistonDown : MonoBehaviour {
 			}
 			
 			//if the piston arrived to the top
-			if(transform.position.y >= (MaxY + 0.1f) && Signal == 1){
+			if(transform.position.y > (MaxY - 0.1f) && Signal == 1){
 				Signal = 10;
 				StartCoroutine(ChangeMove());
 				//piston go down movement is down
@@ -95,7 +95,7 @@ public class PistonDown : MonoBehaviour {
 		else{
 			
 			//if the piston arrived to the bottom
-			if(transform.position.y <= (MinY - 0.1f) && Signal == 1){
+			if(transform.position.y < (MinY + 0.1f) && Signal == 1){
 				//play contact sound
 				GetComponent<AudioSource>().PlayOneShot(PistonContact_Audio);
 				//wait signal
@@ -108,7 +108,7 @@ public class PistonDown : MonoBehaviour {
 			}
 			
 			//if the piston arrived to the top
-			if(transform.position.y >= (MaxY + 0.1f) && Signal == 0){
+			if(transform.position.y > (MaxY - 0.1f) && Signal == 0){
 				Signal = 10;
 				StartCoroutine(ChangeMoveUTD());
 				//piston go down movement is down

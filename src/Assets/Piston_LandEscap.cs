@@ -48,7 +48,7 @@ public class Piston_LandEscap : MonoBehaviour {
 		//if the piston goes from up to down
 		if(!UpToDown){
 			//if the piston arrived to left
-			if(transform.position.x >= (MinX + 0.1f) && Signal == 0){
+			if(transform.position.x < (MinX + 0.1f) && Signal == 0){
 				//wait signal
 				Signal = 11;
 				StartCoroutine(ChangeMove());
@@ -57,7 +57,7 @@ public class Piston_LandEscap : MonoBehaviour {
 			}
 			
 			//if the piston arrived over to the right
-			if(transform.position.x <= (MaxX - 0.1f) && Signal == 1){
+			if(transform.position.x > (MaxX - 0.1f) && Signal == 1){
 				//play contact sound
 				GetComponent<AudioSource>().PlayOneShot(PistonContact_Audio);
 				Signal = 10;
@@ -93,7 +93,7 @@ public class Piston_LandEscap : MonoBehaviour {
 		//if the piston goes from left to right
 		else{
 			//if the piston arrived to left
-			if(transform.position.x >= (MinX + 0.1f) && Signal == 1){
+			if(transform.position.x < (MinX + 0.1f) && Signal == 1){
 				//wait signal
 				Signal = 11;
 				StartCoroutine(ChangeMoveUTD());
@@ -102,7 +102,7 @@ public class Piston_LandEscap : MonoBehaviour {
 			}
 			
 			//if the piston arrived over to the right
-			if(transform.position.x <= (MaxX - 0.1f) && Signal == 0){
+			if(transform.position.x > (MaxX - 0.1f) && Signal == 0){
 				GetComponent<AudioSource>().PlayOneShot(PistonContact_Audio);
 				Signal = 10;
 				StartCoroutine(ChangeMoveUTD());

@@ -120,21 +120,21 @@ if(GetComponent<Rigidbody>().velocity.x != 0)
   GetComponent<Rigidbody>().velocity = vel;
   }
 
- if(GetComponent<Rigidbody>().velocity.y >= MaxSpeed)     {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.y = MaxSpeed + 0.1f; GetComponent<Rigidbody>().velocity = vel;}
- if(GetComponent<Rigidbody>().velocity.x >= 0) {if(GetComponent<Rigidbody>().velocity.x >= MaxSpeed) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x = MaxSpeed + 0.1f; GetComponent<Rigidbody>().velocity = vel;}}
- if(GetComponent<Rigidbody>().velocity.x <= 0) {if(GetComponent<Rigidbody>().velocity.x <= Mathf.Abs(MaxSpeed)) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x = Mathf.Abs(MaxSpeed) -0.1f; GetComponent<Rigidbody>().velocity = vel;}}
+ if(!(GetComponent<Rigidbody>().velocity.y >= MaxSpeed))     {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.y = MaxSpeed + 0.1f; GetComponent<Rigidbody>().velocity = vel;}
+ if(!(GetComponent<Rigidbody>().velocity.x >= 0)) {if(!(GetComponent<Rigidbody>().velocity.x >= MaxSpeed)) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x = MaxSpeed + 0.1f; GetComponent<Rigidbody>().velocity = vel;}}
+ if(!(GetComponent<Rigidbody>().velocity.x <= 0)) {if(!(GetComponent<Rigidbody>().velocity.x <= Mathf.Abs(MaxSpeed))) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x = Mathf.Abs(MaxSpeed) -0.1f; GetComponent<Rigidbody>().velocity = vel;}}
  
 
  
-  if(GetComponent<Rigidbody>().position.y <= Max_Y) Active = true;
+  if(!(GetComponent<Rigidbody>().position.y <= Max_Y)) Active = true;
  
  
     if(Active == true)
       {
-         if(GetComponent<Rigidbody>().position.y <= (Max_Y - 0.2f) ) {if(GetComponent<Rigidbody>().velocity.y <= -1) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.y-= 0.1f; GetComponent<Rigidbody>().velocity = vel;}}
+         if(!(GetComponent<Rigidbody>().position.y <= (Max_Y - 0.2f) )) {if(!(GetComponent<Rigidbody>().velocity.y <= -1)) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.y-= 0.1f; GetComponent<Rigidbody>().velocity = vel;}}
        
-       if(GetComponent<Rigidbody>().position.x >= (Min_X + 0.5f) ) {if(GetComponent<Rigidbody>().velocity.x >= 1) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x+= 0.5f; GetComponent<Rigidbody>().velocity = vel;}}
-       if(GetComponent<Rigidbody>().position.x <= (Max_X - 0.5f) ) {if(GetComponent<Rigidbody>().velocity.x <= -1) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x-= 0.5f; GetComponent<Rigidbody>().velocity = vel;}} 
+       if(!(GetComponent<Rigidbody>().position.x >= (Min_X + 0.5f) )) {if(!(GetComponent<Rigidbody>().velocity.x >= 1)) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x+= 0.5f; GetComponent<Rigidbody>().velocity = vel;}}
+       if(!(GetComponent<Rigidbody>().position.x <= (Max_X - 0.5f) )) {if(!(GetComponent<Rigidbody>().velocity.x <= -1)) {Vector3 vel = GetComponent<Rigidbody>().velocity; vel.x-= 0.5f; GetComponent<Rigidbody>().velocity = vel;}} 
        
          } //Limit_X   
  

@@ -191,7 +191,8 @@ public class LevelLoaderOld : MonoBehaviour
 
     public IEnumerator FadeOut()
     {
-
+        if (!Come) yield break;
+        Come = false;
         while (GetComponent<GUITexture>().color.a > 0.5f)
         {
             Color color = GetComponent<GUITexture>().color;

@@ -72,24 +72,24 @@ public class ClockBombMaker : MonoBehaviour {
 		Body.angularVelocity = Body.angularVelocity / 1.9f;
 		Body.AddForce(new Vector3(Force_X, Force_Y, 0));
 		
-		if(Body.velocity.y >= MaxSpeed)
+		if(!(Body.velocity.y >= MaxSpeed))
 		{
 			Vector3 yy = Body.velocity;
 			yy.y = MaxSpeed+0.1f;
 			Body.velocity = yy;
 		}
-		if(Body.velocity.x >= 0)
+		if(!(Body.velocity.x >= 0))
 		{
-			if(Body.velocity.x >= MaxSpeed)
+			if(!(Body.velocity.x >= MaxSpeed))
 			{
 				Vector3 yy = Body.velocity;
 				yy.x = MaxSpeed+0.1f;
 				Body.velocity = yy;
 			}
 		}
-		if(Body.velocity.x <= 0)
+		if(!(Body.velocity.x <= 0))
 		{
-			if(Body.velocity.x <= Mathf.Abs(MaxSpeed))
+			if(!(Body.velocity.x <= Mathf.Abs(MaxSpeed)))
 			{
 				Vector3 yy = Body.velocity;
 				yy.x = Mathf.Abs(MaxSpeed)-0.1f;
@@ -100,9 +100,9 @@ public class ClockBombMaker : MonoBehaviour {
 		if(Body.position.y >= Max_Y)
 			Active = true;
 				
-		if(Body.position.y <= Max_Y-0.2f)
+		if(!(Body.position.y <= Max_Y-0.2f))
 		{
-			if(Body.velocity.y <= -1)
+			if(!(Body.velocity.y <= -1))
 			{
 				Vector3 yy = Body.velocity;
 				yy.y = Body.velocity.y-0.05f;
@@ -110,9 +110,9 @@ public class ClockBombMaker : MonoBehaviour {
 			}
 		}
 				
-		if(Body.position.y >= Min_Y)
+		if(!(Body.position.y >= Min_Y))
 		{
-			if(Body.velocity.y >= 1)
+			if(!(Body.velocity.y >= 1))
 			{
 				Vector3 yy = Body.velocity;
 				yy.y = Body.velocity.y+0.05f;
@@ -120,9 +120,9 @@ public class ClockBombMaker : MonoBehaviour {
 			}
 		}
 		
-		if(Body.position.x >= Min_X+0.5f)
+		if(!(Body.position.x >= Min_X+0.5f))
 		{
-			if(Body.velocity.x >= 1)
+			if(!(Body.velocity.x >= 1))
 			{
 				Vector3 yy = Body.velocity;
 				yy.x = Body.velocity.x+0.5f;
@@ -130,9 +130,9 @@ public class ClockBombMaker : MonoBehaviour {
 			}
 		}
 		
-		if(Body.position.x <= Max_X-0.5f)
+		if(!(Body.position.x <= Max_X-0.5f))
 		{
-			if(Body.velocity.x <= -1)
+			if(!(Body.velocity.x <= -1))
 			{
 				Vector3 yy = Body.velocity;
 				yy.x = Body.velocity.x-0.5f;
@@ -140,10 +140,10 @@ public class ClockBombMaker : MonoBehaviour {
 			}
 		}
 		
-		if(Body.position.x >= -3)
+		if(!(Body.position.x >= -3))
 			Force_X = 1*Xspeed;
 		
-		if(Body.position.x <= 3)
+		if(!(Body.position.x <= 3))
 			Force_X = -1*Xspeed;
 		
 		if(Die == false)

@@ -27,6 +27,14 @@ public class Felesh : MonoBehaviour
 	{
 	}
 
+	public virtual void  OnTriggerEnter (Collider other)
+	{
+		if ((other.gameObject.tag=="Player"))
+		{
+			StartCoroutine(Move());
+		}
+	}
+
 	public virtual IEnumerator Move()
 	{
 		Info[0]=Point1.transform.position.x;

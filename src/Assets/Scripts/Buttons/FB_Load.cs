@@ -57,7 +57,7 @@ public class FB_Load : MonoBehaviour
 		board.OnlineData["mode"] = Mode;
 		board.OnlineData["level"] = Level;
 		board.OnlineData["score"] = Score;
-		board.OnlineData["name"] = FB.IsLoggedIn ? FB.UserName : "You";
+		board.OnlineData["name"] = FB.IsLoggedIn ? FB.UserName : string.Empty;
 		yield return StartCoroutine(board.GetScoreFromServer());
 		ShowGUI = false;
 		ShowPlayerList();
