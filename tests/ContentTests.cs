@@ -194,6 +194,12 @@ public class ContentTests : GameTest
         Engine.RunSeconds(1);
         Assert.False(Player.PlayerDisable);
         Assert.True(demo.transform.position.y > 0.5f);
+
+        var eyes = Subject("EnemyJaint3").GetComponent<Animation>();
+        eyes.AddClip("EJ3_PreFire", 2); eyes.AddClip("EJ3_Pelk", 1); eyes.AddClip("EJ3_Khor", 1);
+        Assert.True(Engine.RunUntil(() => eyes.IsPlaying("EJ3_PreFire"), 500));
+        Assert.True(Engine.RunUntil(() => eyes.IsPlaying("EJ3_Pelk") || eyes.IsPlaying("EJ3_Khor"), 200));
+        Assert.True(eyes.IsPlaying("EJ3_PreFire"));
     }
 
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// A level scene as the game's level files hold it: the kept Startup and AdManager, the camera, the sound player,
-/// the HUD and end screens, the game controller with its prefabs, and the player with Musmus.
+/// the HUD and end screens, the game controller with its prefabs, the ground, and the player with Musmus standing on it.
 /// </summary>
 public class LevelScene
 {
@@ -105,6 +105,9 @@ public class LevelScene
         c.Heart_Off = new Texture2D("HeartOff");
         foreach (var clip in new[] { "Win", "Lose", "Star", "HighScore", "Count" }) typeof(GameControler).GetField(clip == "Count" ? "CuntScore_Audio" : clip + "_Audio").SetValue(c, new AudioClip(clip, 0.1f));
 
+        var ground = new GameObject("Ground", typeof(BoxCollider));
+        ground.transform.position = new Vector3(0, -1.5f, 0);
+        ground.transform.localScale = new Vector3(40, 1, 1);
         var p = new GameObject("Player", typeof(CharacterController), typeof(AudioSource)) { tag = "Player" };
         s.Player = p.AddComponent<Player>();
         var musmus = new GameObject("Musmus", typeof(tk2dAnimatedSprite), typeof(AudioSource));

@@ -40,9 +40,28 @@ public class LevelTests : GameTest
         Engine.RunSeconds(0.3f);
         Assert.True(s.Player.transform.position.y > y + 1);
         Assert.True(Player.PlayerJumpUp);
+        Assert.True(Engine.RunUntil(() => !Player.PlayerJumpUp, 300));
+        Assert.Equal(y, s.Player.transform.position.y, 2);
+        x = s.Player.transform.position.x;
+        int shots = Object.FindObjectsOfType<Tir>().Length;
+        HoldMouse(Screen.width * 0.75f);
+        Engine.RunSeconds(0.5f);
+        Input.SetMouseButton(0, false);
+        Assert.True(s.Player.transform.position.x > x + 1);
+        Assert.True(Object.FindObjectsOfType<Tir>().Length > shots);
 
         var area = new GameObject("JumpArea").AddComponent<JumpArea>();
         area.TouchCollider = LevelScene.Tagged("JumpArea");
+        x = s.Player.transform.position.x;
+        area.TouchCollider.transform.position = new Vector3(x - 3, 2, 0);
+        Engine.RunFrames(1);
+        Input.mousePosition = new Vector3(Screen.width / 2f + (x - 3) * Screen.height / 10f, Screen.height / 2f + 2 * Screen.height / 10f, 0);
+        Input.SetMouseButton(0, true);
+        Engine.RunFrames(1);
+        Input.SetMouseButton(0, false);
+        Assert.True(Player.PlayerJumpUp);
+        Assert.True(Engine.RunUntil(() => !Player.PlayerJumpUp, 300));
+        Assert.InRange(s.Player.transform.position.x, x - 3.6f, x - 1);
         var wall = new GameObject("TirScape").AddComponent<TirScape>();
         var remains = new GameObject("PlayerDie").AddComponent<PlayerDie>();
         remains.transform.position = new Vector3(0, -6, 0);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): renderers, cameras, GUI elements, audio and animation.
-// They hold their values; nothing is drawn or played. A clip plays for the length the host gives it.
+// They hold their values; nothing is drawn or played. A clip plays for the length the host gives it; playing an
+// animation clip stops the clips on its layer only, or every clip with PlayMode.StopAll.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -198,14 +199,15 @@ namespace UnityEngine
         public bool isPlaying => states.Values.Any(Runs);
         public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && Runs(s);
         public bool Play() => clip != null && Play(clip.name);
-        public bool Play(string name)
+        public bool Play(string name) => Play(name, PlayMode.StopSameLayer);
+        /// <summary>Stops the clips on the clip's layer (every clip with StopAll), then plays it.</summary>
+        public bool Play(string name, PlayMode mode)
         {
-            foreach (var s in states.Values) s.enabled = false;
             var st = this[name];
+            foreach (var s in states.Values) if (mode == PlayMode.StopAll || s.layer == st.layer) s.enabled = false;
             st.enabled = true;
             return true;
         }
-        public bool Play(string name, PlayMode mode) => Play(name);
         public void Stop() { foreach (var s in states.Values) { s.enabled = false; s.time = 0; } }
         public void Stop(string name) { var s = this[name]; s.enabled = false; s.time = 0; }
         public System.Collections.IEnumerator GetEnumerator() => states.Values.ToList().GetEnumerator();

@@ -1,7 +1,10 @@
 // Stand-in for the Unity engine's physics, without collision detection: the host delivers OnTriggerEnter/Stay/Exit,
 // OnCollisionEnter and OnControllerColliderHit as the physics engine would. Rigidbodies integrate force, velocity
-// and gravity each fixed step unless kinematic; raycasts find nothing; the layer collision table is kept.
+// and gravity each fixed step unless kinematic; the layer collision table is kept. Raycasts test the enabled box and
+// sphere colliders of active objects as axis-aligned boxes; a CharacterController moving down stops on the top of a
+// non-trigger box whose layer collides with its own, and reports CollisionFlags.Below then.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -50,9 +53,33 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true, isTrigger;
+        /// <summary>The world box a box or sphere collider fills; false for other colliders.</summary>
+        internal virtual bool Box(out Vector3 min, out Vector3 max) { min = max = Vector3.zero; return false; }
+        internal static IEnumerable<Collider> Active() =>
+            Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled);
+        protected bool Box(Vector3 center, Vector3 half, out Vector3 min, out Vector3 max)
+        {
+            Vector3 c = transform.position + Vector3.Scale(center, transform.lossyScale);
+            half = new Vector3(Mathf.Abs(half.x), Mathf.Abs(half.y), Mathf.Abs(half.z));
+            min = c - half; max = c + half;
+            return true;
+        }
     }
-    public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
-    public class SphereCollider : Collider { public float radius = 0.5f; public Vector3 center; }
+    public class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one, center;
+        internal override bool Box(out Vector3 min, out Vector3 max) => Box(center, Vector3.Scale(size / 2, transform.lossyScale), out min, out max);
+    }
+    public class SphereCollider : Collider
+    {
+        public float radius = 0.5f; public Vector3 center;
+        internal override bool Box(out Vector3 min, out Vector3 max)
+        {
+            Vector3 s = transform.lossyScale;
+            float r = radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z)));
+            return Box(center, new Vector3(r, r, r), out min, out max);
+        }
+    }
 
     /// <summary>What the physics engine hands OnCollisionEnter; the host builds it.</summary>
     public class Collision
@@ -80,6 +107,17 @@ namespace UnityEngine
         public CollisionFlags collisionFlags { get; private set; }
         public CollisionFlags Move(Vector3 motion)
         {
+            collisionFlags = CollisionFlags.None;
+            Vector3 p = transform.position, s = transform.lossyScale;
+            float bottom = p.y + (center.y - height / 2) * s.y, r = radius * Mathf.Abs(s.x);
+            if (motion.y < 0)
+                foreach (var box in Active().OfType<BoxCollider>())
+                    if (!box.isTrigger && !Physics.GetIgnoreLayerCollision(gameObject.layer, box.gameObject.layer) && box.Box(out var min, out var max)
+                        && max.y <= bottom + 1e-4f && max.y > bottom + motion.y && p.x + motion.x + r > min.x && p.x + motion.x - r < max.x && p.z >= min.z && p.z <= max.z)
+                    {
+                        motion.y = max.y - bottom;
+                        collisionFlags = CollisionFlags.Below;
+                    }
             transform.position += motion;
             velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
             return collisionFlags;
@@ -119,9 +157,28 @@ namespace UnityEngine
         public static void IgnoreCollision(Collider a, Collider b) => IgnoreCollision(a, b, true);
         public static void IgnoreCollision(Collider a, Collider b, bool ignore) { if (ignore) ignoredPairs.Add((a, b)); else ignoredPairs.Remove((a, b)); }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { hit = default; return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = default; return false; }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int mask) { hit = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = default; return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) => Raycast(origin, direction, out hit, Mathf.Infinity, -1);
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) => Raycast(origin, direction, out hit, distance, -1);
+        public static bool Raycast(Ray ray, out RaycastHit hit, float distance) => Raycast(ray.origin, ray.direction, out hit, distance, -1);
+        /// <summary>The nearest collider box the ray enters within the distance; a box the ray starts in is not hit.</summary>
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance, int mask)
+        {
+            hit = default;
+            Vector3 d = direction.normalized;
+            foreach (var c in Collider.Active().Where(c => (mask & 1 << c.gameObject.layer) != 0))
+            {
+                if (!c.Box(out var min, out var max)) continue;
+                float near = float.NegativeInfinity, far = float.PositiveInfinity;
+                for (int i = 0; i < 3; i++)
+                {
+                    if (d[i] == 0) { if (origin[i] < min[i] || origin[i] > max[i]) far = -1; continue; }
+                    float a = (min[i] - origin[i]) / d[i], b = (max[i] - origin[i]) / d[i];
+                    near = Mathf.Max(near, Mathf.Min(a, b)); far = Mathf.Min(far, Mathf.Max(a, b));
+                }
+                if (near < 0 || near > far || near > distance || hit.collider != null && near >= hit.distance) continue;
+                hit = new RaycastHit { point = origin + d * near, distance = near, collider = c };
+            }
+            return hit.collider != null;
+        }
     }
 }
