@@ -164,7 +164,11 @@ public class LevelTests : GameTest
         Assert.False(magnet.enabled);
 
         var friend = GameObject.Find("Friend");
-        s.Controler.SendMessage("BonusFriendSet");
+        var drops = new GameObject("BonusGenerator").AddComponent<BonusGenerator>();
+        drops.Prefab = LevelScene.Prefab("BonusFriend", typeof(Rigidbody), typeof(SphereCollider), typeof(Bonus));
+        drops.Prefab.GetComponent<Bonus>().Message = "BonusFriendSet";
+        Assert.True(Engine.RunUntil(() => GameObject.Find("BonusFriend(Clone)") != null, 100));
+        GameObject.Find("BonusFriend(Clone)").SendMessage("OnTriggerEnter", s.Player.GetComponent<Collider>());
         Engine.RunSeconds(0.5f);
         Assert.Equal(1, GameControler.BonusFriend);
         Assert.True(friend.GetComponent<Renderer>().enabled);
@@ -277,7 +281,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void SurvivalGivesMedalsOpensTheNextLevelAndEndsAtThreeHits()
+    public void SurvivalGivesMedalsAndBonusesOpensTheNextLevelAndEndsByHits()
     {
         var s = LevelScene.Build(2, survival: true);
         s.Data.Coins = 0;
@@ -285,6 +289,14 @@ public class LevelTests : GameTest
         var big = new GameObject("GeneraterBigTimer");
         var sc = new GameObject("SurvaivalControler").AddComponent<SurvivalControler>();
         sc.BronzBombTime = sc.SilverBombTime = sc.GoldBombTme = sc.Gold2BombTime = sc.Gold3BombTime = sc.BombTime = sc.WaveTime = 100000;
+        sc.ShieldScoreRange = sc.SukerScoreRange = sc.HeartScoreRange = 20000;
+        sc.GeneratorPosation_H = sc.GeneratorPosation_M = sc.GeneratorPosation_S = new GameObject("BonusPlace").transform;
+        foreach (var (drop, message) in new[] { ("BonusShield", "BonusShieldSet"), ("BonusSucker", "BonusSuckerSet"), ("BonusHeart", "ExtraHeart") })
+        {
+            var prefab = LevelScene.Prefab(drop, typeof(Rigidbody), typeof(SphereCollider), typeof(Bonus));
+            prefab.GetComponent<Bonus>().Message = message;
+            typeof(SurvivalControler).GetField(drop).SetValue(sc, prefab);
+        }
         Engine.RunSeconds(3.1f);
         Assert.Equal("00:03", s.TimeText.text);
         var events = new GameObject("Event").AddComponent<EventCreator>();
@@ -306,9 +318,23 @@ public class LevelTests : GameTest
         Engine.RunSeconds(0.2f);
         Assert.Equal(2, s.Data.getLevelMedalStar(2, "survival"));
 
-        GameControler.Score = 4000;
+        var coin = new GameObject("Coin", typeof(Rigidbody), typeof(SphereCollider)).AddComponent<Coin>();
+        coin.GetComponent<Rigidbody>().useGravity = false;
+        coin.transform.position = new Vector3(4, 4, 0);
+        GameControler.Score = 24000;
         GameControler.LevelCoin = 25;
-        GameControler.Health = 3;
+        Engine.RunFrames(1);
+        foreach (var drop in new[] { "BonusShield", "BonusSucker", "BonusHeart" })
+            GameObject.Find(drop + "(Clone)").SendMessage("OnTriggerEnter", s.Player.GetComponent<Collider>());
+        Engine.RunSeconds(1);
+        Assert.True(GameObject.Find("Sheild_Effect").GetComponent<Renderer>().enabled);
+        Assert.InRange(Vector3.Distance(coin.transform.position, s.Player.transform.position), 0, 1);
+        for (int i = 0; i < 5; i++)
+        {
+            Assert.False(GameControler.GameLose);
+            s.Player.SendMessage("OnTriggerEnter", LevelScene.Tagged("Pig"));
+            Engine.RunSeconds(0.7f);
+        }
         Engine.RunSeconds(3);
         Assert.True(s.GuiSurvival.activeSelf);
         Assert.Equal(4000, s.Data.getLevelScore(2, "survival"));
