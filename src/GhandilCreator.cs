@@ -28,7 +28,7 @@ public class GhandilCreator : MonoBehaviour
 		{
 			Number_Cuont++;
 		}
-		StartCoroutine(Shoot( Ob, (int) FirstWait ));
+		StartCoroutine(Shoot( Ob, FirstWait ));
 	}
 
 	public virtual void  Create (){
@@ -63,10 +63,10 @@ public class GhandilCreator : MonoBehaviour
 			obj.transform.position = _v;
 			yield return null;
 		}
-		StartCoroutine(Shoot( obj, (int) Speed ));
+		StartCoroutine(Shoot( obj, Speed ));
 	}
 
-	public virtual IEnumerator Shoot ( GameObject obj , int  S  ){
+	public virtual IEnumerator Shoot ( GameObject obj , float  S  ){
 		yield return new WaitForSeconds (S);
         obj.SendMessage("Enable");
 		yield return new WaitForSeconds (1.5f);

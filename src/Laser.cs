@@ -90,7 +90,7 @@ public class Laser : MonoBehaviour
 		Movment = true ;
 	}
 
-	public virtual void  Main (){
+	public virtual void  Awake (){
 		animSprite = LaserEffect.GetComponent<tk2dAnimatedSprite>();
 		animSprite2 = LaserEffectUp.GetComponent<tk2dAnimatedSprite>();
 	}

@@ -59,7 +59,7 @@ public class Lole : MonoBehaviour{
 	}
 
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("Create", FirstWait, Speed);
 	}
 }

@@ -86,7 +86,7 @@ public class Lole_S : MonoBehaviour{
 		
 	}
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("SurvivalOption", DifficultTime, DifficultTime);
 	}
 }

@@ -161,7 +161,7 @@ public class Player : MonoBehaviour
 		{
 			if (( Die   ==  ccr ))
 			{
-				yield break;
+				break;
 			}
 			if ((Application.platform == RuntimePlatform.Android) == false  )
 				controller.Move((new Vector3(0, JumpSpeed - transform.position.y, 0) * Time.deltaTime * 4.5f));
@@ -225,6 +225,7 @@ public class Player : MonoBehaviour
 		}
 		PlayerJumpUp = false;
 		InJumpUp = false;
+		Physics.IgnoreLayerCollision(13, 19, false);
 	}
 	
 	public virtual void  OnTriggerStay( Collider other  )

@@ -41,8 +41,8 @@ public class Safine : MonoBehaviour
         yield return new WaitForSeconds(FirstWait);
         GetComponent<Collider>().enabled = true;
         Signal = true;
-        yield return new WaitForSeconds(0.2f);
         GameControler.Enemys++;
+        yield return new WaitForSeconds(0.2f);
     }
 
     public void AddOption(Vector4 Opt)

@@ -38,7 +38,7 @@ public class Zanbor : MonoBehaviour{
 		Obgects.GetComponent<Rigidbody>().AddForce(0,-600,0);
 	}
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("Shoot", FirstWait, ShootSpeed);
 	}
 }

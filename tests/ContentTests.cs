@@ -112,6 +112,15 @@ public class ContentTests : GameTest
         Engine.RunSeconds(2);
         Assert.True(GameControler.GeneratFinal);
         Assert.Equal(Clones("EnemyPrefab"), GameControler.Enemys);
+
+        foreach (var name in new[] { "Generater_S", "Generater_Timer", "Side_Generator", "Lole_S" })
+        {
+            Fresh();
+            var survival = Subject(name);
+            survival.GetType().GetField("DifficultTime").SetValue(survival, 1);
+            Engine.RunSeconds(2.5f);
+            Assert.True((float)survival.GetType().GetField("Speed").GetValue(survival) < 1, name + " did not speed up");
+        }
     }
 
     [Fact]
@@ -154,6 +163,35 @@ public class ContentTests : GameTest
         Assert.Equal(6, Clones("Coin"));
         Assert.Equal(1, scene.Data.getLevelMedalStar(5, "survival"));
         Assert.Equal(2, SurvivalControler.Faz);
+
+        int coins = Clones("Coin");
+        var red = Subject("EnemyRed");
+        Engine.RunSeconds(0.1f);
+        red.SendMessage("OnTriggerEnter", LevelScene.Tagged("Tir"));
+        red.SendMessage("OnTriggerEnter", LevelScene.Tagged("Tir"));
+        Engine.RunFrames(1);
+        Assert.Equal(0, GameControler.Enemys);
+        Assert.Equal(coins + 1, Clones("Coin"));
+
+        var fat = (EnemyFat)Subject("EnemyFat");
+        Engine.RunSeconds(0.5f);
+        fat.SendMessage("OnTriggerEnter", scene.Player.GetComponent<Collider>());
+        fat.SendMessage("OnTriggerEnter", LevelScene.Tagged("Tir"));
+        fat.SendMessage("OnTriggerEnter", LevelScene.Tagged("Tir"));
+        Engine.RunFrames(2);
+        Assert.False(fat);
+        Assert.Equal(0, GameControler.Enemys);
+
+        var maker = (ClockBombMaker)Subject("ClockBombMaker");
+        maker.transform.position = new Vector3(0, 4, 0);
+        maker.GetComponent<tk2dAnimatedSprite>().ClipLengths["CBM_Damage"] = 4;
+        int bombs = Clones("EnemyPrefab");
+        Assert.True(Engine.RunUntil(() => maker.animSprite.CurrentClip == "CBM_Open", 400));
+        maker.SendMessage("OnTriggerEnter", LevelScene.Tagged("Tir"));
+        maker.SendMessage("OnTriggerEnter", LevelScene.Tagged("Tir"));
+        Engine.RunSeconds(3.5f);
+        Assert.Equal(bombs, Clones("EnemyPrefab"));
+        Assert.Equal("CBM_Damage", maker.animSprite.CurrentClip);
     }
 
     [Fact]
@@ -288,5 +326,12 @@ public class ContentTests : GameTest
         Assert.False(gone);
         Engine.RunSeconds(3);
         Assert.InRange(Quaternion.Angle(follow.transform.rotation, Quaternion.Euler(0, 0, 90)), 0, 20);
+
+        var crow = Subject("Crow_An");
+        Engine.RunSeconds(1.1f);
+        int blasts = Clones("EnemyPrefab");
+        crow.SendMessage("OnCollisionEnter", new Collision(LevelScene.Tagged("Flower")));
+        Engine.RunFrames(1);
+        Assert.Equal(blasts + 1, Clones("EnemyPrefab"));
     }
 }

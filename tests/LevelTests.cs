@@ -89,6 +89,31 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void AJumpThatLandsOnALedgeBeforeItsPeakFallsLetsTheLedgeHoldThePlayerAgain()
+    {
+        var s = LevelScene.Build(5);
+        var ledge = GameObject.Find("Ground");
+        ledge.transform.position = new Vector3(0, 4.5f, 0);
+        s.Player.transform.position = new Vector3(0, 6, 0);
+        var area = new GameObject("JumpArea").AddComponent<JumpArea>();
+        area.TouchCollider = LevelScene.Tagged("JumpArea");
+        area.TouchCollider.transform.position = new Vector3(0, 8, 0);
+        area.Hight = 12;
+        area.FirstHightForce = 100;
+        Engine.RunSeconds(0.5f);
+        Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f + 8 * Screen.height / 10f, 0);
+        Input.SetMouseButton(0, true);
+        Engine.RunFrames(1);
+        Input.SetMouseButton(0, false);
+        var controller = s.Player.GetComponent<CharacterController>();
+        Assert.True(Engine.RunUntil(() => Player.PlayerJumpUp && (controller.collisionFlags & CollisionFlags.Below) != 0, 200));
+        s.Player.SendMessage("OnControllerColliderHit", new ControllerColliderHit(ledge.GetComponent<Collider>()));
+        Engine.RunFrames(1);
+        Assert.False(Player.PlayerJumpUp);
+        Assert.False(Physics.GetIgnoreLayerCollision(13, 19));
+    }
+
+    [Fact]
     public void ALevelIsWonWhenSpawningIsFinalAndNoEnemyIsLeft()
     {
         var s = LevelScene.Build(5);

@@ -43,7 +43,7 @@ public class ShieldHelp : MonoBehaviour
 
 	public virtual IEnumerator FadeIn()
 	{
-		while (!(GetComponent<Renderer>().material.color.a >= 1f) && !Signal)
+		while (!(GetComponent<Renderer>().material.color.a >= 1f))
 		{
 			float num = GetComponent<Renderer>().material.color.a + 0.02f;
 			Color color = GetComponent<Renderer>().material.color;

@@ -52,8 +52,8 @@ public class EnemyGravity : MonoBehaviour {
 		
 		Signal = true ;
 		
-		yield return new WaitForSeconds  (0.2f);
 		GameControler.Enemys ++;
+		yield return new WaitForSeconds  (0.2f);
 		
 		
 		GetComponent<Rigidbody>().AddForce (new Vector3 (0 , -500 , 0));
@@ -186,7 +186,7 @@ public class EnemyGravity : MonoBehaviour {
 		}
 	}
 	
-	void Main () {
+	void Awake () {
 		animSprite = (tk2dAnimatedSprite) GetComponent (typeof(tk2dAnimatedSprite));
 	}
 

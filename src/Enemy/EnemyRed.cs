@@ -152,7 +152,7 @@ public class EnemyRed : MonoBehaviour {
 				ContactGravity = 10;
 			}
 			
-		if ( other.gameObject.tag == "Tir" ) {
+		if ( other.gameObject.tag == "Tir" && !Die ) {
 			if ( GetComponent<Renderer>().isVisible  ) Sound_Player.SendMessage ("Enemy1DieSnd");
 			Game_Controler.SendMessage ("CoinCreator",new Vector3 (transform.position.x, transform.position.y ,-1.212721f));
 			StartCoroutine(Enemy_Die ());
@@ -197,7 +197,7 @@ public class EnemyRed : MonoBehaviour {
 		}
 	}
 	
-	void Main () {
+	void Awake () {
 		animSprite = (tk2dAnimatedSprite) GetComponent (typeof(tk2dAnimatedSprite));
 	}
 

@@ -86,7 +86,7 @@ public class Crow : MonoBehaviour
 		StartCoroutine_Auto (Pelk());
 	}	
 
-	public void Main ()
+	public void Awake ()
 	{
 		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
 	}

@@ -57,7 +57,7 @@ public class Friend : MonoBehaviour
 		Signal = false;
 	}
 
-	public void Main ()
+	public void Awake ()
 	{
 		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
 	}

@@ -76,7 +76,7 @@ public class Frog : MonoBehaviour
 		Idle();
 	}	
 
-	public void Main ()
+	public void Awake ()
 	{
 		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
 	}

@@ -21,7 +21,7 @@ public class FrogGenerator : MonoBehaviour
 		Obj.SendMessage("Option", new Vector2(MoveSpeed, Hight));
 	}
 	
-    public void Main()
+    public void Awake()
     {
     	InvokeRepeating("Create",FirstWait,RateSpeed);
     }

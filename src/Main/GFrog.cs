@@ -74,7 +74,7 @@ public class GFrog : MonoBehaviour
 		Idle();
 	}	
 
-	public void Main ()
+	public void Awake ()
 	{
 		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
 	}

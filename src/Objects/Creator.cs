@@ -21,7 +21,7 @@ public class Creator : MonoBehaviour {
 		if (Number_Cuont >= MaxNumber ) CancelInvoke ("Create");
 	} 
 	
-	void Main () {
+	void Awake () {
 		
 		InvokeRepeating("Create" , FirstWait , Speed);	
 		

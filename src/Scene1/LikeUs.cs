@@ -44,7 +44,7 @@ public class LikeUs : MonoBehaviour
 		yield return www;
 		if (www.error != null)
 			MonoBehaviour.print("No Connection");
-		else
+		else if (PlayerPrefs.GetInt(ItemID) == 0)
 			{
 				MonoBehaviour.print("Connected");
 				GameDataManagerComponent.Coins = GameDataManagerComponent.Coins + CoinNumber;

@@ -56,8 +56,8 @@ public class EnemyEmit : MonoBehaviour
         GetComponent<Collider>().enabled = true;
         Signal = true;
         ShootTime = (Time.time + 3);
-        yield return new WaitForSeconds(0.2f);
         GameControler.Enemys++;
+        yield return new WaitForSeconds(0.2f);
     }
 
     public void Update()
@@ -293,7 +293,7 @@ public class EnemyEmit : MonoBehaviour
 
     public IEnumerator Enemy_Push()
     {
-        if (!Push && !ShootState)
+        if (!Push && !ShootState && !Die)
         {
             Push = true;
             animSprite.Play("EE_push");
@@ -386,7 +386,7 @@ public class EnemyEmit : MonoBehaviour
         }
     }
 
-    public void Main()
+    public void Awake()
     {
         animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
     }

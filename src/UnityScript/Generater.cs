@@ -64,7 +64,7 @@ public class Generater : MonoBehaviour
 		Speed-=DifficultSpeed;
 	}
 	
-	public virtual void Main(){
+	public virtual void Awake(){
 		InvokeRepeating("Option",DifficultTime,DifficultTime);
 	}
 	

@@ -47,7 +47,7 @@ public class GeneraterBig_S : MonoBehaviour
 		Gravity+=DifficultGravity.y;
 	}
 	
-	public virtual void Main(){
+	public virtual void Awake(){
 		InvokeRepeating("SurvivalOption",DifficultTime,DifficultTime);
 	}
 }

@@ -57,7 +57,7 @@ public class GeneraterEnemyNew_S : MonoBehaviour
 		Speed-=DifficultSpeed;
 	}
 	
-	public virtual void Main(){
+	public virtual void Awake(){
 		InvokeRepeating("SurvivalOption",DifficultTime,DifficultTime);
 	}
 }

@@ -85,7 +85,7 @@ public class Generater_BigTimer : MonoBehaviour
 		Speed=(int)Option.w;
 	}
 	
-	public virtual void Main(){
+	public virtual void Awake(){
 		InvokeRepeating("SurvivalOption",DifficultTime,DifficultTime);
 	}
 }

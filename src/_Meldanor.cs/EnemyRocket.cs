@@ -66,8 +66,8 @@ public class EnemyRocket : MonoBehaviour
 		
 		ShootTime=Time.time+3;
 		
-		yield return new WaitForSeconds(0.2f);
 		GameControler.Enemys++;
+		yield return new WaitForSeconds(0.2f);
 		
 		
 		
@@ -349,7 +349,7 @@ public class EnemyRocket : MonoBehaviour
 	
 	#endregion
 
-	public void Main(){
+	public void Awake(){
 		animSprite = (tk2dAnimatedSprite) Character.GetComponent(typeof(tk2dAnimatedSprite));
 	}
 }

@@ -64,8 +64,8 @@ public class EnemyTof : MonoBehaviour
 		
 		ShootTime=Time.time+3;
 		
-		yield return new WaitForSeconds(0.2f);
 		GameControler.Enemys++;
+		yield return new WaitForSeconds(0.2f);
 		
 		
 		
@@ -269,6 +269,7 @@ public class EnemyTof : MonoBehaviour
 		animSprite.Play("ET_preTof");
 		
 		 while (animSprite.isPlaying()) yield return null;
+		 if (Die) yield break;
 		 Sound_Player.SendMessage("Enemy1ToofShoot");
 		 animSprite.Play("ET_tof");
 		 GameObject create = (GameObject) Instantiate(Tof, ShootPoint.transform.position, Quaternion.identity);
@@ -289,7 +290,7 @@ public class EnemyTof : MonoBehaviour
 		
 		
 		
-		if (!Push && !ToffState)
+		if (!Push && !ToffState && !Die)
 		{
 			Push=true;
 			animSprite.Play("ET_push");
@@ -383,7 +384,7 @@ public class EnemyTof : MonoBehaviour
 		
 	}
 	#endregion Die&Dam
-	public void Main(){
+	public void Awake(){
 		animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
 	}	
 }

@@ -26,7 +26,7 @@ public class PigShoot : MonoBehaviour
 		{
 				
 			Quaternion Dir2=transform.rotation; 
-			Dir2.y=Dir2.y-180;
+			Dir2=Dir2*Quaternion.Euler(0,-180,0);
 			Instantiate(AlarmEffect,AlarmPos,Dir2);
 		}
 		else {

@@ -30,6 +30,7 @@ public class GameData
 		preparForm();
 		w = new WWW(url, form.data); 
 		yield return w;
+		w.Dispose();
 	}
 	
 	public virtual void  preparForm()
@@ -45,7 +46,7 @@ public class GameData
 		else
 		{
 			OnlineData.serialized = w.text;
-			w.Dispose();
 		}
+		w.Dispose();
 	}
 }

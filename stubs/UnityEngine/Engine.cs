@@ -147,7 +147,6 @@ namespace UnityEngine
             pendingAwake.Remove(b);
             b.awakened = true;
             CallLifecycle(b, "Awake");
-            CallLifecycle(b, "Main");
             if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) { b.enableCalled = true; CallLifecycle(b, "OnEnable"); }
         }
 

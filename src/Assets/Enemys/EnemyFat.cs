@@ -64,8 +64,8 @@ yield return new WaitForSeconds(FirstWait);
     Trigger.enabled = true;
     Signal = true;
 
-yield return new WaitForSeconds(0.2f);
 GameControler.Enemys+=1;
+yield return new WaitForSeconds(0.2f);
 
 
 }
@@ -197,7 +197,7 @@ GameControler.TimeBonusShow = false;
 
 public IEnumerator Enemy_Push()
 {
-if(Push == false && ConvertState == false)
+if(Push == false && ConvertState == false && Die == false)
 {
 Push = true;
    if(FatState == false) animSprite.Play("EFA_push1");
@@ -278,7 +278,7 @@ public void OnTriggerEnter(Collider other2)
   {
 DamPlayer = true;
 gameObject.tag = "Hendone";
-  }
+  }}
 
 
 
@@ -304,7 +304,7 @@ if(other2.gameObject.tag == "Tir")
       }
      }
      
-}}}
+}}
 
 
 public void OnTriggerStay(Collider other2)

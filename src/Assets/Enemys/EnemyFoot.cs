@@ -63,8 +63,8 @@ yield return new WaitForSeconds(FirstWait);
     
   FootTime = Time.time + 3;//Time to first Foot
 
-yield return new WaitForSeconds(0.2f);
 GameControler.Enemys+=1;
+yield return new WaitForSeconds(0.2f);
 }
 
 public void AddOption(Vector4 Opt)
@@ -194,7 +194,7 @@ GameControler.TimeBonusShow = false;
 
 public IEnumerator Enemy_Push()
 {
-if(Push == false)
+if(Push == false && Die == false)
 {
 Push = true;
 animSprite.Play("EFO_push");

@@ -9,6 +9,7 @@ public class LevelLoader : MonoBehaviour
 
     private bool Loading = false;
     private bool Pause = false;
+    private bool FadingOut = false;
     private float LastTimeScale;
 
     private Matrix4x4 oldMatrix;
@@ -59,7 +60,7 @@ public class LevelLoader : MonoBehaviour
 
         GUI.skin = skin;
 
-        if (Application.isLoadingLevel)
+        if (Application.isLoadingLevel && !FadingOut)
             StartCoroutine(FadeOut());
 
         if (Loading)
@@ -113,6 +114,7 @@ public class LevelLoader : MonoBehaviour
 
         if (!Loading) yield break;
 
+        FadingOut = true;
         while (GetComponent<GUITexture>().color.a > 0)
         {
             Color color = GetComponent<GUITexture>().color;
@@ -122,6 +124,7 @@ public class LevelLoader : MonoBehaviour
         }
 
         Loading = false;
+        FadingOut = false;
         GetComponent<GUITexture>().enabled = false;
 
 

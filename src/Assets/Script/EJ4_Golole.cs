@@ -18,7 +18,7 @@ public virtual IEnumerator  OnTriggerEnter ( Collider  other  ){
 		GetComponent<Rigidbody>().isKinematic = true;
 		GetComponent<Collider>().enabled = false;
 		while(animSprite.isPlaying()){
-			if (Time.timeScale==0) yield break;
+			while (Time.timeScale==0) yield return null;
 			transform.localScale = transform.localScale + new Vector3(0.05f, 0.05f, 0f);
 			yield return 0;
 		}
@@ -32,7 +32,7 @@ public virtual IEnumerator  OnCollisionEnter (Collision collision){
 		GetComponent<Rigidbody>().isKinematic = true;
 		GetComponent<Collider>().enabled = false;
 		while(animSprite.isPlaying()){
-			if (Time.timeScale==0) yield break;
+			while (Time.timeScale==0) yield return null;
 			transform.localScale = transform.localScale + new Vector3(0.05f, 0.05f, 0f);
 			yield return 0;
 		}
@@ -40,7 +40,7 @@ public virtual IEnumerator  OnCollisionEnter (Collision collision){
 	}
 }
 
-public virtual void Main (){
+public virtual void Awake (){
 	animSprite = GetComponent<tk2dAnimatedSprite>();
 }
 }

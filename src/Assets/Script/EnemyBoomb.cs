@@ -47,8 +47,8 @@ public virtual IEnumerator  Start (){
 	yield return new WaitForSeconds(FirstWait);
 	GetComponent<Collider>().enabled = true;
 	Signal  =  true;
-	yield return new WaitForSeconds(0.2f);
 	GameControler.Enemys++;
+	yield return new WaitForSeconds(0.2f);
 }
 
 public virtual void  AddOption ( Vector4 Opt  ){
@@ -237,7 +237,7 @@ public virtual void  OnTriggerStay ( Collider  other2  ){
 	}
 }
 
-public virtual void  Main (){
+public virtual void  Awake (){
 	animSprite = GetComponent<tk2dAnimatedSprite>();
 }
 }

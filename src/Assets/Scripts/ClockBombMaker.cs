@@ -46,8 +46,8 @@ public class ClockBombMaker : MonoBehaviour {
 		this.GetComponent<Collider>().enabled = true;
 		Signal = true;
 		BombTime = Time.time + 3;
-		yield return new WaitForSeconds(0.2f);
 		GameControler.Enemys += 1;
+		yield return new WaitForSeconds(0.2f);
 	}
 	
 	public void AddOption (Vector4 Opt)
@@ -183,6 +183,7 @@ public class ClockBombMaker : MonoBehaviour {
 		CanDamage = true;
 		
 		yield return new WaitForSeconds(3.0f);
+		if(Die) yield break;
 		
 		animSprite.Play("CBM_Shoot");
 		Sound_Player.SendMessage("Enemy1RocketShoot");
@@ -262,7 +263,7 @@ public class ClockBombMaker : MonoBehaviour {
 		}
 	}
 	
-	public void Main ()
+	public void Awake ()
 	{
 		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}

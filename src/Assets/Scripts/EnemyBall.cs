@@ -28,7 +28,7 @@ public class EnemyBall : MonoBehaviour
 		if(LeftToRight == true)
 		{
 			Quaternion Dir = transform.rotation;
-			Dir.y = Dir.y-180;
+			Dir = Dir*Quaternion.Euler(0, -180, 0);
 			Instantiate(AlarmEffect, AlarmPos, Dir);
 		}
 		else
@@ -72,8 +72,8 @@ public class EnemyBall : MonoBehaviour
 			
 			for(int i = 8; i > 0; i--)
 			{
-				if(Time.timeScale == 0)
-					yield break;
+				while(Time.timeScale == 0)
+					yield return null;
 				
 				transform.localScale += new Vector3(0.05f, 0.05f, 0);
 				yield return null;
@@ -100,8 +100,8 @@ public class EnemyBall : MonoBehaviour
 				
 				for(int i = 8; i > 0; i--)
 				{
-					if(Time.timeScale == 0)
-						yield break;
+					while(Time.timeScale == 0)
+						yield return null;
 					
 					transform.localScale += new Vector3(0.05f, 0.05f, 0);
 					yield return null;
@@ -114,7 +114,7 @@ public class EnemyBall : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(Contact_Audio);
     }
-    public void Main()
+    public void Awake()
     {
         animSprite = GetComponent<tk2dAnimatedSprite>();
     }

@@ -717,7 +717,7 @@ public class GameControler : MonoBehaviour
 				star2.pixelInset = inset2;
 			}
 			yield return new WaitForSeconds(0.2f);
-			if (OldScore < Score)
+			if (!Training && OldScore < Score)
 			{
 				GUITexture record = NewRecord.gameObject.GetComponent<GUITexture>();
 				record.enabled = true;

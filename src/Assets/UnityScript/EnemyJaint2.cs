@@ -50,6 +50,7 @@ public class EnemyJaint2 : MonoBehaviour
 
         if (!Die && Health < 1)
         {
+            Die = true;
             Sound_Player.SendMessage("Enemy1DieSnd");
             Game_Controler.SendMessage("Show_Score500", new Vector3(transform.position.x, transform.position.y, transform.position.z - 5));
         }

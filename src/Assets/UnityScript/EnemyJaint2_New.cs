@@ -46,7 +46,7 @@ public class EnemyJaint2_New : MonoBehaviour
     bool GravitySignal;
     float Rot;
 
-    void Main()
+    void Awake()
     {
         animSprite = GetComponent<tk2dAnimatedSprite>();
     }

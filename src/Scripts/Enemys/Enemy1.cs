@@ -18,7 +18,7 @@ public class Enemy1 : MonoBehaviour {
 	private float FallOfVel = 0f;
 	private Rigidbody Body;
 	private Renderer _Renderer;
-	void Main () {
+	void Awake () {
 		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 	void Start () {

@@ -19,7 +19,7 @@ public class EnemyGel : MonoBehaviour {
 	private GameObject Sound_Player;
 	private int SinSave = 1;
 	private float ContactGravity = 1.8f;
-	void Main () {
+	void Awake () {
 		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 	void Start () {
@@ -112,7 +112,7 @@ public class EnemyGel : MonoBehaviour {
 			StartCoroutine(Enemy_Push());
 			ContactGravity = 10f;
 		}
-		if (other.gameObject.tag == "Tir") {
+		if (other.gameObject.tag == "Tir" && !Die) {
 			if (GetComponent<Renderer>().isVisible) Sound_Player.SendMessage("Enemy1DieSnd");
 			Game_Controler.SendMessage("CoinCreator", new Vector3 (transform.position.x, transform.position.y, -1.212721f));
 			StartCoroutine(Enemy_Die());

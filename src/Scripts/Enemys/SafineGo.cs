@@ -27,8 +27,8 @@ public class SafineGo : MonoBehaviour {
 		yield return new WaitForSeconds(FirstWait);
 		GetComponent<Collider>().enabled =true;
 		Signal = true;
-		yield return new WaitForSeconds(0.200f);
 		GameControler.Enemys ++;
+		yield return new WaitForSeconds(0.200f);
 	}
 	
 	

@@ -150,7 +150,7 @@ public class Giyah : MonoBehaviour {
 	
 	
 	
-	public virtual void Main (){
+	public virtual void Awake (){
 		animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
 	}
 }

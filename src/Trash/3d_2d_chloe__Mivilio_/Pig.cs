@@ -66,7 +66,7 @@ public class Pig : MonoBehaviour {
 		if (LeftToRight){
 	
 		Quaternion Dir = transform.rotation;		
-		Dir.y = Dir.y - 180;
+		Dir = Dir * Quaternion.Euler(0, -180, 0);
 		
 		Instantiate(AlarmEffect, AlarmPos, Dir);	
 		}
@@ -359,7 +359,7 @@ public class Pig : MonoBehaviour {
 	
 	
 	
-	public virtual void Main (){
+	public virtual void Awake (){
 		animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));		
 	}
 }

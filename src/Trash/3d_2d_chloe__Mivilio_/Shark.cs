@@ -24,7 +24,7 @@ public class Shark : MonoBehaviour {
 	
 	
 	
-	public virtual void Main (){
+	public virtual void Awake (){
 		animSprite = (tk2dAnimatedSprite) Graphic.GetComponent(typeof(tk2dAnimatedSprite));		
 	}
 }

@@ -58,7 +58,7 @@ public class Crow_An : MonoBehaviour {
 		}
 		
 		
-		if (collision.gameObject.tag == "Flower"){
+		else if (collision.gameObject.tag == "Flower"){
 			Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 			GetComponent<AudioSource>().PlayOneShot(An_Audio);
 			
@@ -71,7 +71,7 @@ public class Crow_An : MonoBehaviour {
 		}
 		
 		
-		if (collision.gameObject.tag == "Player"){
+		else if (collision.gameObject.tag == "Player"){
 			Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 			GetComponent<AudioSource>().PlayOneShot(An_Audio);
 			
@@ -84,6 +84,7 @@ public class Crow_An : MonoBehaviour {
 		}	
 		
 		
+		else {
 		Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 		GetComponent<AudioSource>().PlayOneShot(An_Audio);
 		
@@ -93,6 +94,7 @@ public class Crow_An : MonoBehaviour {
 		GetComponent<Renderer>().enabled = false;
 		
 		StartCoroutine(Destroyer());
+		}
 		
 	}		
 	

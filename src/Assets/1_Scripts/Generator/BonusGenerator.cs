@@ -33,7 +33,7 @@ public class BonusGenerator : MonoBehaviour {
 		}
 	}
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("Create",FirstWait,Speed);
 	}
 

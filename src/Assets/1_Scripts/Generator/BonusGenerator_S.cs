@@ -29,7 +29,7 @@ public class BonusGenerator_S : MonoBehaviour {
 
 	}
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("Create",FirstWait,Speed);
 	}
 

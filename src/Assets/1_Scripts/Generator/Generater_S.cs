@@ -95,7 +95,7 @@ public class Generater_S : MonoBehaviour {
 			
 	}
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("SurvivalOption",DifficultTime,DifficultTime);
 	}
 

@@ -120,7 +120,7 @@ public class Generater_Timer : MonoBehaviour {
 	}
 
 	
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("SurvivalOption",DifficultTime,DifficultTime);
 	}
 

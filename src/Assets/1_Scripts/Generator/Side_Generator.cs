@@ -100,7 +100,7 @@ public class Side_Generator : MonoBehaviour {
 			
 	}
 		
-	public void Main () {
+	public void Awake () {
 		InvokeRepeating("SurvivalOption",DifficultTime,DifficultTime);
 	}
 

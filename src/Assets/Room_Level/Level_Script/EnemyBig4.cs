@@ -44,8 +44,8 @@ public class EnemyBig4 : MonoBehaviour
         yield return new WaitForSeconds(FirstWait);
         GetComponent<Collider>().enabled = true;
         Signal = true;
-        yield return new WaitForSeconds(0.2f);
         GameControler.Enemys++;
+        yield return new WaitForSeconds(0.2f);
 	}
     public void AddOption(Vector4 Opt)
     {
@@ -193,7 +193,7 @@ public class EnemyBig4 : MonoBehaviour
     }
 	public System.Collections.IEnumerator Enemy_Push ()
 	{
-        if (Push == false)
+        if (Push == false && Die == false)
         {
             Push = true;
             animSprite.Play("E1_Wind");

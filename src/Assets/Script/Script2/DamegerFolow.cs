@@ -61,6 +61,9 @@ public class DamegerFolow : MonoBehaviour
 		{
 			Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 			Camera.main.GetComponent<Animation>().Play("CameraTurboAnim", PlayMode.StopAll);
+			GetComponent<Rigidbody>().isKinematic  = true;
+			GetComponent<Collider>().enabled = false;	
+			GetComponent<Renderer>().enabled = false;
 			StartCoroutine(Destroyer());
 			
 		}		

@@ -32,7 +32,7 @@ public class Ghandil : MonoBehaviour
 		{
 			GetComponent<Rigidbody>().isKinematic = true;
 			GetComponent<Collider>().enabled = false;	
-			GetComponent<AudioSource>().PlayOneShot(Brack_Audio);
+			AudioSource.PlayClipAtPoint(Brack_Audio, transform.position);
 			Destroy(gameObject);
 		}
 	}	
@@ -59,7 +59,7 @@ public class Ghandil : MonoBehaviour
 			GetComponent<Animation>().Play("GhandilAnim1");
 			while(GetComponent<Animation>().isPlaying) yield return null;
 			Sprit.GetComponent<Collider>().enabled = false;
-			GetComponent<AudioSource>().PlayOneShot(Brack_Audio);
+			AudioSource.PlayClipAtPoint(Brack_Audio, transform.position);
 			Destroy(gameObject);
 		}		
 	}	

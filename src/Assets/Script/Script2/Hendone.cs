@@ -29,7 +29,7 @@ public class Hendone : MonoBehaviour
 		if(LeftToRight == true)
 		{
 			Quaternion Dir = transform.rotation;
-			Dir.y -= 180;
+			Dir *= Quaternion.Euler(0, -180, 0);
 			Instantiate(AlarmEffect,AlarmPos, Dir);			
 		}
 		else
@@ -72,8 +72,8 @@ public class Hendone : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(Brack_Audio);
 			while(animSprite.isPlaying())
 			{
-				if(Time.timeScale == 0)
-				yield break;			
+				while(Time.timeScale == 0)
+				yield return null;			
 				transform.localScale = transform.localScale + new Vector3(0.05f,0.05f,0);
 				yield return null;
 			}			
@@ -86,7 +86,7 @@ public class Hendone : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(Contact_Audio);
 	}	
 	
-	public void Main()
+	public void Awake()
 	{
 		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}

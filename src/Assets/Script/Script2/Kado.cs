@@ -31,7 +31,7 @@ public class Kado : MonoBehaviour
 		if(LeftToRight == true)
 		{
 			Quaternion Dir = transform.rotation;
-			Dir.y -= 180;
+			Dir *= Quaternion.Euler(0, -180, 0);
 			Instantiate(AlarmEffect,AlarmPos, Dir);			
 		}
 		else
@@ -76,8 +76,8 @@ public class Kado : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(Brack_Audio);
 			while(animSprite.isPlaying())
 			{
-				if(Time.timeScale == 0)
-				yield break;			
+				while(Time.timeScale == 0)
+				yield return null;			
 				transform.localScale = transform.localScale + new Vector3(0.05f,0.05f,0);
 				yield return null;
 			}
@@ -92,7 +92,7 @@ public class Kado : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(Contact_Audio);
 	}	
 	
-	public void Main()
+	public void Awake()
 	{
 		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}

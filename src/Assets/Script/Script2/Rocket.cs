@@ -41,7 +41,7 @@ public class Rocket : MonoBehaviour
 			Destroyer();
 		}				
 		
-		if(collision.gameObject.tag == "Flower")
+		else if(collision.gameObject.tag == "Flower")
 		{
 			Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 			GetComponent<Rigidbody>().isKinematic  = true;
@@ -49,7 +49,7 @@ public class Rocket : MonoBehaviour
 			Destroyer();				
 		}		
 		
-		if(collision.gameObject.tag == "Player")
+		else if(collision.gameObject.tag == "Player")
 		{
 			Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 			GetComponent<Rigidbody>().isKinematic  = true;
@@ -57,12 +57,12 @@ public class Rocket : MonoBehaviour
 			Destroyer();
 			
 		}	
-		
+		else {
 		Instantiate(ExploadEffect, transform.position, Quaternion.identity);
 		GetComponent<Rigidbody>().isKinematic  = true;
 		GetComponent<Collider>().enabled = false;
 		Destroyer();
-		
+		}
 	}
 	
 	public void OnTriggerEnter(Collider other)

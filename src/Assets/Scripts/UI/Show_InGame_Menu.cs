@@ -50,7 +50,8 @@ public class Show_InGame_Menu : MonoBehaviour
 		{
 			InGameMenu.transform.GetChild(i).gameObject.SetActive(true);
 		}
-		yield return new WaitForSeconds(0.1f);
+		float T = Time.realtimeSinceStartup;
+		while (Time.realtimeSinceStartup - T < 0.1f) yield return null;
 		transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
 	}
 	
@@ -70,7 +71,8 @@ public class Show_InGame_Menu : MonoBehaviour
 		{
 			InGameMenu.transform.GetChild(i).gameObject.SetActive(true);
 		}
-		yield return new WaitForSeconds(0.1f);
+		float T = Time.realtimeSinceStartup;
+		while (Time.realtimeSinceStartup - T < 0.1f) yield return null;
 		transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
 	}
 	

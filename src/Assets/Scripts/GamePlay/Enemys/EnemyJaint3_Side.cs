@@ -15,7 +15,7 @@ public class EnemyJaint3_Side : MonoBehaviour
   private float FireTime;
   private float PelkTime;
 
-  public virtual void Main()
+  public virtual void Awake()
   {
     animSprite = (tk2dAnimatedSprite)GetComponent(typeof (tk2dAnimatedSprite));
   }

@@ -12,7 +12,7 @@ public class ClockBomb : MonoBehaviour
   public float FirstForceY = -2f;
   private GameObject Sound_Player;
 
-  public virtual void Main()
+  public virtual void Awake()
   {
     animSprite = (tk2dAnimatedSprite)GetComponent(typeof (tk2dAnimatedSprite));
   }

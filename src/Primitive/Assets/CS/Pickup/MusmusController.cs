@@ -139,7 +139,7 @@ public class Musmus : MonoBehaviour
 						transform.localScale = MyScale;
 		}
 
-		public void Main ()
+		public void Awake ()
 		{
 				animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
 		}

@@ -70,7 +70,7 @@ public class ShopWindow : MonoBehaviour
 		tMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f * (float)Screen.width / (float)width, 1f * (float)Screen.height / (float)height, 1f));
 		GUI.matrix = tMatrix;
 		GUI.skin = style;
-		Rect rect = new Rect(420f, 220f, 600f, 400f);
+		Rect rect = new Rect(420f, 220f, 600f, 430f);
 		if (BuyMenu == 1)
 		{
 			GUI.Box(new Rect(420f, 220f, 600f, 400f), string.Empty);
