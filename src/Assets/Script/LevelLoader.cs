@@ -1,17 +1,16 @@
 using UnityEngine;
 using System.Collections;
 
-public class LevelLoaderOld : MonoBehaviour
+public class LevelLoader : MonoBehaviour
 {
-    public float MoveSpeed = 1.0f;
-    public GUITexture RightGUI;
-    public bool Fade;
-    public Texture2D FadeBack;
     public GUISkin skin;
+    public Texture2D LoadingText;
+    public Texture2D[] LoadingAnimateTextures;
 
+    private bool Loading = false;
     private bool Pause = false;
+    private bool FadingOut = false;
     private float LastTimeScale;
-    private bool Come = false;
 
     private Matrix4x4 oldMatrix;
     private Matrix4x4 tMatrix;
@@ -22,59 +21,33 @@ public class LevelLoaderOld : MonoBehaviour
     {
         DontDestroyOnLoad(gameObject);
 
-        if (Fade)
-        {
-            Vector3 position = transform.position;
-            position.x = 0.5f;
-            transform.position = position;
-            position = transform.position;
-            position.y = 0.5f;
-            transform.position = position;
+        Vector3 position = transform.position;
+        position.x = 0.5f;
+        transform.position = position;
+        position = transform.position;
+        position.y = 0.5f;
+        transform.position = position;
 
-            GetComponent<GUITexture>().texture = FadeBack;
-            GetComponent<GUITexture>().pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
-        }
-        else
-        {
-            Rect inset = GetComponent<GUITexture>().pixelInset;
-            inset.height = Screen.height;
-            GetComponent<GUITexture>().pixelInset = inset;
-            inset = GetComponent<GUITexture>().pixelInset;
-            inset.width = Screen.width / 2;
-            GetComponent<GUITexture>().pixelInset = inset;
-
-            Rect rightInset = RightGUI.pixelInset;
-            rightInset.height = Screen.height;
-            RightGUI.pixelInset = rightInset;
-            rightInset = RightGUI.pixelInset;
-            rightInset.width = Screen.width / 2;
-            RightGUI.pixelInset = rightInset;
-        }
+        GetComponent<GUITexture>().pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
 
     }
 
     public IEnumerator Load(int Num)
     {
-        if (Come) yield break;
+        if (Loading) yield break;
 
-        Come = true;
-        if (!Fade)
-            StartCoroutine(ComeIn());
-        else
-            StartCoroutine(FadeIn());
+        Loading = true;
+        StartCoroutine(FadeIn());
         yield return new WaitForSeconds(1);
         Application.LoadLevel(Num);
     }
 
     public IEnumerator LoadByName(string Name)
     {
-        if (Come) yield break;
+        if (Loading) yield break;
 
-        Come = true;
-        if (!Fade)
-            StartCoroutine(ComeIn());
-        else
-            StartCoroutine(FadeIn());
+        Loading = true;
+        StartCoroutine(FadeIn());
         yield return new WaitForSeconds(1);
         Application.LoadLevel(Name);
     }
@@ -87,22 +60,22 @@ public class LevelLoaderOld : MonoBehaviour
 
         GUI.skin = skin;
 
-        if (Application.isLoadingLevel)
-            if (!Fade)
-                StartCoroutine(ComeOut());
-            else
-                StartCoroutine(FadeOut());
+        if (Application.isLoadingLevel && !FadingOut)
+            StartCoroutine(FadeOut());
 
+        if (Loading)
+        {
+            GUI.DrawTexture(new Rect(940, 750, 220, 55), LoadingText);
+            GUI.DrawTexture(new Rect(1160, 770, 220, 28), LoadingAnimateTextures[(int)Mathf.Repeat(Time.time * 14, 5)]);
+        }
         if (Pause)
         {
-            GUI.Box(new Rect(420, 300, 600, 300), string.Empty);
-            GUI.Label(new Rect(435, 320, 150, 75), "Exit?");
-            if (GUI.Button(new Rect(430, 450, 150, 150), string.Empty, skin.GetStyle("Exit")))
+            GUI.Box(new Rect(420, 200, 600, 400), string.Empty);
+            if (GUI.Button(new Rect(650, 480, 150, 150), string.Empty, skin.GetStyle("Exit")))
             {
-
                 Application.Quit();
             }
-            if (GUI.Button(new Rect(855, 450, 150, 150), string.Empty, skin.GetStyle("Cancle")))
+            if (GUI.Button(new Rect(892, 200, 150, 150), string.Empty, skin.GetStyle("Cancle")))
             {
                 Pause = false;
                 Time.timeScale = LastTimeScale;
@@ -123,59 +96,6 @@ public class LevelLoaderOld : MonoBehaviour
         }
     }
 
-    public IEnumerator ComeIn()
-    {
-
-        GetComponent<GUITexture>().enabled = true;
-        var Pos1 = Screen.width / 2;
-        Rect inset = GetComponent<GUITexture>().pixelInset;
-        inset.x = Screen.width;
-        GetComponent<GUITexture>().pixelInset = inset;
-        inset = GetComponent<GUITexture>().pixelInset;
-        inset.y = 0;
-        GetComponent<GUITexture>().pixelInset = inset;
-        RightGUI.enabled = true;
-        Rect rightInset = RightGUI.pixelInset;
-        rightInset.x = -Screen.width / 2;
-        RightGUI.pixelInset = rightInset;
-        rightInset = RightGUI.pixelInset;
-        rightInset.y = 0;
-        RightGUI.pixelInset = rightInset;
-
-        while (Come)
-        {
-            inset = GetComponent<GUITexture>().pixelInset;
-            inset.x = Mathf.Lerp(inset.x, Pos1, MoveSpeed * Time.deltaTime);
-            GetComponent<GUITexture>().pixelInset = inset;
-            rightInset = RightGUI.pixelInset;
-            rightInset.x = Mathf.Lerp(rightInset.x, 0, MoveSpeed * Time.deltaTime);
-            RightGUI.pixelInset = rightInset;
-            yield return null;
-        }
-
-    }
-
-    public IEnumerator ComeOut()
-    {
-        if (!Come) yield break;
-        Come = false;
-        var OPos1 = Screen.width + 10;
-        var OPos2 = -Screen.width / 2;
-        while ((GetComponent<GUITexture>().pixelInset.x) < Screen.width)
-        {
-            Rect inset = GetComponent<GUITexture>().pixelInset;
-            inset.x = Mathf.Lerp(inset.x, OPos1, MoveSpeed * Time.deltaTime);
-            GetComponent<GUITexture>().pixelInset = inset;
-            Rect rightInset = RightGUI.pixelInset;
-            rightInset.x = Mathf.Lerp(rightInset.x, OPos2, MoveSpeed * Time.deltaTime);
-            RightGUI.pixelInset = rightInset;
-            yield return null;
-        }
-
-        GetComponent<GUITexture>().enabled = false;
-        RightGUI.enabled = false;
-    }
-
     public IEnumerator FadeIn()
     {
         GetComponent<GUITexture>().enabled = true;
@@ -183,7 +103,7 @@ public class LevelLoaderOld : MonoBehaviour
         while (GetComponent<GUITexture>().color.a < 0.5f)
         {
             Color color = GetComponent<GUITexture>().color;
-            color.a = color.a + 0.02f;
+            color.a = color.a + 0.07f;	//페이드인 되는 속도.
             GetComponent<GUITexture>().color = color;
             yield return null;
         }
@@ -191,16 +111,20 @@ public class LevelLoaderOld : MonoBehaviour
 
     public IEnumerator FadeOut()
     {
-        if (!Come) yield break;
-        Come = false;
-        while (GetComponent<GUITexture>().color.a > 0.5f)
+
+        if (!Loading) yield break;
+
+        FadingOut = true;
+        while (GetComponent<GUITexture>().color.a > 0)
         {
             Color color = GetComponent<GUITexture>().color;
-            color.a = color.a - 0.03f;
+            color.a = color.a - 0.05f;     //페이드 아웃되는 속도.
             GetComponent<GUITexture>().color = color;
             yield return null;
         }
 
+        Loading = false;
+        FadingOut = false;
         GetComponent<GUITexture>().enabled = false;
 
 
