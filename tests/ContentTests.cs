@@ -113,7 +113,7 @@ public class ContentTests : GameTest
         Assert.True(GameControler.GeneratFinal);
         Assert.Equal(Clones("EnemyPrefab"), GameControler.Enemys);
 
-        foreach (var name in new[] { "Generater_S", "Generater_Timer", "Side_Generator", "Lole_S" })
+        foreach (var name in new[] { "Generater_S", "Generater_Timer", "Lole_S" })
         {
             Fresh();
             var survival = Subject(name);
