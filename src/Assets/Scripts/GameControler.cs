@@ -375,9 +375,8 @@ public class GameControler : MonoBehaviour
 		{
 			if (!(Time_BTN.color.a >= 1f))
 			{
-				float num2 = Time_BTN.color.a + 0.02f;
 				Color color = Time_BTN.color;
-				color.a = num2;
+				color.a += 0.02f;
 				Time_BTN.color = color;
 			}
 		}
@@ -385,9 +384,8 @@ public class GameControler : MonoBehaviour
 		{
 			if (!(Fan_BTN.color.a >= 1f))
 			{
-				float num5 = Fan_BTN.color.a + 0.02f;
 				Color color = Fan_BTN.color;
-				color.a = num5;
+				color.a += 0.02f;
 				Fan_BTN.color = color;
 			}
 		}
@@ -395,9 +393,8 @@ public class GameControler : MonoBehaviour
 		{
 			if (!(Tornado_BTN.color.a >= 1f))
 			{
-				float num8 = Tornado_BTN.color.a + 0.02f;
 				Color color = Tornado_BTN.color;
-				color.a = num8;
+				color.a += 0.02f;
 				Tornado_BTN.color = color;
 			}
 		}

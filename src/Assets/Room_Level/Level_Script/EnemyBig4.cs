@@ -65,10 +65,9 @@ public class EnemyBig4 : MonoBehaviour
             if (Sin > Sin_Max - 0.1f) { Sin_change = 1; }
             if (Sin_change == 0) { Sin = Mathf.SmoothDamp(Sin, Sin_Max, ref velocity, Sin_Speed); }
             if (Sin_change == 1) { Sin = Mathf.SmoothDamp(Sin, Sin_Min, ref velocity, Sin_Speed); }
-            float a = Body.position.x + Sin / SinSave * Time.deltaTime;
-            Vector3 b = Body.position;
-            b.x = a;
-            Body.position = b;
+            Vector3 bodyPosition = Body.position;
+            bodyPosition.x += Sin / SinSave * Time.deltaTime;
+            Body.position = bodyPosition;
         }
         if (GameControler.TimeBonusShow == true)
         {
@@ -84,36 +83,32 @@ public class EnemyBig4 : MonoBehaviour
         Body.AddForce (new Vector3(Force_X, Force_Y, 0));
         if (Body.velocity.x != 0)
         {
-            float y = Mathf.Lerp(Body.velocity.x, 0, Time.deltaTime * 1);
-            Vector3 a = Body.velocity;
-            a.x = y;
-            Body.velocity = a;
+            Vector3 bodyVelocity = Body.velocity;
+            bodyVelocity.x = Mathf.Lerp(Body.velocity.x, 0, Time.deltaTime * 1);
+            Body.velocity = bodyVelocity;
         }
         if (Body.velocity.y < MaxSpeed)
         {
-            float y = MaxSpeed + 0.1f;
-            Vector3 a = Body.velocity;
-            a.y = y;
-            Body.velocity = a;
+            Vector3 bodyVelocity = Body.velocity;
+            bodyVelocity.y = MaxSpeed + 0.1f;
+            Body.velocity = bodyVelocity;
         }
         if (Body.velocity.x < 0)
         {
             if (Body.velocity.x < MaxSpeed)
             {
-                float y = MaxSpeed + 0.1f;
-                Vector3 a = Body.velocity;
-                a.x = y;
-                Body.velocity = a;
+                Vector3 bodyVelocity = Body.velocity;
+                bodyVelocity.x = MaxSpeed + 0.1f;
+                Body.velocity = bodyVelocity;
             }
         }
         if (Body.velocity.x > 0)
         {
             if (Body.velocity.x > Mathf.Abs(MaxSpeed))
             {
-                float y = Mathf.Abs(MaxSpeed) - 0.1f;
-                Vector3 a = Body.velocity;
-                a.x = y;
-                Body.velocity = a;
+                Vector3 bodyVelocity = Body.velocity;
+                bodyVelocity.x = Mathf.Abs(MaxSpeed) - 0.1f;
+                Body.velocity = bodyVelocity;
             }
         }
         if (Body.position.y > Max_Y)
@@ -126,30 +121,27 @@ public class EnemyBig4 : MonoBehaviour
             {
                 if (Body.velocity.y > -1)
                 {
-                    float y = Body.velocity.y - 0.1f;
-                    Vector3 a = Body.velocity;
-                    a.y = y;
-                    Body.velocity = a;
+                    Vector3 bodyVelocity = Body.velocity;
+                    bodyVelocity.y -= 0.1f;
+                    Body.velocity = bodyVelocity;
                 }
             }
             if (Body.position.x < Min_X + 0.5f)
             {
                 if (Body.velocity.x < 1)
                 {
-                    float y = Body.velocity.x + 0.5f;
-                    Vector3 a = Body.velocity;
-                    a.x = y;
-                    Body.velocity = a;
+                    Vector3 bodyVelocity = Body.velocity;
+                    bodyVelocity.x += 0.5f;
+                    Body.velocity = bodyVelocity;
                 }
             }
             if (Body.position.x > Max_X - 0.5f)
             {
                 if (Body.velocity.x > -1)
                 {
-                    float y = Body.velocity.x - 0.5f;
-                    Vector3 a = Body.velocity;
-                    a.x = y;
-                    Body.velocity = a;
+                    Vector3 bodyVelocity = Body.velocity;
+                    bodyVelocity.x -= 0.5f;
+                    Body.velocity = bodyVelocity;
                 }
             }
         }
@@ -222,10 +214,9 @@ public class EnemyBig4 : MonoBehaviour
 	{
         Die = true;
         animSprite.Play("E1_Toop_Shodan");
-        float a = 0.35f;
-        Vector3 b = Body.velocity;
-        b.y = a;
-        Body.velocity = b;
+        Vector3 bodyVelocity = Body.velocity;
+        bodyVelocity.y = 0.35f;
+        Body.velocity = bodyVelocity;
         int c = 0;
         Vector3 d = Body.velocity;
         d.x = c;

@@ -14,18 +14,12 @@ public class ItemHelpSp : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int a = 0;
-		Color b = GetComponent<Renderer>().material.color;
-		float num;
-		b.a = num = a;
-		Color color;
-		GetComponent<Renderer>().material.color = color = b;
-		int a2 = 0;
-		Color b2 = Felesh.material.color;
-		float num2;
-		b2.a = num2 = a2;
-		Color color2;
-		Felesh.material.color = color2 = b2;
+		Color color = GetComponent<Renderer>().material.color;
+		color.a = 0f;
+		GetComponent<Renderer>().material.color = color;
+		Color feleshColor = Felesh.material.color;
+		feleshColor.a = 0f;
+		Felesh.material.color = feleshColor;
 	}
 
 	public virtual void Update()
@@ -49,32 +43,20 @@ public class ItemHelpSp : MonoBehaviour
 		Signal = true;
 		while (!(GetComponent<Renderer>().material.color.a >= 1f) && !Done)
 		{
-			float a = GetComponent<Renderer>().material.color.a + 0.02f;
-			Color b = GetComponent<Renderer>().material.color;
-			float num;
-			b.a = num = a;
-			Color color;
-			GetComponent<Renderer>().material.color = color = b;
-			float a2 = Felesh.material.color.a + 0.02f;
-			Color b2 = Felesh.material.color;
-			float num2;
-			b2.a = num2 = a2;
-			Color color2;
-			Felesh.material.color = color2 = b2;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a += 0.02f;
+			GetComponent<Renderer>().material.color = color;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a += 0.02f;
+			Felesh.material.color = feleshColor;
 			yield return null;
 		}
-		float a3 = 1f;
-		Color b3 = GetComponent<Renderer>().material.color;
-		float num3;
-		b3.a = num3 = a3;
-		Color color3;
-		GetComponent<Renderer>().material.color = color3 = b3;
-		float a4 = 1f;
-		Color b4 = Felesh.material.color;
-		float num4;
-		b4.a = num4 = a4;
-		Color color4;
-		Felesh.material.color = color4 = b4;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 1f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 1f;
+		Felesh.material.color = finalFeleshColor;
 		yield return new WaitForSeconds(12);
 		StartCoroutine_Auto(FadeOut());
 	}
@@ -84,32 +66,20 @@ public class ItemHelpSp : MonoBehaviour
 		Done = true;
 		while (GetComponent<Renderer>().material.color.a > 0f)
 		{
-			float a = GetComponent<Renderer>().material.color.a - 0.02f;
-			Color b = GetComponent<Renderer>().material.color;
-			float num;
-			b.a = num = a;
-			Color color;
-			GetComponent<Renderer>().material.color = color = b;
-			float a2 = Felesh.material.color.a - 0.03f;
-			Color b2 = Felesh.material.color;
-			float num2;
-			b2.a = num2 = a2;
-			Color color2;
-			Felesh.material.color = color2 = b2;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a -= 0.02f;
+			GetComponent<Renderer>().material.color = color;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a -= 0.03f;
+			Felesh.material.color = feleshColor;
 			yield return null;
 		}
-		float a3 = 0f;
-		Color b3 = GetComponent<Renderer>().material.color;
-		float num3;
-		b3.a = num3 = a3;
-		Color color3;
-		GetComponent<Renderer>().material.color = color3 = b3;
-		float a4 = 0f;
-		Color b4 = Felesh.material.color;
-		float num4;
-		b4.a = num4 = a4;
-		Color color4;
-		Felesh.material.color = color4 = b4;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 0f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 0f;
+		Felesh.material.color = finalFeleshColor;
 		UnityEngine.Object.Destroy(gameObject);
 	}
 

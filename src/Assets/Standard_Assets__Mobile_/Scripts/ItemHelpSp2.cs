@@ -12,18 +12,12 @@ public class ItemHelpSp2 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int a = 0;
-		Color b = GetComponent<Renderer>().material.color;
-		float num;
-		b.a = num = a;
-		Color color;
-		GetComponent<Renderer>().material.color = color = b;
-		int a2 = 0;
-		Color b2 = Felesh.material.color;
-		float num2;
-		b2.a = num2 = a2;
-		Color color2;
-		Felesh.material.color = color2 = b2;
+		Color color = GetComponent<Renderer>().material.color;
+		color.a = 0f;
+		GetComponent<Renderer>().material.color = color;
+		Color feleshColor = Felesh.material.color;
+		feleshColor.a = 0f;
+		Felesh.material.color = feleshColor;
 	}
 
 	public virtual void Update()
@@ -31,12 +25,9 @@ public class ItemHelpSp2 : MonoBehaviour
 		if (!(transform.position.y >= 0) && !Signal)
 		{
 			StartCoroutine_Auto(FadeIn());
-			int num = 90;
-			Vector3 a = transform.localEulerAngles;
-			float num2;
-			a.x = num2 = num;
-			Vector3 b;
-			transform.localEulerAngles = b = a;
+			Vector3 angles = transform.localEulerAngles;
+			angles.x = 90f;
+			transform.localEulerAngles = angles;
 		}
 	}
 
@@ -46,32 +37,20 @@ public class ItemHelpSp2 : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		while (GetComponent<Renderer>().material.color.a < 1f)
 		{
-			float a = GetComponent<Renderer>().material.color.a + 0.02f;
-			Color b = GetComponent<Renderer>().material.color;
-			float num;
-			b.a = num = a;
-			Color color;
-			GetComponent<Renderer>().material.color = color = b;
-			float a2 = Felesh.material.color.a + 0.02f;
-			Color b2 = Felesh.material.color;
-			float num2;
-			b2.a = num2 = a2;
-			Color color2;
-			Felesh.material.color = color2 = b2;
+			Color color = GetComponent<Renderer>().material.color;
+			color.a += 0.02f;
+			GetComponent<Renderer>().material.color = color;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a += 0.02f;
+			Felesh.material.color = feleshColor;
 			yield return null;
 		}
-		float a3 = 1f;
-		Color b3 = GetComponent<Renderer>().material.color;
-		float num3;
-		b3.a = num3 = a3;
-		Color color3;
-		GetComponent<Renderer>().material.color = color3 = b3;
-		float a4 = 1f;
-		Color b4 = Felesh.material.color;
-		float num4;
-		b4.a = num4 = a4;
-		Color color4;
-		Felesh.material.color = color4 = b4;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 1f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 1f;
+		Felesh.material.color = finalFeleshColor;
 	}
 
 	public virtual void Main()

@@ -38,57 +38,41 @@ public class JumpHelpSp : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = _Player.transform.position.y + 1.5f;
-		Vector3 position = JumpLine.transform.position;
-		float num2 = num;
-		position.y = num2;
-		JumpLine.transform.position = position;
-		float num3 = JumpLine.transform.position.y + 1.62f;
-		Vector3 position2 = transform.position;
-		float num4 = num3;
-		position2.y = num4;
-		transform.position = position2;
+		Vector3 jumpLinePosition = JumpLine.transform.position;
+		jumpLinePosition.y = _Player.transform.position.y + 1.5f;
+		JumpLine.transform.position = jumpLinePosition;
+		Vector3 position = transform.position;
+		position.y = JumpLine.transform.position.y + 1.62f;
+		transform.position = position;
 	}
 
 	public virtual IEnumerator FadeIn()
 	{
 		while (!(GetComponent<Renderer>().material.color.a >= 1f) && !Signal)
 		{
-			float num = GetComponent<Renderer>().material.color.a + 0.02f;
 			Color color = GetComponent<Renderer>().material.color;
-			float num2 = num;
-			color.a = num2;
+			color.a += 0.02f;
 			GetComponent<Renderer>().material.color = color;
-			float num3 = Felesh.material.color.a + 0.02f;
-			Color color4 = Felesh.material.color;
-			float num4 = num3;
-			color4.a = num4;
-			Felesh.material.color = color4;
-			float num5 = JumpLine.GetComponent<Renderer>().material.color.a + 0.02f;
-			Color color7 = JumpLine.GetComponent<Renderer>().material.color;
-			float num6 = num5;
-			color7.a = num6;
-			JumpLine.GetComponent<Renderer>().material.color = color7;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a += 0.02f;
+			Felesh.material.color = feleshColor;
+			Color jumpLineColor = JumpLine.GetComponent<Renderer>().material.color;
+			jumpLineColor.a += 0.02f;
+			JumpLine.GetComponent<Renderer>().material.color = jumpLineColor;
 			if (!(BlackPage.GetComponent<Renderer>().material.color.a >= 0.3f))
 			{
-				float num7 = BlackPage.GetComponent<Renderer>().material.color.a + 0.01f;
-				Color color10 = BlackPage.GetComponent<Renderer>().material.color;
-				float num8 = num7;
-				color10.a = num8;
-				BlackPage.GetComponent<Renderer>().material.color = color10;
+				Color blackPageColor = BlackPage.GetComponent<Renderer>().material.color;
+				blackPageColor.a += 0.01f;
+				BlackPage.GetComponent<Renderer>().material.color = blackPageColor;
 			}
 			yield return null;
 		}
-		float num9 = 1f;
-		Color color13 = GetComponent<Renderer>().material.color;
-		float num10 = num9;
-		color13.a = num10;
-		GetComponent<Renderer>().material.color = color13;
-		float num11 = 1f;
-		Color color16 = Felesh.material.color;
-		float num12 = num11;
-		color16.a = num12;
-		Felesh.material.color = color16;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 1f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 1f;
+		Felesh.material.color = finalFeleshColor;
 		yield return new WaitForSeconds(Wait);
 		StartCoroutine_Auto(FadeOut());
 	}
@@ -99,38 +83,26 @@ public class JumpHelpSp : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		while (GetComponent<Renderer>().material.color.a > 0)
 		{
-			float num = GetComponent<Renderer>().material.color.a - 0.02f;
 			Color color = GetComponent<Renderer>().material.color;
-			float num2 = num;
-			color.a = num2;
+			color.a -= 0.02f;
 			GetComponent<Renderer>().material.color = color;
-			float num3 = Felesh.material.color.a - 0.03f;
-			Color color4 = Felesh.material.color;
-			float num4 = num3;
-			color4.a = num4;
-			Felesh.material.color = color4;
-			float num5 = JumpLine.GetComponent<Renderer>().material.color.a - 0.02f;
-			Color color7 = JumpLine.GetComponent<Renderer>().material.color;
-			float num6 = num5;
-			color7.a = num6;
-			JumpLine.GetComponent<Renderer>().material.color = color7;
-			float num7 = BlackPage.GetComponent<Renderer>().material.color.a - 0.01f;
-			Color color10 = BlackPage.GetComponent<Renderer>().material.color;
-			float num8 = num7;
-			color10.a = num8;
-			BlackPage.GetComponent<Renderer>().material.color = color10;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a -= 0.03f;
+			Felesh.material.color = feleshColor;
+			Color jumpLineColor = JumpLine.GetComponent<Renderer>().material.color;
+			jumpLineColor.a -= 0.02f;
+			JumpLine.GetComponent<Renderer>().material.color = jumpLineColor;
+			Color blackPageColor = BlackPage.GetComponent<Renderer>().material.color;
+			blackPageColor.a -= 0.01f;
+			BlackPage.GetComponent<Renderer>().material.color = blackPageColor;
 			yield return null;
 		}
-		float num9 = 0f;
-		Color color13 = GetComponent<Renderer>().material.color;
-		float num10 = num9;
-		color13.a = num10;
-		GetComponent<Renderer>().material.color = color13;
-		float num11 = 0f;
-		Color color16 = Felesh.material.color;
-		float num12 = num11;
-		color16.a = num12;
-		Felesh.material.color = color16;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 0f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 0f;
+		Felesh.material.color = finalFeleshColor;
 		UnityEngine.Object.Destroy(gameObject);
 		UnityEngine.Object.Destroy(JumpLine);
 	}

@@ -31,23 +31,17 @@ public class MoveHelpSp : MonoBehaviour
 	{
 		while (!(GetComponent<Renderer>().material.color.a >= 1f) && !Signal)
 		{
-			float num = GetComponent<Renderer>().material.color.a + 0.02f;
 			Color color = GetComponent<Renderer>().material.color;
-			float num2 = num;
-			color.a = num2;
+			color.a += 0.02f;
 			GetComponent<Renderer>().material.color = color;
-			float num3 = Hand.GetComponent<Renderer>().material.color.a + 0.02f;
-			Color color4 = Hand.GetComponent<Renderer>().material.color;
-			float num4 = num3;
-			color4.a = num4;
-			Hand.GetComponent<Renderer>().material.color = color4;
+			Color handColor = Hand.GetComponent<Renderer>().material.color;
+			handColor.a += 0.02f;
+			Hand.GetComponent<Renderer>().material.color = handColor;
 			yield return null;
 		}
-		float num5 = 1f;
-		Color color7 = GetComponent<Renderer>().material.color;
-		float num6 = num5;
-		color7.a = num6;
-		GetComponent<Renderer>().material.color = color7;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 1f;
+		GetComponent<Renderer>().material.color = finalColor;
 	}
 
 	public virtual IEnumerator FadeOut()
@@ -56,23 +50,17 @@ public class MoveHelpSp : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		while (GetComponent<Renderer>().material.color.a > 0)
 		{
-			float num = GetComponent<Renderer>().material.color.a - 0.02f;
 			Color color = GetComponent<Renderer>().material.color;
-			float num2 = num;
-			color.a = num2;
+			color.a -= 0.02f;
 			GetComponent<Renderer>().material.color = color;
-			float num3 = Hand.GetComponent<Renderer>().material.color.a - 0.02f;
-			Color color4 = Hand.GetComponent<Renderer>().material.color;
-			float num4 = num3;
-			color4.a = num4;
-			Hand.GetComponent<Renderer>().material.color = color4;
+			Color handColor = Hand.GetComponent<Renderer>().material.color;
+			handColor.a -= 0.02f;
+			Hand.GetComponent<Renderer>().material.color = handColor;
 			yield return null;
 		}
-		float num5 = 0f;
-		Color color7 = GetComponent<Renderer>().material.color;
-		float num6 = num5;
-		color7.a = num6;
-		GetComponent<Renderer>().material.color = color7;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 0f;
+		GetComponent<Renderer>().material.color = finalColor;
 		UnityEngine.Object.Destroy(gameObject);
 		UnityEngine.Object.Destroy(Hand);
 	}
