@@ -375,10 +375,9 @@ public class Player : MonoBehaviour
 									Instantiate(this.Tir, TirPoint.position, Quaternion.identity);
 									GameObject ShootObject = (GameObject)Instantiate(ShootFx, TirPoint.position, Quaternion.identity);
 									ShootObject.transform.parent = TirPoint.transform;
-									float hsw = ShootObject.transform.position.y + 1;
-									Vector3 hswe = ShootObject.transform.position;
-									hswe.y = hsw;
-									ShootObject.transform.position = hswe;
+									Vector3 shootObjectPosition = ShootObject.transform.position;
+									shootObjectPosition.y += 1;
+									ShootObject.transform.position = shootObjectPosition;
 									_audio.PlayOneShot(Foot_Audio);
 								}
 								ShootTrigger.enabled = true;
@@ -442,10 +441,9 @@ public class Player : MonoBehaviour
 									Instantiate(this.Tir, TirPoint.position, Quaternion.identity);
 									GameObject ShootObject = (GameObject)Instantiate(ShootFx, TirPoint.position, Quaternion.identity);
 									ShootObject.transform.parent = TirPoint.transform;
-									float ccr = ShootObject.transform.position.y + 1;
-									Vector3 ccs = ShootObject.transform.position;
-									ccs.y = ccr;
-									ShootObject.transform.position = ccs;
+									Vector3 shootObjectPosition = ShootObject.transform.position;
+									shootObjectPosition.y += 1;
+									ShootObject.transform.position = shootObjectPosition;
 									_audio.PlayOneShot(Foot_Audio);
 								}
 								ShootTrigger.enabled = true;

@@ -23,10 +23,9 @@ public class PlayerDie : MonoBehaviour
 	{
 		if ((transform.position.y >= -2.5f) == false )
 		{
-			float hsw = Mathf.SmoothDamp(transform.position.y, Y, ref velocity.y, Speed / 2);
-			Vector3 hswe = transform.position;
-			hswe.y = hsw;
-			transform.position = hswe;
+			Vector3 position = transform.position;
+			position.y = Mathf.SmoothDamp(transform.position.y, Y, ref velocity.y, Speed / 2);
+			transform.position = position;
 		}
 	}
 	

@@ -19,16 +19,12 @@ public class ShieldHelp : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num = 0;
 		Color color = GetComponent<Renderer>().material.color;
-		int num2 = num;
-		color.a = num2;
+		color.a = 0f;
 		GetComponent<Renderer>().material.color = color;
-		num = 0;
-		Color color4 = Felesh.material.color;
-		int num3 = num;
-		color4.a = num3;
-		Felesh.material.color = color4;
+		Color feleshColor = Felesh.material.color;
+		feleshColor.a = 0f;
+		Felesh.material.color = feleshColor;
 		Signal = false;
 	}
 
@@ -45,28 +41,20 @@ public class ShieldHelp : MonoBehaviour
 	{
 		while (!(GetComponent<Renderer>().material.color.a >= 1f))
 		{
-			float num = GetComponent<Renderer>().material.color.a + 0.02f;
 			Color color = GetComponent<Renderer>().material.color;
-			float num2 = num;
-			color.a = num2;
+			color.a += 0.02f;
 			GetComponent<Renderer>().material.color = color;
-			float num3 = Felesh.material.color.a + 0.02f;
-			Color color4 = Felesh.material.color;
-			float num4 = num3;
-			color4.a = num4;
-			Felesh.material.color = color4;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a += 0.02f;
+			Felesh.material.color = feleshColor;
 			yield return null;
 		}
-		float num5 = 1f;
-		Color color7 = GetComponent<Renderer>().material.color;
-		float num6 = num5;
-		color7.a = num6;
-		GetComponent<Renderer>().material.color = color7;
-		float num7 = 1f;
-		Color color10 = Felesh.material.color;
-		float num8 = num7;
-		color10.a = num8;
-		Felesh.material.color = color10;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 1f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 1f;
+		Felesh.material.color = finalFeleshColor;
 		yield return new WaitForSeconds(FadeOutTime);
 		StartCoroutine_Auto(FadeOut());
 	}
@@ -77,28 +65,20 @@ public class ShieldHelp : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		while (GetComponent<Renderer>().material.color.a > 0)
 		{
-			float num = GetComponent<Renderer>().material.color.a - 0.02f;
 			Color color = GetComponent<Renderer>().material.color;
-			float num2 = num;
-			color.a = num2;
+			color.a -= 0.02f;
 			GetComponent<Renderer>().material.color = color;
-			float num3 = Felesh.material.color.a - 0.03f;
-			Color color4 = Felesh.material.color;
-			float num4 = num3;
-			color4.a = num4;
-			Felesh.material.color = color4;
+			Color feleshColor = Felesh.material.color;
+			feleshColor.a -= 0.03f;
+			Felesh.material.color = feleshColor;
 			yield return null;
 		}
-		float num5 = 0f;
-		Color color7 = GetComponent<Renderer>().material.color;
-		float num6 = num5;
-		color7.a = num6;
-		GetComponent<Renderer>().material.color = color7;
-		float num7 = 0f;
-		Color color10 = Felesh.material.color;
-		float num8 = num7;
-		color10.a = num8;
-		Felesh.material.color = color10;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 0f;
+		GetComponent<Renderer>().material.color = finalColor;
+		Color finalFeleshColor = Felesh.material.color;
+		finalFeleshColor.a = 0f;
+		Felesh.material.color = finalFeleshColor;
 		UnityEngine.Object.Destroy(gameObject);
 	}
 
