@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -304,7 +303,7 @@ public class GameControler : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		MyScore.text = RuntimeServices.op_Addition(string.Empty, Score).ToString();
+		MyScore.text = Score.ToString();
 		if (GameLose == flag)
 		{
 			Health = 3;
@@ -747,8 +746,8 @@ public class GameControler : MonoBehaviour
 		if (SurvivalMode)
 		{
 			GameDataManagerComponent.Coins = GameDataManagerComponent.Coins + LevelCoin;
-			GameObject.Find("FinalHighScore").GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, GameDataManagerComponent.getLevelScore(LevelNumber, "survival")).ToString();
-			GameObject.Find("CoinNum").GetComponent<GUIText>().text = RuntimeServices.op_Addition(" ", LevelCoin).ToString();
+			GameObject.Find("FinalHighScore").GetComponent<GUIText>().text = GameDataManagerComponent.getLevelScore(LevelNumber, "survival").ToString();
+			GameObject.Find("CoinNum").GetComponent<GUIText>().text = " " + LevelCoin;
 			OldScore = GameDataManagerComponent.getLevelScore(LevelNumber, "survival");
 			GameDataManagerComponent.setLevelScore(LevelNumber, Score, "survival");
 		}
@@ -767,8 +766,8 @@ public class GameControler : MonoBehaviour
 				GameDataManagerComponent.setLevelCampaignStar(LevelNumber, 1);
 			}
 			GameDataManagerComponent.Coins = GameDataManagerComponent.Coins + LevelCoin;
-			GameObject.Find("FinalHighScore").GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, GameDataManagerComponent.getLevelScore(LevelNumber)).ToString();
-			GameObject.Find("CoinNum").GetComponent<GUIText>().text = RuntimeServices.op_Addition(" ", LevelCoin).ToString();
+			GameObject.Find("FinalHighScore").GetComponent<GUIText>().text = GameDataManagerComponent.getLevelScore(LevelNumber).ToString();
+			GameObject.Find("CoinNum").GetComponent<GUIText>().text = " " + LevelCoin;
 			OldScore = GameDataManagerComponent.getLevelScore(LevelNumber);
 			GameDataManagerComponent.setLevelScore(LevelNumber, Score);
 		}
@@ -829,7 +828,7 @@ public class GameControler : MonoBehaviour
 		if (Score == 0)
 		{
 			CuntScore = 0;
-			FS.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, CuntScore).ToString();
+			FS.GetComponent<GUIText>().text = CuntScore.ToString();
 		}
 		else
 		{
@@ -864,11 +863,11 @@ public class GameControler : MonoBehaviour
 					GetComponent<AudioSource>().Play();
 				}
 				CuntScore += CuntFee;
-				FS.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, CuntScore).ToString();
+				FS.GetComponent<GUIText>().text = CuntScore.ToString();
 				yield return null;
 			}
 			CuntScore = Score;
-			FS.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, CuntScore).ToString();
+			FS.GetComponent<GUIText>().text = CuntScore.ToString();
 		}
 	}
 

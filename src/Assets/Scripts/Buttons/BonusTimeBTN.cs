@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class BonusTimeBTN : MonoBehaviour
@@ -64,7 +63,7 @@ public class BonusTimeBTN : MonoBehaviour
 		if ((BonusNumberShop + GameControler.BonusTime) > 0)
 		{
 			if (BonusNumber.GetComponent<GUIText>().enabled == false)  BonusNumber.GetComponent<GUIText>().enabled = true; 
-			BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty,(object) ((BonusNumberShop) + (GameControler.BonusTime)));
+			BonusNumber.GetComponent<GUIText>().text = (BonusNumberShop + GameControler.BonusTime).ToString();
 			
 		}
 		else if (BonusNumber.GetComponent<GUIText>().enabled ==  true)  BonusNumber.GetComponent<GUIText>().enabled = false; 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class BonusTornadoBTN : MonoBehaviour
@@ -68,7 +67,7 @@ public virtual void  Update()
 	if ((BonusNumberShop + GameControler.BonusTornado) > 0)
 	{
 		if (BonusNumber.GetComponent<GUIText>().enabled == false)  BonusNumber.GetComponent<GUIText>().enabled = true; 
-		BonusNumber.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty,(object) ((BonusNumberShop) + (GameControler.BonusTornado)));
+		BonusNumber.GetComponent<GUIText>().text = (BonusNumberShop + GameControler.BonusTornado).ToString();
 		
 	}
 	else if (BonusNumber.GetComponent<GUIText>().enabled ==  true)  BonusNumber.GetComponent<GUIText>().enabled = false; 

@@ -1,5 +1,3 @@
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System.Collections.Generic;
 using System;
 using System.Collections;

@@ -4,8 +4,6 @@ using Mathf = UnityEngine.Mathf;
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System.Collections.Generic;
 
 [System.Serializable]
