@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 [System.Serializable]
 public class CameraSet : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class ScoreChangTester : MonoBehaviour
@@ -17,7 +16,7 @@ public class ScoreChangTester : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		PlayerPrefs.SetInt (RuntimeServices.op_Addition (RuntimeServices.op_Addition ("L", this.LevelNumber), "_Score"), (int)this.score);
+		PlayerPrefs.SetInt ("L" + this.LevelNumber + "_Score", (int)this.score);
 	}
 	
 	public virtual void Main ()
