@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -15,7 +14,7 @@ public class ShopMenu : MonoBehaviour
 		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
 		yield return null;
 		CoinNumber = GameObject.Find("CoinNumber");
-		((TextMesh)CoinNumber.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, GameDataManagerComponent.Coins);
+		((TextMesh)CoinNumber.GetComponent(typeof(TextMesh))).text = GameDataManagerComponent.Coins.ToString();
 	}
 
 	public void Update()

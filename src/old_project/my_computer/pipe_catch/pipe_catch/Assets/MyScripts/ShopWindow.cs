@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -75,7 +74,7 @@ public class ShopWindow : MonoBehaviour
 		{
 			GUI.Box(new Rect(420f, 220f, 600f, 400f), string.Empty);
 			GUI.Label(new Rect(450f, 240f, 200f, 200f), CoinTexture);
-			GUI.Label(new Rect(600f, 280f, 200f, 100f), RuntimeServices.op_Addition(string.Empty, ItemPrice));
+			GUI.Label(new Rect(600f, 280f, 200f, 100f), ItemPrice.ToString());
 			GUI.Label(new Rect(500f, 400f, 350f, 300f), ItemScript);
 			if (GUI.Button(new Rect(420f, 520f, 260f, 130f), "Buy"))
 			{
@@ -83,7 +82,7 @@ public class ShopWindow : MonoBehaviour
 				GameDataManagerComponent.setItem(ItemName, num);
 				int num2 = GameDataManagerComponent.Coins - ItemPrice;
 				GameDataManagerComponent.Coins = num2;
-				((TextMesh)CoinNumber.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(string.Empty, GameDataManagerComponent.Coins);
+				((TextMesh)CoinNumber.GetComponent(typeof(TextMesh))).text = GameDataManagerComponent.Coins.ToString();
 				for (int i = 0; i < Items.Length; i++)
 				{
 					Items[i].SendMessage("UpdateTick");

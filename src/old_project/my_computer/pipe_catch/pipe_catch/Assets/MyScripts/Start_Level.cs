@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -48,35 +47,35 @@ public class Start_Level : MonoBehaviour
 	{
 		if (Level_Number == 1)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L1_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L1_Score").ToString();
 		}
 		if (Level_Number == 2)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L2_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L2_Score").ToString();
 		}
 		if (Level_Number == 3)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L3_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L3_Score").ToString();
 		}
 		if (Level_Number == 4)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L4_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L4_Score").ToString();
 		}
 		if (Level_Number == 5)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L5_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L5_Score").ToString();
 		}
 		if (Level_Number == 6)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L6_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L6_Score").ToString();
 		}
 		if (Level_Number == 7)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L7_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L7_Score").ToString();
 		}
 		if (Level_Number == 8)
 		{
-			ScoreText.text = RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("L8_Score"));
+			ScoreText.text = PlayerPrefs.GetInt("L8_Score").ToString();
 		}
 	}
 }
