@@ -1064,8 +1064,4 @@ public class GameControler : MonoBehaviour
 		friend = GameObject.Find("Friend");
 		friend.SendMessage("Come");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -84,9 +84,5 @@ public class Almas : MonoBehaviour {
 		
 	}
 
-	public void Main () {
-		
-	}
-
 
 }

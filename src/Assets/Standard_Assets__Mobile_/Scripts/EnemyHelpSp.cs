@@ -69,8 +69,4 @@ public class EnemyHelpSp : MonoBehaviour
 		Felesh.material.color = finalFeleshColor;
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -81,8 +81,4 @@ public class ItemHelpSp : MonoBehaviour
 		Felesh.material.color = finalFeleshColor;
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -51,8 +51,4 @@ public class ItemHelpSp2 : MonoBehaviour
 		finalFeleshColor.a = 1f;
 		Felesh.material.color = finalFeleshColor;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -21,10 +21,6 @@ public class EnemyJaint4 : MonoBehaviour
   private bool Movement = true;
   private bool AttackState;
 
-  public virtual void Main()
-  {
-  }
-
   public virtual IEnumerator Start()
   {
     GetComponent<Animation>()["EJ4_Idle"].speed = 0.1f;

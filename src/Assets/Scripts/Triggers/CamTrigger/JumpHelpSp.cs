@@ -105,8 +105,4 @@ public class JumpHelpSp : MonoBehaviour
 		UnityEngine.Object.Destroy(gameObject);
 		UnityEngine.Object.Destroy(JumpLine);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

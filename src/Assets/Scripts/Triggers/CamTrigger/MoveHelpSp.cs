@@ -63,8 +63,4 @@ public class MoveHelpSp : MonoBehaviour
 		UnityEngine.Object.Destroy(gameObject);
 		UnityEngine.Object.Destroy(Hand);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
