@@ -60,7 +60,4 @@ public class PigShoot : MonoBehaviour
       
       }
     }
-	
-
-	public void Main(){}
 }

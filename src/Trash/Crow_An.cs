@@ -121,12 +121,4 @@ public class Crow_An : MonoBehaviour {
 		yield return new WaitForSeconds(1F);
 		Destroy(gameObject);
 	}
-	
-	
-	
-	
-	
-	
-	public virtual void Main (){
-	}
 }

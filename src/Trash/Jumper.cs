@@ -117,9 +117,4 @@ public class Jumper : MonoBehaviour {
 		yield return new WaitForSeconds(0.7F);
 		Jump = false;
 	}
-
-	
-	
-	public virtual void Main (){
-	}
 }

@@ -34,12 +34,4 @@ public class OpenLevel : MonoBehaviour {
 		GameDataManagerComponent.setItem("PowerpuffShop", SuperPuff);
 		
 	}
-	
-	
-
-	
-	
-	
-	public virtual void Main (){
-	}
 }

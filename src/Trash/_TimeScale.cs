@@ -22,8 +22,4 @@ public class _TimeScale : MonoBehaviour {
 
 
 	}
-	
-	
-	public virtual void Main (){
-	}
 }

@@ -77,9 +77,4 @@ public class _TimeScaleChange : MonoBehaviour {
 		}
     	
 	}
-	
-	
-	
-	public virtual void Main (){
-	}
 }

@@ -56,8 +56,4 @@ public class Generater_First : MonoBehaviour
 		yield return new WaitForSeconds(time);
 		Stop =false;
 	}
-	
-	public virtual void Main(){
-		
-	}
 }

@@ -55,8 +55,4 @@ public class Generater_Onec : MonoBehaviour
 		yield return new WaitForSeconds(time);
 		Stop =false;
 	}
-	
-	public virtual void Main(){
-		
-	}
 }
