@@ -61,9 +61,4 @@ public class DarkCloud : MonoBehaviour{
 		Signal = false;
 		RadSignal = false;
 	}
-	
-	
-	public void Main () {
-	
-	}
 }

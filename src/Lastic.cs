@@ -35,8 +35,4 @@ public class Lastic : MonoBehaviour {
 		if(transform.position.x < Max_X_Fade){Destroy(gameObject);}
 		GetComponent<Rigidbody>().AddForce(Force,Gravity,0);}}
 	}
-	
-	public void Main () {
-
-	}
 }

@@ -47,7 +47,4 @@ public class Panke : MonoBehaviour{
 	}
 	
 	}
-	public void Main () {
-		
-	}
 }

@@ -137,6 +137,4 @@ public class Piston : MonoBehaviour{
 	
 	
 	public void TriggerOff () {Trigger.GetComponent<Collider>().enabled = false;}
-	public void Main () {
-	}
 }

@@ -16,8 +16,4 @@ public class ZamborBomb : MonoBehaviour{
 	}
 	
 	}
-	
-	public void Main () {
-
-	}
 }

@@ -80,8 +80,4 @@ public class ShieldHelp : MonoBehaviour
 		Felesh.material.color = finalFeleshColor;
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

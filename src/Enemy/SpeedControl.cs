@@ -11,8 +11,4 @@ public class SpeedControl : MonoBehaviour {
 			
 		if (other.gameObject.tag == "EnemyGravity" ) if (!(other.GetComponent<Rigidbody>().velocity.y >=0.3f)) if (!(other.GetComponent<Rigidbody>().velocity.y <=MinSpeed)) other.GetComponent<Rigidbody>().AddForce (new Vector3 (0, ForceDown*40 , 0));	
 	}
-	
-	void Main () {
-		
-	}
 }

@@ -64,8 +64,4 @@ public class FormGenerator : MonoBehaviour {
 			yield return new WaitForSeconds (0.2f);
 		}		
 	}
-	
-	void Main () {
-		
-	}
 }

@@ -33,8 +33,4 @@ public class Camera_Set : MonoBehaviour
 	{
 		
 	}	
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -15,8 +15,4 @@ public class Destroyer : MonoBehaviour
 	{
 		Object.Destroy (this.gameObject, this.Destroy_Time);
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

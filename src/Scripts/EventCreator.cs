@@ -43,9 +43,4 @@ public class EventCreator : MonoBehaviour
 		yield return new WaitForSeconds ((float)1);
 		Object.Destroy (this.gameObject);
 	}
-	
-	
-	public virtual void Main ()
-	{
-	}
 }

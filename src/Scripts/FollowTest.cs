@@ -32,8 +32,4 @@ public class FollowTest : MonoBehaviour
 		float x = this.SmoothFolow + (w / (float)50-(float)1);
 		this.transform.rotation = Quaternion.Slerp (this.transform.rotation, r, Time.deltaTime * x);
 	}	
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -34,8 +34,4 @@ public class Hendone_Generator : MonoBehaviour
 	{
 		GameObject obj = (GameObject)Object.Instantiate (this.Prefab, this.transform.position, this.Prefab.transform.rotation);
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -77,8 +77,4 @@ public class LaserScaner : MonoBehaviour
 			this.timer += Time.deltaTime;
 		}
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

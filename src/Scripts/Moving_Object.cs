@@ -20,8 +20,4 @@ public class Moving_Object : MonoBehaviour
 		float t = Mathf.Cos (Time.time * this.speed * 2 * Mathf.PI) * (float)0.5 + (float)0.5;
 		this.transform.position = (this.targetA.transform.position * t + this.targetB.transform.position * (1 - t));
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

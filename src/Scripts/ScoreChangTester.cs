@@ -18,8 +18,4 @@ public class ScoreChangTester : MonoBehaviour
 	{
 		PlayerPrefs.SetInt ("L" + this.LevelNumber + "_Score", (int)this.score);
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -23,8 +23,4 @@ public class UVScroller_x : MonoBehaviour
 		float a = (float)Time.time * (float)this.scrollSpeed;
 		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a, (float)0));
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -21,8 +21,4 @@ public class UVScroller_xy : MonoBehaviour
 		float a = Time.time * this.scrollSpeed;
 		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a / (float)2, a));
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

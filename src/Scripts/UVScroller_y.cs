@@ -24,8 +24,4 @@ public class UVScroller_y : MonoBehaviour
 		rend.material.SetTextureOffset ("_BumpMap", new Vector2 ((float)0, a / (float)1.5));
 		rend.material.SetTextureOffset ("_MainTex", new Vector2 ((float)0, a));
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -28,8 +28,4 @@ public class Cow : MonoBehaviour
 				else
 						animator.Play("Javidan", - 1, 0);
 		}
-
-		public void Main ()
-		{
-		}
 }
