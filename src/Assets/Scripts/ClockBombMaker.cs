@@ -60,11 +60,10 @@ public class ClockBombMaker : MonoBehaviour {
 	
 	public void Update ()
 	{
-		bool True = true;
 		if(!Signal)	return;
 		if(Time.timeScale == 0) return;
 		
-		if(GameControler.TimeBonusShow == True)
+		if(GameControler.TimeBonusShow)
 		{
 			Body.velocity = Body.velocity / 4;
 			StartCoroutine(TimeBack());
@@ -159,13 +158,13 @@ public class ClockBombMaker : MonoBehaviour {
 			StartCoroutine(Enemy_Die());
 		}
 		
-		if(Die == True)	return;
+		if(Die)	return;
 		
-		if(Active == True)
+		if(Active)
 			if(Time.time > BombTime)
 			StartCoroutine(MakeBomb());
 		
-		if(Push == True)
+		if(Push)
 		{
 		}
 	}
@@ -249,8 +248,7 @@ public class ClockBombMaker : MonoBehaviour {
 	
 	public void OnTriggerStay (Collider other2)
 	{
-		bool True = true;
-		if(Die == True)	return;
+		if(Die)	return;
 		if(other2.gameObject.tag == "Trigger")
 			if(CanDamage == true)
 				Health -= 1;

@@ -42,10 +42,9 @@ public class EnemyBall : MonoBehaviour
     }
     public void Update()
     {
-		bool True = true;
         if(Time.timeScale == 0)        return;
         
-        if(Signal == True)
+        if(Signal)
 		if(LeftToRight == true)
 		{
 			if(transform.position.x > Max_X_Fade)

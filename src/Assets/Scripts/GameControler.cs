@@ -161,7 +161,7 @@ public class GameControler : MonoBehaviour
 	{
 		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
 		GameDataManagerComponent.resetBoardData();
-		AudioListener.volume = (float)PlayerPrefs.GetInt("Game_Volume");
+		AudioListener.volume = PlayerPrefs.GetInt("Game_Volume");
 		AdManager = GameObject.Find("AdManager");
 		StartCoroutine_Auto(RequestAD());
 		BonusTime = 0;
@@ -274,8 +274,7 @@ public class GameControler : MonoBehaviour
 		if (GameDataManagerComponent.getItem("MagnetShop") > 0)
 		{
 			BonusMagnetWait = 30;
-			Renderer component = GameObject.Find("MagnetEffect").GetComponent<Renderer>();
-			component.material.SetColor("_TintColor", Color.red);
+			GameObject.Find("MagnetEffect").GetComponent<Renderer>().material.SetColor("_TintColor", Color.red);
 		}
 		else
 		{
@@ -302,9 +301,8 @@ public class GameControler : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		MyScore.text = Score.ToString();
-		if (GameLose == flag)
+		if (GameLose)
 		{
 			Health = 3;
 		}
@@ -338,9 +336,9 @@ public class GameControler : MonoBehaviour
 		{
 			Heart3.texture = Heart_On;
 		}
-		if (GameStart == flag)
+		if (GameStart)
 		{
-			if (GameLose == flag)
+			if (GameLose)
 			{
 				return;
 			}
@@ -418,25 +416,16 @@ public class GameControler : MonoBehaviour
 		{
 			gameObject.transform.GetChild(j).gameObject.SetActive(true);
 		}
-		((FB_Load)GameObject.Find("Loading").gameObject.GetComponent(typeof(FB_Load))).StartScoreBoardGUI("survival", LevelNumber, Score);
+		GameObject.Find("Loading").GetComponent<FB_Load>().StartScoreBoardGUI("survival", LevelNumber, Score);
 		if (GameDataManagerComponent.LevelCountSurvival <= LevelNumber)
 		{
 			GameObject.Find("IGM_NextLevel").gameObject.GetComponent<GUITexture>().enabled = false;
 		}
-		Component component = Camera.main.gameObject.GetComponent(typeof(AudioSource));
-		AudioSource obj = (AudioSource)component;
-		float num = (obj.volume = 0f);
-		Component component2 = GameObject.Find("SoundPlayer").gameObject.GetComponent(typeof(AudioSource));
-		AudioSource obj2 = (AudioSource)component2;
-		float num2 = (obj2.volume = 0f);
-		AudioSource[] array = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
-		AudioSource[] array2 = array;
-		int num3 = 0;
-		int num4 = array2.Length;
-		while (num3 < num4)
+		Camera.main.gameObject.GetComponent<AudioSource>().volume = 0f;
+		GameObject.Find("SoundPlayer").gameObject.GetComponent<AudioSource>().volume = 0f;
+		foreach (AudioSource source in UnityEngine.Object.FindObjectsOfType<AudioSource>())
 		{
-			array2[num3].volume = 0f;
-			num3++;
+			source.volume = 0f;
 		}
 		GetComponent<AudioSource>().volume = 1f;
 		AudioSource.PlayClipAtPoint(Win_Audio, new Vector3(0f, 0f, 0f));
@@ -611,22 +600,13 @@ public class GameControler : MonoBehaviour
 				{
 					gameObject.transform.GetChild(j).gameObject.SetActive(true);
 				}
-				((FB_Load)GameObject.Find("Loading").gameObject.GetComponent(typeof(FB_Load))).StartScoreBoardGUI("campaign", LevelNumber, Score);
+				GameObject.Find("Loading").GetComponent<FB_Load>().StartScoreBoardGUI("campaign", LevelNumber, Score);
 			}
-			Component component = Camera.main.gameObject.GetComponent(typeof(AudioSource));
-			AudioSource obj = (AudioSource)component;
-			float num = (obj.volume = 0f);
-			Component component2 = GameObject.Find("SoundPlayer").gameObject.GetComponent(typeof(AudioSource));
-			AudioSource obj2 = (AudioSource)component2;
-			float num2 = (obj2.volume = 0f);
-			AudioSource[] array = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
-			AudioSource[] array2 = array;
-			int num3 = 0;
-			int num4 = array2.Length;
-			while (num3 < num4)
+			Camera.main.gameObject.GetComponent<AudioSource>().volume = 0f;
+			GameObject.Find("SoundPlayer").gameObject.GetComponent<AudioSource>().volume = 0f;
+			foreach (AudioSource source in UnityEngine.Object.FindObjectsOfType<AudioSource>())
 			{
-				array2[num3].volume = 0f;
-				num3++;
+				source.volume = 0f;
 			}
 			GetComponent<AudioSource>().volume = 1f;
 			AudioSource.PlayClipAtPoint(Win_Audio, new Vector3(0f, 0f, 0f));
@@ -890,20 +870,11 @@ public class GameControler : MonoBehaviour
 		{
 			GUI_Lose.transform.GetChild(i).gameObject.SetActive(true);
 		}
-		Component component = Camera.main.gameObject.GetComponent(typeof(AudioSource));
-		AudioSource obj = (AudioSource)component;
-		float num = (obj.volume = 0f);
-		Component component2 = GameObject.Find("SoundPlayer").gameObject.GetComponent(typeof(AudioSource));
-		AudioSource obj2 = (AudioSource)component2;
-		float num2 = (obj2.volume = 0f);
-		AudioSource[] array = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
-		AudioSource[] array2 = array;
-		int num3 = 0;
-		int num4 = array2.Length;
-		while (num3 < num4)
+		Camera.main.gameObject.GetComponent<AudioSource>().volume = 0f;
+		GameObject.Find("SoundPlayer").gameObject.GetComponent<AudioSource>().volume = 0f;
+		foreach (AudioSource source in UnityEngine.Object.FindObjectsOfType<AudioSource>())
 		{
-			array2[num3].volume = 0f;
-			num3++;
+			source.volume = 0f;
 		}
 		GetComponent<AudioSource>().volume = 1f;
 		GetComponent<AudioSource>().PlayOneShot(Lose_Audio);

@@ -32,12 +32,11 @@ public class Show_InGame_Menu : MonoBehaviour
 	
 	public virtual IEnumerator OnMouseUp()
 	{
-		bool X = true;
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			yield break;
 		}
-		if (GameControler.GameWin == X || GameControler.GameLose == X)
+		if (GameControler.GameWin || GameControler.GameLose)
 		{
 			yield break;
 		}
@@ -57,8 +56,7 @@ public class Show_InGame_Menu : MonoBehaviour
 	
 	public virtual IEnumerator OnTouchUp()
 	{
-		bool X = true;
-		if (GameControler.GameWin == X || GameControler.GameLose == X)
+		if (GameControler.GameWin || GameControler.GameLose)
 		{
 			yield break;
 		}

@@ -14,8 +14,7 @@ public class BackToMain_BTN : MonoBehaviour
 	
 	public virtual IEnumerator OnMouseUp()
 	{
-		bool X = true;
-		if (InUse == X)
+		if (InUse)
 		{
 			yield break;
 		}

@@ -30,8 +30,7 @@ public class BackToWorlds_BTN : MonoBehaviour
 	
 	public virtual IEnumerator OnMouseUp()
 	{
-		bool X = true;
-		if (InUse == X)
+		if (InUse)
 		{
 			yield break;
 		}
