@@ -161,22 +161,21 @@ public class SurvivalControler : MonoBehaviour
 
 	public virtual void  Update()
 	{
-		bool cdn = true;
-		if (GameControler.Score > HeartScoreBase && Heart == cdn) {			
+		if (GameControler.Score > HeartScoreBase && Heart) {			
 			HeartScoreBase += HeartScoreRange;
 			if (GameControler.Health > -1) {
 				Create(BonusHeart, GeneratorPosation_H.position);
 				StartCoroutine_Auto(ScoreEffect());
 			}
 		}
-		if (GameControler.Score > SukerScoreBase && Sucker == cdn) {
+		if (GameControler.Score > SukerScoreBase && Sucker) {
 			SukerScoreBase += SukerScoreRange;
 			if (GameControler.BonusSucker < 1) {
 				Create(BonusSucker, GeneratorPosation_M.position);
 				StartCoroutine_Auto(ScoreEffect());
 			}
 		}
-		if (GameControler.Score > ShieldScoreBase && Shield == cdn) {
+		if (GameControler.Score > ShieldScoreBase && Shield) {
 			ShieldScoreBase += ShieldScoreRange;
 			Create(BonusShield, GeneratorPosation_S.position);
 			StartCoroutine_Auto(ScoreEffect());

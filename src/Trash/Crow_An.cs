@@ -32,11 +32,10 @@ public class Crow_An : MonoBehaviour {
 	
 	public virtual void Update(){
 	
-		bool cct = true;
 		if (Time.timeScale == 0)
 			return;
 		
-		if (Signal == cct)
+		if (Signal)
 		GetComponent<Rigidbody>().AddForce(Gravity);
 		
 		

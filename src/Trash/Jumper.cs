@@ -51,8 +51,7 @@ public class Jumper : MonoBehaviour {
 	
 	public virtual void Update (){	
 		
-		bool PlayerJumpUp = true;
-		if (Player.PlayerJumpUp == PlayerJumpUp)
+		if (Player.PlayerJumpUp)
 			Signal = false;
 		
 		
@@ -64,8 +63,7 @@ public class Jumper : MonoBehaviour {
 	
 	public virtual void OnTriggerStay(Collider other) {	
 		
-		bool _Jump = true;
-		if (Jump == _Jump)
+		if (Jump)
 			return;
 		
 		
@@ -94,8 +92,7 @@ public class Jumper : MonoBehaviour {
 		
 		
 		
-		bool PlayerDisable = true;
-		if (Player.PlayerDisable == PlayerDisable)
+		if (Player.PlayerDisable)
 			yield break;
 		
 	
@@ -103,8 +100,7 @@ public class Jumper : MonoBehaviour {
 		
 		yield return new WaitForSeconds(0.1F);
 		
-		bool _Signal = true;
-		if (Signal == _Signal){
+		if (Signal){
 			
 			Frog.SendMessage("Jump");		
 			GetComponent<AudioSource>().PlayOneShot(Frog_Audio);

@@ -98,7 +98,6 @@ public class Pig : MonoBehaviour {
 	
 	public virtual void Update(){
 		
-		bool cct = true;
 		if (Time.timeScale == 0){
 			GetComponent<AudioSource>().volume = 0;
 		}
@@ -109,7 +108,7 @@ public class Pig : MonoBehaviour {
 				GetComponent<AudioSource>().volume = 0;
 		
 		
-		if (Signal == cct){
+		if (Signal){
 			
 			if (LeftToRight){
 			

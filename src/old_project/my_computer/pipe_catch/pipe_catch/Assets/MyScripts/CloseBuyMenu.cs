@@ -8,8 +8,7 @@ public class CloseBuyMenu : MonoBehaviour
 
 	public void OnMouseUp()
 	{
-		bool flag = true;
-		if (BuyMenu.activeInHierarchy == flag)
+		if (BuyMenu.activeInHierarchy)
 		{
 			BuyMenu.SetActive(false);
 		}
