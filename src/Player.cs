@@ -107,12 +107,12 @@ public class Player : MonoBehaviour
 		PlayerDisable = false;
 		GhaltakForce = 0;
 		TirTime = Time.time + TirTimeRate;
-		controller = ((CharacterController)(GetComponent(typeof(CharacterController))));
+		controller = GetComponent<CharacterController>();
 		_audio = GetComponent<AudioSource>();
-		CameraAnim = ((Animation)Camera.main.GetComponent<Animation>());
+		CameraAnim = Camera.main.GetComponent<Animation>();
 		Game_Controler = GameObject.Find("GameControler");
 		Sound_Player = GameObject.Find("SoundPlayer");
-		Gui = ((GUILayer)Camera.main.GetComponent(typeof(GUILayer)));
+		Gui = Camera.main.GetComponent<GUILayer>();
 		First_Z_Pos = transform.position.z;
 		yield return null;
 		OldHealth = GameControler.Health;
@@ -120,7 +120,7 @@ public class Player : MonoBehaviour
 	
 	public virtual void  CallJump()
 	{
-		if (InJumpUp == false  )
+		if (!InJumpUp)
 		{
 			if(Direction == 1)
 				StartCoroutine_Auto(JumpUp(new Vector3(transform.position.y + 9f, transform.position.x + 4f, 0 )));
@@ -132,12 +132,11 @@ public class Player : MonoBehaviour
 	
 	public virtual IEnumerator  JumpUp( Vector3 Option  )
 	{
-		bool ccr = true;
 		if (PlayerDisable)
 		{
 			yield break;
 		}
-		if (( Die   ==  ccr ))
+		if (Die)
 		{
 			yield break;
 		}
@@ -145,7 +144,7 @@ public class Player : MonoBehaviour
 		InJumpUp = true;
 		float JumpSpeed = Option.x;
 		float XPos = Option.y;
-		if ((transform.position.x >= XPos) == false  )
+		if (!(transform.position.x >= XPos))
 		{
 			XPos += 0.6f;
 		}
@@ -159,17 +158,17 @@ public class Player : MonoBehaviour
 		Physics.IgnoreLayerCollision(13, 19, true);
 		while ( InJumpUp  )
 		{
-			if (( Die   ==  ccr ))
+			if (Die)
 			{
 				break;
 			}
-			if ((Application.platform == RuntimePlatform.Android) == false  )
-				controller.Move((new Vector3(0, JumpSpeed - transform.position.y, 0) * Time.deltaTime * 4.5f));
+			if (Application.platform != RuntimePlatform.Android)
+				controller.Move(new Vector3(0, JumpSpeed - transform.position.y, 0) * Time.deltaTime * 4.5f);
 			else
-				controller.Move((new Vector3(0, JumpSpeed - transform.position.y, 0) * Time.deltaTime * 6));
-			if ((JumpAnim  ==  false) )
+				controller.Move(new Vector3(0, JumpSpeed - transform.position.y, 0) * Time.deltaTime * 6);
+			if (!JumpAnim)
 			{
-				if( InDamage == false  )
+				if(!InDamage)
 				{
 					JumpAnim = true;
 					MUSMUS.SendMessage("Jump" , 0);
@@ -177,15 +176,15 @@ public class Player : MonoBehaviour
 			}
 			else
 			{
-				if( InDamage == false  )
+				if(!InDamage)
 					MUSMUS.SendMessage("Jump" , 1);
 			}
-			if ((FirstHight <= Option.z) == false )
+			if (!(FirstHight <= Option.z))
 			{
-				if ((Application.platform == RuntimePlatform.Android) == false  )
-					controller.Move((new Vector3(XPos - transform.position.x, 0, 0) * Time.deltaTime * 3.5f));
+				if (Application.platform != RuntimePlatform.Android)
+					controller.Move(new Vector3(XPos - transform.position.x, 0, 0) * Time.deltaTime * 3.5f);
 				else
-					controller.Move((new Vector3(XPos - transform.position.x, 0, 0) * Time.deltaTime * 3.5f));
+					controller.Move(new Vector3(XPos - transform.position.x, 0, 0) * Time.deltaTime * 3.5f);
 			}
 			else
 			{
@@ -199,18 +198,18 @@ public class Player : MonoBehaviour
 					if (JumpSpeed < 0  )
 					{
 						Physics.IgnoreLayerCollision(13, 19, false);
-						if (((Physics.GetIgnoreLayerCollision(gameObject.layer, hitDown.collider.gameObject.layer) == false)) && ( hitDown.collider.gameObject.layer   !=  20) && ( hitDown.collider.gameObject.layer   !=  10 ))
+						if (!Physics.GetIgnoreLayerCollision(gameObject.layer, hitDown.collider.gameObject.layer) && hitDown.collider.gameObject.layer != 20 && hitDown.collider.gameObject.layer != 10)
 						{
 							InJumpUp = false;
 						}
 					}
 				}
 			}
-			if ((JumpSpeed <= -12) == false  )
+			if (!(JumpSpeed <= -12))
 			{
-				if ((JumpSpeed >= 0) == false  )
+				if (!(JumpSpeed >= 0))
 				{
-					if ((Upwait >= 60f) == false  )
+					if (!(Upwait >= 60f))
 					{
 						Upwait += 8f;
 					}
@@ -234,15 +233,15 @@ public class Player : MonoBehaviour
 		{
 			return;
 		}
-		if (other.gameObject.tag  ==  "Ghaltak" )
+		if (other.gameObject.tag == "Ghaltak")
 		{
-			controller.Move((new Vector3(GhaltakForce, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+			controller.Move(new Vector3(GhaltakForce, PlayerGravity, 0) * Time.deltaTime * 3f);
 		}
 	}
 	
 	public virtual void  OnControllerColliderHit( ControllerColliderHit hit  )
 	{
-		if ((((int)controller.collisionFlags & (int)CollisionFlags.Below) != 0) && ( hit.collider.gameObject.layer   !=  20 ) && ( hit.collider.gameObject.layer   !=  10 ))
+		if ((controller.collisionFlags & CollisionFlags.Below) != 0 && hit.collider.gameObject.layer != 20 && hit.collider.gameObject.layer != 10)
 		{
 			InJumpUp = false;
 		}
@@ -266,8 +265,7 @@ public class Player : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		bool cdp = true;
-		if (( Die   ==  cdp ))
+		if (Die)
 		{
 			return;
 		}
@@ -278,13 +276,13 @@ public class Player : MonoBehaviour
 		transform.position = zpos;
 		if (PlayerDisable)
 		{
-			controller.Move((new Vector3(0, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+			controller.Move(new Vector3(0, PlayerGravity, 0) * Time.deltaTime * 3f);
 			MUSMUS.SendMessage("Idle");
 		}
 		else
 		{
-			controller.Move((new Vector3(0.0001f, 0, 0) * Time.deltaTime));
-			if (( Tornado   ==  cdp ))
+			controller.Move(new Vector3(0.0001f, 0, 0) * Time.deltaTime);
+			if (Tornado)
 			{
 				CameraAnim.Play("CameraTurboAnim", PlayMode.StopAll);
 				Jump = false;
@@ -292,12 +290,12 @@ public class Player : MonoBehaviour
 				Instantiate(TornadoTir, TirPoint.position, Quaternion.identity);
 				MUSMUS.SendMessage("Turbo");
 			}
-			if ((Musmus.State == "turbo")== false )
+			if (Musmus.State != "turbo")
 			{
-				if (( GameControler.InMenu   ==  cdp ))
+				if (GameControler.InMenu)
 				{
 					MUSMUS.SendMessage("Idle");
-					controller.Move((new Vector3(0, -0.1f, 0)));
+					controller.Move(new Vector3(0, -0.1f, 0));
 					Jump = false;
 				}
 				else
@@ -305,33 +303,33 @@ public class Player : MonoBehaviour
 					string HipTestName = string.Empty;
 					if (Gui.HitTest(Input.mousePosition) != null)
 						HipTestName = Gui.HitTest(Input.mousePosition).name;
-					if (((Gui.HitTest(Input.mousePosition) != null)) && (((HipTestName != "Heart1") && (((HipTestName != "Heart2") && (((HipTestName != "Heart3") && (((HipTestName != "Heart0") && (((HipTestName != "NextLevel") && (((HipTestName != "SilverMedal") && (((HipTestName != "GoldMedal") && (((HipTestName != "BestScore") && (((HipTestName != "BestScoreText") && (((HipTestName != "Score") && (((HipTestName != "ScoreText") && (((HipTestName != "Time") && (((HipTestName != "TimeText") && (((HipTestName != "BronzeMedal") && (((HipTestName != "2GoldMedal") && (((HipTestName != "3GoldMedal") && (((HipTestName != "PlatinMedal") && (((HipTestName != "UnderHeart") && (((HipTestName != "UnderScore1") && (((HipTestName != "UnderScore2") && (HipTestName != "UnderScore3"))))))))))))))))))))))))))))))))))))))))))
+					if (Gui.HitTest(Input.mousePosition) != null && HipTestName != "Heart1" && HipTestName != "Heart2" && HipTestName != "Heart3" && HipTestName != "Heart0" && HipTestName != "NextLevel" && HipTestName != "SilverMedal" && HipTestName != "GoldMedal" && HipTestName != "BestScore" && HipTestName != "BestScoreText" && HipTestName != "Score" && HipTestName != "ScoreText" && HipTestName != "Time" && HipTestName != "TimeText" && HipTestName != "BronzeMedal" && HipTestName != "2GoldMedal" && HipTestName != "3GoldMedal" && HipTestName != "PlatinMedal" && HipTestName != "UnderHeart" && HipTestName != "UnderScore1" && HipTestName != "UnderScore2" && HipTestName != "UnderScore3")
 					{
-						if ((InJumpUp == false) && (InDamage == false))
+						if (!InJumpUp && !InDamage)
 						{
 							MUSMUS.SendMessage("Idle");
-							controller.Move((new Vector3(0, -0.1f, 0)));
+							controller.Move(new Vector3(0, -0.1f, 0));
 						}
 						Jump = false;
 					}
 					else
 					{
-						if (InJumpUp == true)
+						if (InJumpUp)
 						{
 							return;
 						}
-						if ((OldHealth != GameControler.Health) && (Die == false))
+						if (OldHealth != GameControler.Health && !Die)
 						{
 							OldHealth = GameControler.Health;
 							StartCoroutine_Auto(GetDamage());
 						}
-						if ((Application.platform == RuntimePlatform.Android) == true)
+						if (Application.platform == RuntimePlatform.Android)
 						{
-							if ((Input.touchCount > 0) == true)
+							if (Input.touchCount > 0)
 							{
 								Signal = true;
 								Foot = true;
-								if (Jump == false)
+								if (!Jump)
 								{
 									Touch t = Input.GetTouch(0);
 									if (t.position.x > (Screen.width / 2))
@@ -345,9 +343,9 @@ public class Player : MonoBehaviour
 											ExtraSpeed += 0.1f;
 										}
 
-										controller.Move((new Vector3(Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+										controller.Move(new Vector3(Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * 3f);
 										Direction = 1;
-										if (InDamage == false)
+										if (!InDamage)
 											MUSMUS.SendMessage("Run");
 									}
 									else
@@ -362,14 +360,14 @@ public class Player : MonoBehaviour
 											{
 												ExtraSpeed -= 0.1f;
 											}
-											controller.Move((new Vector3(-Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+											controller.Move(new Vector3(-Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * 3f);
 											Direction = -1;
-											if (InDamage == false)
+											if (!InDamage)
 												MUSMUS.SendMessage("Run");
 										}
 									}
 								}
-								if ((Time.time > TirTime) && (Jump == false))
+								if (Time.time > TirTime && !Jump)
 								{
 									TirTime = Time.time + TirTimeRate;
 									Instantiate(this.Tir, TirPoint.position, Quaternion.identity);
@@ -387,9 +385,9 @@ public class Player : MonoBehaviour
 								ExtraSpeed = 0;
 								Signal = false;
 								Foot = false;
-								if (InDamage == false)
+								if (!InDamage)
 									MUSMUS.SendMessage("RunToIdle");
-								controller.Move((new Vector3(0, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+								controller.Move(new Vector3(0, PlayerGravity, 0) * Time.deltaTime * 3f);
 								ShootTrigger.enabled = false;
 							}
 						}
@@ -399,43 +397,43 @@ public class Player : MonoBehaviour
 							{
 								Signal = true;
 								Foot = true;
-								if (Jump == false)
+								if (!Jump)
 								{
 									if (Input.mousePosition.x > (Screen.width / 2))
 									{
-										if ((ExtraSpeed >= 0) == false)
+										if (!(ExtraSpeed >= 0))
 										{
 											ExtraSpeed = 0;
 										}
-										if ((ExtraSpeed >= 2.5) == false)
+										if (!(ExtraSpeed >= 2.5))
 										{
 											ExtraSpeed += 0.1f;
 										}
-										controller.Move((new Vector3(Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+										controller.Move(new Vector3(Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * 3f);
 										Direction = 1;
-										if (InDamage == false)
+										if (!InDamage)
 											MUSMUS.SendMessage("Run");
 									}
 									else
 									{
 										if (Input.mousePosition.x < (Screen.width / 2))
 										{
-											if ((ExtraSpeed <= 0) == false)
+											if (!(ExtraSpeed <= 0))
 											{
 												ExtraSpeed = 0;
 											}
-											if ((ExtraSpeed <= -2.5) == false)
+											if (!(ExtraSpeed <= -2.5))
 											{
 												ExtraSpeed -= 0.1f;
 											}
-											controller.Move((new Vector3(-Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+											controller.Move(new Vector3(-Speed + ExtraSpeed, PlayerGravity, 0) * Time.deltaTime * 3f);
 											Direction = -1;
-											if (InDamage == false)
+											if (!InDamage)
 												MUSMUS.SendMessage("Run");
 										}
 									}
 								}
-								if ((Time.time > TirTime) && (Jump == false))
+								if (Time.time > TirTime && !Jump)
 								{
 									TirTime = Time.time + TirTimeRate;
 									Instantiate(this.Tir, TirPoint.position, Quaternion.identity);
@@ -450,26 +448,26 @@ public class Player : MonoBehaviour
 							}
 							else
 							{
-								if ((Jump == false) )
+								if (!Jump)
 								{
 									Signal = false;
 									Foot = false;
-									if (InDamage == false)
+									if (!InDamage)
 										MUSMUS.SendMessage("RunToIdle");
 								}
-								controller.Move((new Vector3(0, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(3)));
+								controller.Move(new Vector3(0, PlayerGravity, 0) * Time.deltaTime * 3f);
 								ShootTrigger.enabled = false;
 							}
 						}
-						if (Jump == true)
+						if (Jump)
 						{
 							if (Application.platform == RuntimePlatform.Android)
-								controller.Move((new Vector3(JumpPos - transform.position.x, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(7.5f)));
+								controller.Move(new Vector3(JumpPos - transform.position.x, PlayerGravity, 0) * Time.deltaTime * 7.5f);
 							else
-								controller.Move((new Vector3(JumpPos - transform.position.x, PlayerGravity, 0) * Time.deltaTime * System.Convert.ToSingle(5.5f)));
+								controller.Move(new Vector3(JumpPos - transform.position.x, PlayerGravity, 0) * Time.deltaTime * 5.5f);
 							MUSMUS.SendMessage("Jump" , 0);
-							if((((int)controller.collisionFlags & (int)CollisionFlags.Above) != 0) || (((int)controller.collisionFlags & (int)CollisionFlags.CollidedSides) != 0))
-								if (Jump == true )
+							if((controller.collisionFlags & CollisionFlags.Above) != 0 || (controller.collisionFlags & CollisionFlags.CollidedSides) != 0)
+								if (Jump)
 									Jump = false;
 						}
 						if (Mathf.Abs(transform.position.x - JumpPos) < 1 )
@@ -499,7 +497,7 @@ public class Player : MonoBehaviour
 	{
 		float dtTime = Time.time - swipeStartTime;
 		float dtY = Mathf.Abs(touch.position.y - startPos.y);
-		return ((couldBeSwipe == true) && (dtTime < maxSwipeTime) == true && (dtY > minSwipeDist) == true);
+		return couldBeSwipe && dtTime < maxSwipeTime && dtY > minSwipeDist;
 	}
 	
 	public virtual IEnumerator  Dead()
@@ -521,8 +519,7 @@ public class Player : MonoBehaviour
 	
 	public virtual IEnumerator  OnTriggerEnter( Collider other  )
 	{
-		bool a = true;
-		if (( GameControler.GameLose   ==  a ))
+		if (GameControler.GameLose)
 		{
 			yield break;
 		}
@@ -530,17 +527,17 @@ public class Player : MonoBehaviour
 		{
 			yield break;
 		}
-		if ((( Die   ==  a )))
+		if (Die)
 		{
 			yield break;
 		}
-		if ((other.gameObject.tag  ==  "DamArea" ))
+		if (other.gameObject.tag == "DamArea")
 		{
 			StartCoroutine_Auto(Dead());
 		}
-		if ((other.gameObject.tag  ==  "Piston" ))
+		if (other.gameObject.tag == "Piston")
 		{
-			if ((GameControler.BonusShield > 0) == false  )
+			if (GameControler.BonusShield <= 0)
 			{
 				StartCoroutine_Auto(Dead());
 			}
@@ -552,11 +549,11 @@ public class Player : MonoBehaviour
 				CameraAnim.Play("CameraDeathAnim", PlayMode.StopAll);
 			}
 		}
-		if ((other.gameObject.tag  ==  "Damager" ))
+		if (other.gameObject.tag == "Damager")
 		{
-			if ((GameControler.BonusShield > 0) == false  )
+			if (GameControler.BonusShield <= 0)
 			{
-				if (GameControler.Survival == false  )
+				if (!GameControler.Survival)
 				{
 					Game_Controler.SendMessage("Show_Score_Negativ1000" , transform.position);
 				}
@@ -578,11 +575,11 @@ public class Player : MonoBehaviour
 				CameraAnim.Play("CameraDeathAnim", PlayMode.StopAll);
 			}
 		}
-		if ((other.gameObject.tag  ==  "Hendone" ))
+		if (other.gameObject.tag == "Hendone")
 		{
-			if ((GameControler.BonusShield > 0) == false  )
+			if (GameControler.BonusShield <= 0)
 			{
-				if (GameControler.Survival == false  )
+				if (!GameControler.Survival)
 				{
 					Game_Controler.SendMessage("Show_Score_Negativ1000" , transform.position);
 				}
@@ -604,12 +601,12 @@ public class Player : MonoBehaviour
 				CameraAnim.Play("CameraDeathAnim", PlayMode.StopAll);
 			}
 		}
-		if ((other.gameObject.tag  ==  "Pig" ))
+		if (other.gameObject.tag == "Pig")
 		{
 			other.gameObject.layer = 25;
-			if ((GameControler.BonusShield > 0) == false  )
+			if (GameControler.BonusShield <= 0)
 			{
-				if (GameControler.Survival == false  )
+				if (!GameControler.Survival)
 				{
 					Game_Controler.SendMessage("Show_Score_Negativ1000" , transform.position);
 				}
@@ -641,7 +638,7 @@ public class Player : MonoBehaviour
 		InJumpUp = true;
 		while (InJumpUp && !Die && (Mathf.Abs(XPos - transform.position.x) > 0.1f || Mathf.Abs(Info[3] - transform.position.y) > 0.1f))
 		{
-			controller.Move((new Vector3(XPos - transform.position.x, Info[3] - transform.position.y, 0) * Time.deltaTime * 4.5f));
+			controller.Move(new Vector3(XPos - transform.position.x, Info[3] - transform.position.y, 0) * Time.deltaTime * 4.5f);
 			yield return null;
 		}
 		InJumpUp = false;

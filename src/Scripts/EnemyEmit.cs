@@ -210,8 +210,7 @@ public class EnemyEmit : MonoBehaviour
 
     public IEnumerator Shoot()
     {
-        bool p1 = true;
-        if (Die == p1)
+        if (Die)
         {
             yield break;
         }
@@ -222,7 +221,7 @@ public class EnemyEmit : MonoBehaviour
         {
             yield return null;
         }
-        if (Die == p1)
+        if (Die)
         {
             yield break;
         }
@@ -358,8 +357,7 @@ public class EnemyEmit : MonoBehaviour
 
     public void OnTriggerStay(Collider other2)
     {
-        bool p1 = true;
-        if (Die == p1)
+        if (Die)
         {
             return;
         }

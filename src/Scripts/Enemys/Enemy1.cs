@@ -70,10 +70,9 @@ public class Enemy1 : MonoBehaviour {
 	}
 	//---------------------------
 	void Update () {
-		bool Go = true;
 		if (Time.timeScale == 0) return;
 		//----- TIme ----
-		if (GameControler.TimeBonusShow == Go) {
+		if (GameControler.TimeBonusShow) {
 			Body.velocity = Body.velocity / 4;
 			StartCoroutine(TimeBack());
 		}
@@ -96,7 +95,7 @@ public class Enemy1 : MonoBehaviour {
 			Body.velocity = _vel;
 		}
 		
-		if( GameControler.Enemys <= 6  &&  GameControler.GeneratFinal == Go   ) {
+		if( GameControler.Enemys <= 6  &&  GameControler.GeneratFinal   ) {
 			if(!_Renderer.isVisible){
 				if(!(transform.position.y <= 3.5f) && !Die)StartCoroutine(Enemy_Die());}
 			if( GameControler.Enemys <= 3   && !Die )  StartCoroutine(Enemy_Die());
@@ -104,8 +103,8 @@ public class Enemy1 : MonoBehaviour {
 		
 		//------------------------
 		if (_Renderer.isVisible) {
-			if (Die == Go) return;
-			if (Push == Go) return;
+			if (Die) return;
+			if (Push) return;
 			if (!Anim) Rand = Random.Range(0, 5);
 			if ((Rand <= 2) && !Anim) {
 				animSprite.Play("E1_Idle");
@@ -151,8 +150,7 @@ public class Enemy1 : MonoBehaviour {
 	}
 	//--------------------
 	void OnTriggerEnter(Collider other){
-		bool Go = true;
-		if (Die == Go) return;
+		if (Die) return;
 		if (other.gameObject.tag == "Trigger") {
 			StartCoroutine(Enemy_Push());
 			ContactGravity = 10f;

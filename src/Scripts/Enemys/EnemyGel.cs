@@ -40,7 +40,6 @@ public class EnemyGel : MonoBehaviour {
 	}
 	//-----------------------
 	void Update () {
-		bool Go = true;
 		if (Time.timeScale == 0) return;
 		GetComponent<Rigidbody>().centerOfMass = new Vector3(0.5f, 0.5f, 0.5f);
 		//-----------------
@@ -54,7 +53,7 @@ public class EnemyGel : MonoBehaviour {
 			GetComponent<Rigidbody>().position = _bodyPos;
 		}
 		//----- TIme ----
-		if (GameControler.TimeBonusShow == Go) {
+		if (GameControler.TimeBonusShow) {
 			GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity / 4;
 			SinSave = 3;
 			StartCoroutine(TimeBack());
@@ -62,13 +61,13 @@ public class EnemyGel : MonoBehaviour {
 		//-----------
 		GetComponent<Rigidbody>().angularVelocity =	GetComponent<Rigidbody>().angularVelocity / 1.5f;
 		GetComponent<Rigidbody>().AddForce (new Vector3 (Force_X, Force_Y, 0));
-		if(GameControler.Enemys < 5 && GameControler.GeneratFinal == Go ){
+		if(GameControler.Enemys < 5 && GameControler.GeneratFinal ){
 			if(!GetComponent<Renderer>().isVisible && !Die)	StartCoroutine(Enemy_Die());
 		}
 		
 		//------------------------
-		if (Push == Go) return;
-		if (Die == Go) return;
+		if (Push) return;
+		if (Die) return;
 		if (!Anim) Rand = Random.Range(0, 5);
 		if ((Rand <= 2) && !Anim) {
 			animSprite.Play("E1_Idle");
