@@ -431,7 +431,7 @@ public class GameControler : MonoBehaviour
 		AudioSource.PlayClipAtPoint(Win_Audio, new Vector3(0f, 0f, 0f));
 		Player.PlayerDisable = true;
 		SetScore();
-		StartCoroutine_Auto(CuntFinalScore());
+		StartCoroutine_Auto(CountFinalScore());
 		NewRecord.gameObject.GetComponent<GUITexture>().enabled = false;
 		FinalStars[0].gameObject.GetComponent<GUITexture>().enabled = false;
 		FinalStars[1].gameObject.GetComponent<GUITexture>().enabled = false;
@@ -615,7 +615,7 @@ public class GameControler : MonoBehaviour
 			{
 				SetScore();
 			}
-			StartCoroutine_Auto(CuntFinalScore());
+			StartCoroutine_Auto(CountFinalScore());
 			NewRecord.gameObject.GetComponent<GUITexture>().enabled = false;
 			FinalStars[0].gameObject.GetComponent<GUITexture>().enabled = false;
 			FinalStars[1].gameObject.GetComponent<GUITexture>().enabled = false;
@@ -800,54 +800,54 @@ public class GameControler : MonoBehaviour
 		GameDataManagerComponent.setSurvivalMedal(LevelNumber, SurvivalMedalNumber);
 	}
 
-	public virtual IEnumerator CuntFinalScore()
+	public virtual IEnumerator CountFinalScore()
 	{
 		GameObject FS = GameObject.Find("FinalScore");
-		int CuntScore = 0;
+		int CountedScore = 0;
 		GetComponent<AudioSource>().clip = CuntScore_Audio;
 		if (Score == 0)
 		{
-			CuntScore = 0;
-			FS.GetComponent<GUIText>().text = CuntScore.ToString();
+			CountedScore = 0;
+			FS.GetComponent<GUIText>().text = CountedScore.ToString();
 		}
 		else
 		{
-			int CuntFee = 0;
+			int CountStep = 0;
 			if (Score < 30000)
 			{
 				if (Score < 10000)
 				{
-					CuntFee = 100;
+					CountStep = 100;
 				}
 				else
 				{
-					CuntFee = 200;
+					CountStep = 200;
 				}
 			}
 			else if (Score < 100000)
 			{
-				CuntFee = 1000;
+				CountStep = 1000;
 			}
 			else if (Score < 250000)
 			{
-				CuntFee = 2000;
+				CountStep = 2000;
 			}
 			else
 			{
-				CuntFee = 4000;
+				CountStep = 4000;
 			}
-			while (CuntScore < Score - CuntFee)
+			while (CountedScore < Score - CountStep)
 			{
 				if (!GetComponent<AudioSource>().isPlaying)
 				{
 					GetComponent<AudioSource>().Play();
 				}
-				CuntScore += CuntFee;
-				FS.GetComponent<GUIText>().text = CuntScore.ToString();
+				CountedScore += CountStep;
+				FS.GetComponent<GUIText>().text = CountedScore.ToString();
 				yield return null;
 			}
-			CuntScore = Score;
-			FS.GetComponent<GUIText>().text = CuntScore.ToString();
+			CountedScore = Score;
+			FS.GetComponent<GUIText>().text = CountedScore.ToString();
 		}
 	}
 

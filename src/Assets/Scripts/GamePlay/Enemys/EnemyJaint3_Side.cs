@@ -43,11 +43,11 @@ public class EnemyJaint3_Side : MonoBehaviour
       return;
     if (!(State == "idle"))
       return;
-    if ((double) Time.time > (double) FireTime)
+    if (Time.time > FireTime)
       StartCoroutine_Auto(Fire());
-    else if ((double) Time.time > (double) PelkTime)
+    else if (Time.time > PelkTime)
     {
-      if ((int) Random.Range(0, 2) == 0)
+      if (Random.Range(0, 2) == 0)
         StartCoroutine_Auto(Pelk());
       else
         StartCoroutine_Auto(Look());
@@ -62,13 +62,13 @@ public class EnemyJaint3_Side : MonoBehaviour
     animSprite.Play("EJ3_Damage");
     FireTime = Time.time + 5f + Random.Range(0.0f, 2f);
     while (animSprite.isPlaying())
-      yield return (object) null;
+      yield return null;
     animSprite.Play("EJ3_Fire");
     FireEffect.enabled = true;
     FireEffect2.emit = true;
     DameTrigger.GetComponent<Collider>().enabled = true;
     while (animSprite.isPlaying())
-      yield return (object) null;
+      yield return null;
     DameTrigger.GetComponent<Collider>().enabled = false;
     FireEffect.enabled = false;
     FireEffect2.emit = false;
@@ -88,7 +88,7 @@ public class EnemyJaint3_Side : MonoBehaviour
     State = "look";
     animSprite.Play("EJ3_Look");
     while (animSprite.isPlaying())
-      yield return (object) null;
+      yield return null;
     PelkTime = Time.time + 2f + Random.Range(0.0f, 2f);
     Idle();
   }
@@ -98,7 +98,7 @@ public class EnemyJaint3_Side : MonoBehaviour
     State = "pelk";
     animSprite.Play("EJ3_Pelk");
     while (animSprite.isPlaying())
-      yield return (object) null;
+      yield return null;
     PelkTime = Time.time + 2f + Random.Range(0.0f, 2f);
     StartCoroutine_Auto(Look());
   }

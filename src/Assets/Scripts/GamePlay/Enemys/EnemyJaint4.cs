@@ -37,12 +37,12 @@ public class EnemyJaint4 : MonoBehaviour
     Game_Controler = GameObject.Find("GameControler");
     Sound_Player = GameObject.Find("SoundPlayer");
     Movement = false;
-    yield return (object) new WaitForSeconds(1f);
+    yield return new WaitForSeconds(1f);
     GetComponent<Animation>().Play("EJ4_Pelk");
-    yield return (object) new WaitForSeconds(2f);
+    yield return new WaitForSeconds(2f);
     Movement = true;
     Final = false;
-    yield return (object) new WaitForSeconds((float) WaitForFinal);
+    yield return new WaitForSeconds(WaitForFinal);
     Final = true;
   }
 
@@ -69,7 +69,7 @@ public class EnemyJaint4 : MonoBehaviour
     transform.position = position1;
     if (!GetComponent<Animation>().IsPlaying("EJ4_Walk"))
       GetComponent<Animation>().Play("EJ4_Walk");
-    if ((double) Vector3.Distance(transform.position, WayPoint[WayNumber].position) >= 0.5)
+    if (Vector3.Distance(transform.position, WayPoint[WayNumber].position) >= 0.5)
       return;
     if (WayNumber + 1 == WayPoint.Length)
     {
@@ -87,14 +87,14 @@ public class EnemyJaint4 : MonoBehaviour
 
   public virtual IEnumerator Wait()
   {
-    yield return (object) new WaitForSeconds(Random.Range(0.2f, 0.4f));
-    if ((int) Random.Range(0, 3) == 0)
+    yield return new WaitForSeconds(Random.Range(0.2f, 0.4f));
+    if (Random.Range(0, 3) == 0)
     {
       StartCoroutine_Auto(Pelk());
-      yield return (object) new WaitForSeconds(0.8f);
+      yield return new WaitForSeconds(0.8f);
     }
     StartCoroutine_Auto(Attack());
-    yield return (object) new WaitForSeconds(AttackWait);
+    yield return new WaitForSeconds(AttackWait);
     Movement = true;
   }
 
@@ -108,25 +108,25 @@ public class EnemyJaint4 : MonoBehaviour
       GetComponent<AudioSource>().PlayOneShot(Boos4Snd);
       GetComponent<Animation>().Play("EJ4_angry");
       while (GetComponent<Animation>().IsPlaying("EJ4_angry"))
-        yield return (object) null;
+        yield return null;
       GetComponent<Animation>().Play("EJ4_Hit");
-      Object.Instantiate((Object) Golole, new Vector3(transform.position.x, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      Object.Instantiate(Golole, new Vector3(transform.position.x, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
       while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
-        yield return (object) null;
+        yield return null;
       GetComponent<Animation>().Play("EJ4_Hit");
-      Object.Instantiate((Object) Golole, new Vector3(transform.position.x + 0.8f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      Object.Instantiate(Golole, new Vector3(transform.position.x + 0.8f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
       while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
-        yield return (object) null;
+        yield return null;
       GetComponent<Animation>().Play("EJ4_Hit");
-      Object.Instantiate((Object) Golole, new Vector3(transform.position.x - 0.8f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+      Object.Instantiate(Golole, new Vector3(transform.position.x - 0.8f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
       while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
-        yield return (object) null;
-      Object.Instantiate((Object) Golole, new Vector3(transform.position.x + 0.3f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
+        yield return null;
+      Object.Instantiate(Golole, new Vector3(transform.position.x + 0.3f, transform.position.y + 5f, _Player.transform.position.z), Quaternion.identity);
       GetComponent<Animation>().Play("EJ4_Hit");
       while (GetComponent<Animation>().IsPlaying("EJ4_Hit"))
-        yield return (object) null;
-      yield return (object) new WaitForSeconds(Random.Range(0.3f, 0.6f));
-      if ((int) Random.Range(0, 3) != 0)
+        yield return null;
+      yield return new WaitForSeconds(Random.Range(0.3f, 0.6f));
+      if (Random.Range(0, 3) != 0)
         StartCoroutine_Auto(Pelk());
       AttackState = false;
     }
@@ -134,7 +134,7 @@ public class EnemyJaint4 : MonoBehaviour
 
   public virtual IEnumerator Pelk()
   {
-    if ((int) Random.Range(0, 2) == 0)
+    if (Random.Range(0, 2) == 0)
     {
       GetComponent<Animation>().Play("EJ4_Pelk");
     }
@@ -142,20 +142,20 @@ public class EnemyJaint4 : MonoBehaviour
     {
       GetComponent<Animation>().Play("EJ4_Pelk");
       while (GetComponent<Animation>().IsPlaying("EJ4_Pelk"))
-        yield return (object) null;
+        yield return null;
       GetComponent<Animation>().Play("EJ4_Pelk");
     }
   }
 
   public virtual IEnumerator Fin()
   {
-    Object.Instantiate((Object) Enemy_Destroyer, new Vector3(transform.position.x, transform.position.y, _Player.transform.position.z + 1f), Quaternion.identity);
-    yield return (object) new WaitForSeconds(1.5f);
+    Object.Instantiate(Enemy_Destroyer, new Vector3(transform.position.x, transform.position.y, _Player.transform.position.z + 1f), Quaternion.identity);
+    yield return new WaitForSeconds(1.5f);
     GameControler.GeneratFinal = true;
     GetComponent<Animation>().Play("EJ4_angry");
     while (GetComponent<Animation>().IsPlaying("EJ4_angry"))
-      yield return (object) null;
-    Object.Instantiate((Object) DieEffect, new Vector3(transform.position.x, transform.position.y, _Player.transform.position.z + 1f), Quaternion.identity);
-    Object.Destroy((Object) gameObject);
+      yield return null;
+    Object.Instantiate(DieEffect, new Vector3(transform.position.x, transform.position.y, _Player.transform.position.z + 1f), Quaternion.identity);
+    Object.Destroy(gameObject);
   }
 }

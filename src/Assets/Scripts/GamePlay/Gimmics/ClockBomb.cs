@@ -21,7 +21,7 @@ public class ClockBomb : MonoBehaviour
   {
     Sound_Player = GameObject.Find("SoundPlayer");
     GetComponent<Rigidbody>().AddForce(0.0f, FirstForceY, 0.0f);
-    yield return (object) new WaitForSeconds(Wait);
+    yield return new WaitForSeconds(Wait);
     StartCoroutine_Auto(Expload());
   }
 
@@ -47,15 +47,15 @@ public class ClockBomb : MonoBehaviour
   {
     animSprite.Play("CM_Expload");
     while (animSprite.isPlaying())
-      yield return (object) null;
+      yield return null;
     StartCoroutine_Auto(Destroyer());
   }
 
   public virtual IEnumerator Destroyer()
   {
     DamageTrigger.enabled = true;
-    yield return (object) null;
-    Sound_Player.SendMessage("CircleFx", (object) transform.position);
-    Object.Destroy((Object) gameObject);
+    yield return null;
+    Sound_Player.SendMessage("CircleFx", transform.position);
+    Object.Destroy(gameObject);
   }
 }
