@@ -31,7 +31,7 @@ public class CoinHelp : MonoBehaviour
 		Felesh.material.color = arrowColor;
 		yield return new WaitForSeconds(FirstWait);
 		Trigger.enabled = true;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		StartCoroutine_Auto(ShootCoin());
 		GameControler.TimeBonusShow = true;
 		ShowCoinHelp = true;
@@ -70,7 +70,7 @@ public class CoinHelp : MonoBehaviour
 		Color finalArrowColor = Felesh.material.color;
 		finalArrowColor.a = 1f;
 		Felesh.material.color = finalArrowColor;
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		Trigger.enabled = false;
 		StartCoroutine_Auto(FadeOut());
 	}

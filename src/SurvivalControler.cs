@@ -268,7 +268,7 @@ public class SurvivalControler : MonoBehaviour
 		inset.width = Old_Nr_Pi;
 		inset.height = Old_Nr_Pi;
 		Medal.gameObject.GetComponent<GUITexture>().pixelInset = inset;
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		while (Medal.gameObject.GetComponent<GUITexture>().color.a >= 0) {			
 			Color medalColor = Medal.gameObject.GetComponent<GUITexture>().color;
 			medalColor.a -= 0.02f;
