@@ -43,10 +43,8 @@ public class DragonHelp : MonoBehaviour
 
 		while (transform.position.y < 2.6f)
 		{
-			var nextY = transform.position.y+0.06f;
-			var currentPos = transform.position;
-			Vector3 newPos = currentPos;
-			newPos.y = (float)nextY;
+			Vector3 newPos = transform.position;
+			newPos.y += 0.06f;
 			transform.position =newPos;
 			yield return null;
 		}

@@ -16,11 +16,11 @@ public class ItemHelp : MonoBehaviour
 
 	public virtual void  Update ()
 	{
-		if ((GameControler.BonusTornado > (float)0) && !Signal)
+		if ((GameControler.BonusTornado > 0) && !Signal)
 		{
 			StartCoroutine_Auto(FadeIn());
 		}
-		if (Signal && (GameControler.BonusTornado == (float)0))
+		if (Signal && (GameControler.BonusTornado == 0))
 		{
 			FadeOut();
 		}

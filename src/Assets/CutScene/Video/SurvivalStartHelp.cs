@@ -10,11 +10,8 @@ public class SurvivalStartHelp : MonoBehaviour
 	private bool Signal;
 	public virtual IEnumerator Start()
 	{
-		var startAlpha=0.0;
-		var currentColor = GetComponent<Renderer>().material.color;
-		Color newColor = currentColor;
-		newColor.a = (float)startAlpha;
-		var hiddenColor = newColor;
+		Color hiddenColor = GetComponent<Renderer>().material.color;
+		hiddenColor.a = 0f;
 		GetComponent<Renderer>().material.color=hiddenColor;
 		yield return new WaitForSeconds (1);
 		StartCoroutine_Auto( FadeIn() );
@@ -26,17 +23,13 @@ public class SurvivalStartHelp : MonoBehaviour
 	{
 		while ((GetComponent<Renderer>().material.color.a < 1) && !Signal)
 		{
-			var nextAlpha = GetComponent<Renderer>().material.color.a+0.02f;
-			var currentColor = GetComponent<Renderer>().material.color;
-			Color stepColor = currentColor;
-			stepColor.a = (float)nextAlpha;
+			Color stepColor = GetComponent<Renderer>().material.color;
+			stepColor.a += 0.02f;
 			GetComponent<Renderer>().material.color=stepColor;
 			yield return null;
 		}
-		var fullAlpha = (float)1.0;
-		Color lastColor = GetComponent<Renderer>().material.color;
-		Color finalColor = lastColor;
-		finalColor.a = (float)fullAlpha;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 1f;
 		GetComponent<Renderer>().material.color=finalColor;
 
 	}
@@ -46,17 +39,13 @@ public class SurvivalStartHelp : MonoBehaviour
 		yield return new WaitForSeconds (0.5f);
 		while (GetComponent<Renderer>().material.color.a >0)
 		{
-			var nextAlpha = GetComponent<Renderer>().material.color.a-0.02f;
-			var currentColor = GetComponent<Renderer>().material.color;
-			Color stepColor = currentColor;
-			stepColor.a = (float)nextAlpha;
+			Color stepColor = GetComponent<Renderer>().material.color;
+			stepColor.a -= 0.02f;
 			GetComponent<Renderer>().material.color=stepColor;
 			yield return null;
 		}
-		var zeroAlpha = (float)0;
-		Color lastColor = GetComponent<Renderer>().material.color;
-		Color finalColor = lastColor;
-		finalColor.a = (float)zeroAlpha;
+		Color finalColor = GetComponent<Renderer>().material.color;
+		finalColor.a = 0f;
 		GetComponent<Renderer>().material.color=finalColor;
 		Destroy(gameObject);
 	}

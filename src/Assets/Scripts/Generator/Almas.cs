@@ -41,11 +41,10 @@ public class Almas : MonoBehaviour {
 	
 	public void Update () {
 	
-		bool	Active =true;
 	
 		if(Time.timeScale==0)	return;
 	
-		if (Signal==Active) GetComponent<Rigidbody>().AddForce(ForceX, ForceY, 0);
+		if (Signal) GetComponent<Rigidbody>().AddForce(ForceX, ForceY, 0);
 	
 	}
 	

@@ -18,7 +18,7 @@ public class Generater_S : MonoBehaviour {
 	public float	DifficultMaxSpeed=0.1f;
 	public int		StartGravityTime=120;
 	public float	FinalGenerateRate=0.13f;
-	private int		SGT;
+	private int		StartTime;
 	private bool	Stop;
 	
 	public int		SpeedStopTime=500;
@@ -30,7 +30,7 @@ public class Generater_S : MonoBehaviour {
 
 	public IEnumerator Start () {
 	
-		SGT=(int)Time.time;
+		StartTime=(int)Time.time;
 		yield return new WaitForSeconds(FirstWait);
 		while(true){
 			yield return new WaitForSeconds(Speed);
@@ -65,10 +65,10 @@ public class Generater_S : MonoBehaviour {
 	
 		if (Speed>FinalGenerateRate)		Speed-=DifficultSpeed	;
 		
-		if(Time.time>SGT+StartGravityTime){
+		if(Time.time>StartTime+StartGravityTime){
 
 	
-			if (Time.time<=SGT+SpeedStopTime){
+			if (Time.time<=StartTime+SpeedStopTime){
 		
 				Gravity.x+=DifficultGravity.x;
 				Gravity.y+=DifficultGravity.y;

@@ -18,7 +18,7 @@ public class Generater_Timer : MonoBehaviour {
 	public float	DifficultMaxSpeed=0.1f;
 	public int		StartGravityTime=120;
 	public float	FinalGenerateRate=0.13f;
-	private int		SGT;
+	private int		StartTime;
 	private bool	Stop;
 	private Vector3 FinalGravity= new Vector3 (0,0,0);
 	private bool Enable;
@@ -29,7 +29,7 @@ public class Generater_Timer : MonoBehaviour {
 
 	public IEnumerator Start () {
 	
-		SGT=(int)Time.time;
+		StartTime=(int)Time.time;
 		yield return new WaitForSeconds(FirstWait);
 		while(true){
 			yield return new WaitForSeconds(Speed);
@@ -64,10 +64,10 @@ public class Generater_Timer : MonoBehaviour {
 	
 		if (Speed>FinalGenerateRate)		Speed-=DifficultSpeed	;
 		
-		if(Time.time>SGT+StartGravityTime){
+		if(Time.time>StartTime+StartGravityTime){
 
 	
-			if (Time.time<=SGT+SpeedStopTime){
+			if (Time.time<=StartTime+SpeedStopTime){
 		
 				Gravity.x+=DifficultGravity.x;
 				Gravity.y+=DifficultGravity.y;

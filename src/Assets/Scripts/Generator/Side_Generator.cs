@@ -26,14 +26,14 @@ public class Side_Generator : MonoBehaviour {
 	public int		StartGravityTime=120;
 	public float	FinalGenerateRate=0.13f;
 	public int		MaxNumberGenrate = 120;
-	private int		SGT;
+	private int		StartTime;
 	private bool	Stop;
 	private Vector3 FinalGravity= new Vector3 (0,0,0);
 	
 	
 	public IEnumerator Start () {
 	
-		SGT=(int)Time.time;
+		StartTime=(int)Time.time;
 		yield return new WaitForSeconds(FirstWait);
 		StartCoroutine (Generate ());
 	
@@ -81,7 +81,7 @@ public class Side_Generator : MonoBehaviour {
 	
 		if (Speed>FinalGenerateRate)		Speed-=DifficultSpeed	;
 		
-		if(Time.time>SGT+StartGravityTime){
+		if(Time.time>StartTime+StartGravityTime){
 		
 			Gravity.x+=DifficultGravity.x;
 			Gravity.y+=DifficultGravity.y;
