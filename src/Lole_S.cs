@@ -26,14 +26,14 @@ public class Lole_S : MonoBehaviour{
 	public float FinalGenerateRate = 0.13f;
 	public int MaxNumberGenrate = 120;
 	public int SpeedStopTime = 500;
-	private int SGT;
+	private int StartTime;
 	private bool Stop;
 	Vector3 FinalGravity = new Vector3(0,0,0);
 	
 	
  
 	public IEnumerator Start(){
-		SGT = (int)Time.time; 
+		StartTime = (int)Time.time; 
 		yield return new WaitForSeconds(FirstWait);
 		while(true){
 		yield return new WaitForSeconds(Speed);
@@ -66,12 +66,12 @@ public class Lole_S : MonoBehaviour{
 	
 	public void SurvivalOption(){
 		if(Speed > FinalGenerateRate){Speed = Speed - DifficultSpeed;}
-		if(Time.time > SGT + StartGravityTime && Time.time > SGT + SpeedStopTime){
+		if(Time.time > StartTime + StartGravityTime && Time.time > StartTime + SpeedStopTime){
 			Gravity.x = Gravity.x + DifficultGravity.x/4;
 			Gravity.y = Gravity.y + DifficultGravity.y/4;
 			if(MaxSpeed > -10){MaxSpeed = MaxSpeed - DifficultMaxSpeed/4;}
 		}
-		else if(Time.time > SGT + StartGravityTime){
+		else if(Time.time > StartTime + StartGravityTime){
 		Gravity.x = Gravity.x + DifficultGravity.x;
 		Gravity.y = Gravity.y + DifficultGravity.y;
 		if(MaxSpeed > -10){MaxSpeed = MaxSpeed - DifficultMaxSpeed;}

@@ -15,14 +15,14 @@ public class GeneraterBig_S : MonoBehaviour
 	public float Max_X = 5.5f;
 	public int DifficultTime = 20;
 	public Vector2 DifficultGravity = new Vector2(0, -0.03f);
-	private int SGT;
+	private int StartTime;
 	
 	
 	private Vector4 FinalOption = new Vector4(0, 0, 0, 0);
 	
 	public virtual IEnumerator Start () 
 	{
-		SGT = (int)Time.time;
+		StartTime = (int)Time.time;
 		yield return new WaitForSeconds(FirstWait);
 		while(true){
 			Create();

@@ -22,13 +22,13 @@ public class GeneraterEnemyNew_S : MonoBehaviour
 	
 	public int FazDisable1 = 0;
 	public int FazDisable2 = 0;
-	private int SGT;
+	private int StartTime;
 	
 	private Vector4 FinalOption = new Vector4(0, 0, 0, 0);
 	
 	public virtual IEnumerator Start () 
 	{
-		SGT = (int)Time.time;
+		StartTime = (int)Time.time;
 		yield return new WaitForSeconds(FirstWait);
 		while(true){
 			if(FazDisable1!=SurvivalControler.Faz && FazDisable2!=SurvivalControler.Faz)
@@ -52,7 +52,7 @@ public class GeneraterEnemyNew_S : MonoBehaviour
 	
 	public virtual void SurvivalOption(){
 		Gravity+=DifficultGravity.y;
-		if(Time.time<=SGT+StartDifficultTime)return;
+		if(Time.time<=StartTime+StartDifficultTime)return;
 		if(Speed<=MinSpeed)return;
 		Speed-=DifficultSpeed;
 	}
