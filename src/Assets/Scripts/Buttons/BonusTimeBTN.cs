@@ -9,28 +9,28 @@ public class BonusTimeBTN : MonoBehaviour
 	private float NumberPos;
 	public float Screen_width=1438f;
 	public float Screen_height=900f;
-	private UnityEngine.Vector2 resolution;
+	private Vector2 resolution;
 	private float x;
 	private float y;
 	private int YPos;
 	private int MyHight;
-	private UnityEngine.GameObject Fan_BTN;
-	private UnityEngine.GameObject Tornado_BTN;
-	private UnityEngine.GameObject BonusNumber;
+	private GameObject Fan_BTN;
+	private GameObject Tornado_BTN;
+	private GameObject BonusNumber;
 	private int BonusNumberShop;
 	public GameDataManager GameDataManagerComponent;
-	private UnityEngine.GUITexture uiTexture;
+	private GUITexture uiTexture;
 	public virtual void  Start()
 	{
-		GameDataManagerComponent = UnityEngine.GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
+		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
 		button_scale_X = this.transform.localScale.x;
 		button_scale_Y = this.transform.localScale.y;
-		uiTexture = (UnityEngine.GUITexture) GetComponent(typeof(UnityEngine.GUITexture));      //Texture dieloecate of gameobject
-		resolution = new UnityEngine.Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);
+		uiTexture = GetComponent<GUITexture>();      //Texture dieloecate of gameobject
+		resolution = new Vector2(Screen.width, Screen.height);
 
-		x = UnityEngine.Screen.width / Screen_width;
-		y = UnityEngine.Screen.height / Screen_height;
-		UnityEngine.Rect inset = uiTexture.pixelInset;
+		x = Screen.width / Screen_width;
+		y = Screen.height / Screen_height;
+		Rect inset = uiTexture.pixelInset;
 		inset.x *= x;
 		inset.y *= y;
 		inset.width *= x;
@@ -38,21 +38,21 @@ public class BonusTimeBTN : MonoBehaviour
 		uiTexture.pixelInset = inset;
 
 		BonusNumberShop = GameDataManagerComponent.TimeShop;
-		BonusNumber = UnityEngine.GameObject.Find("TimeBTN_Num");
+		BonusNumber = GameObject.Find("TimeBTN_Num");
 		NumberPos = BonusNumber.transform.position.y;
 		YPos =  (int) uiTexture.pixelInset.y;
 		MyHight = (int) uiTexture.pixelInset.height;
-		Fan_BTN = UnityEngine.GameObject.Find("FanBTN");
-		Tornado_BTN = UnityEngine.GameObject.Find("TornadoBTN");
+		Fan_BTN = GameObject.Find("FanBTN");
+		Tornado_BTN = GameObject.Find("TornadoBTN");
 
 	}
 	public virtual void  Update()
 	{ Touch touch;
-		if (UnityEngine.Input.touchCount > 0)
+		if (Input.touchCount > 0)
 		{
-			for (int i = 0; i < UnityEngine.Input.touchCount; i++)
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-    			touch = UnityEngine.Input.GetTouch(i);
+    			touch = Input.GetTouch(i);
     			if (touch.phase == TouchPhase.Began && uiTexture.HitTest(touch.position))
 				{
 					StartCoroutine(OnTouchUp());
@@ -67,13 +67,13 @@ public class BonusTimeBTN : MonoBehaviour
 			
 		}
 		else if (BonusNumber.GetComponent<GUIText>().enabled ==  true)  BonusNumber.GetComponent<GUIText>().enabled = false; 
-		UnityEngine.Rect inset;
-		UnityEngine.Vector3 numberPosition;
+		Rect inset;
+		Vector3 numberPosition;
 		if (GameControler.BonusTime <= 0)
 		{
 			if ((uiTexture.color.a > 0))
 			{
-				UnityEngine.Color color = uiTexture.color;
+				Color color = uiTexture.color;
 				color.a -= 0.02f;
 				uiTexture.color = color;
 			}
@@ -127,13 +127,12 @@ public class BonusTimeBTN : MonoBehaviour
 	//Shrink when pressed
 	public virtual System.Collections.IEnumerator OnMouseUp()
 	{
-		const bool DEBUG=  true;
-	if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
+	if (Application.platform == RuntimePlatform.Android)
 	{
 		yield break;
 	}
 
-	if (GameControler.InMenu == DEBUG)
+	if (GameControler.InMenu)
 	{
 		yield break;
 	}
@@ -145,22 +144,20 @@ public class BonusTimeBTN : MonoBehaviour
 		}
 		else
 		{
-			int TS = GameDataManagerComponent.TimeShop - 1;
-			GameDataManagerComponent.TimeShop = TS;
+			GameDataManagerComponent.TimeShop -= 1;
 			BonusNumberShop -= 1;
 			GameControler.BonusTimeShop -= 1;
 		}
-			UnityEngine.GameObject.Find("SoundPlayer").gameObject.SendMessage("TimeSnd");
-			this.transform.localScale = new UnityEngine.Vector3(0.02f, 0.04f, this.transform.localScale.z);
+			GameObject.Find("SoundPlayer").gameObject.SendMessage("TimeSnd");
+			this.transform.localScale = new Vector3(0.02f, 0.04f, this.transform.localScale.z);
 			GameControler.TimeBonusShow = true;
-			yield return new UnityEngine.WaitForSeconds(0.2f);
-			this.transform.localScale = new UnityEngine.Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
+			yield return new WaitForSeconds(0.2f);
+			this.transform.localScale = new Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
 		}
 	}
 	public virtual System.Collections.IEnumerator OnTouchUp()
 	{
-		const bool DEBUG= true;
-		if (GameControler.InMenu == DEBUG)
+		if (GameControler.InMenu)
 		{
 			yield break;
 		}
@@ -172,19 +169,15 @@ public class BonusTimeBTN : MonoBehaviour
 		}
 		else
 		{
-			int TS = GameDataManagerComponent.TimeShop - 1;
-			GameDataManagerComponent.TimeShop = TS;
+			GameDataManagerComponent.TimeShop -= 1;
 			BonusNumberShop -= 1;
 			GameControler.BonusTimeShop -= 1;
 		}
-			UnityEngine.GameObject.Find("SoundPlayer").gameObject.SendMessage("TimeSnd");
-			this.transform.localScale = new UnityEngine.Vector3(0.02f, 0.04f, this.transform.localScale.z);
+			GameObject.Find("SoundPlayer").gameObject.SendMessage("TimeSnd");
+			this.transform.localScale = new Vector3(0.02f, 0.04f, this.transform.localScale.z);
 			GameControler.TimeBonusShow = true;
-			yield return new UnityEngine.WaitForSeconds(0.2f);
-			this.transform.localScale = new UnityEngine.Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
+			yield return new WaitForSeconds(0.2f);
+			this.transform.localScale = new Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
 		}
-	}
-	public virtual void  Main()
-	{
 	}
 }

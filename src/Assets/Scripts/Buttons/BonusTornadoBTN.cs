@@ -9,30 +9,30 @@ public class BonusTornadoBTN : MonoBehaviour
 	private float NumberPos;
 	public float Screen_width=1438f;
 	public float Screen_height=900f;
-	private UnityEngine.Vector2 resolution;
+	private Vector2 resolution;
 	private float x;
 	private float y;
 	private int YPos;
 	private int MyHight;
-	private UnityEngine.GameObject Turbo_BTN;
-	private UnityEngine.GameObject Fire_BTN;
-	private UnityEngine.GameObject Time_BTN;
-	private UnityEngine.GameObject Fan_BTN;
-	private UnityEngine.GameObject BonusNumber;
+	private GameObject Turbo_BTN;
+	private GameObject Fire_BTN;
+	private GameObject Time_BTN;
+	private GameObject Fan_BTN;
+	private GameObject BonusNumber;
 	private int BonusNumberShop;
 	public GameDataManager GameDataManagerComponent;
-	private UnityEngine.GUITexture uiTexture;
+	private GUITexture uiTexture;
 	public virtual void  Start()
 	{
-		GameDataManagerComponent = UnityEngine.GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
+		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
 		button_scale_X = this.transform.localScale.x;
 		button_scale_Y = this.transform.localScale.y;
-		uiTexture = (UnityEngine.GUITexture) GetComponent(typeof(UnityEngine.GUITexture));      //Texture dieloecate of gameobject
-		resolution = new UnityEngine.Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);
+		uiTexture = GetComponent<GUITexture>();      //Texture dieloecate of gameobject
+		resolution = new Vector2(Screen.width, Screen.height);
 
-		x = UnityEngine.Screen.width / Screen_width;
-		y = UnityEngine.Screen.height / Screen_height;
-		UnityEngine.Rect inset = uiTexture.pixelInset;
+		x = Screen.width / Screen_width;
+		y = Screen.height / Screen_height;
+		Rect inset = uiTexture.pixelInset;
 		inset.x *= x;
 		inset.y *= y;
 		inset.width *= x;
@@ -40,23 +40,23 @@ public class BonusTornadoBTN : MonoBehaviour
 	uiTexture.pixelInset = inset;
 
 	BonusNumberShop = GameDataManagerComponent.TornadoShop;
-	BonusNumber = UnityEngine.GameObject.Find("TornadoBTN_Num");
+	BonusNumber = GameObject.Find("TornadoBTN_Num");
 	NumberPos = BonusNumber.transform.position.y;
-	Turbo_BTN = UnityEngine.GameObject.Find("TurboBTN");
-	Fire_BTN = UnityEngine.GameObject.Find("FireBTN");
-	Time_BTN = UnityEngine.GameObject.Find("TimeBTN");
-	Fan_BTN = UnityEngine.GameObject.Find("FanBTN");
+	Turbo_BTN = GameObject.Find("TurboBTN");
+	Fire_BTN = GameObject.Find("FireBTN");
+	Time_BTN = GameObject.Find("TimeBTN");
+	Fan_BTN = GameObject.Find("FanBTN");
 	MyHight = (int) uiTexture.pixelInset.height;
 	YPos = (int) uiTexture.pixelInset.y;
 	
 }
 public virtual void  Update()
 { Touch touch;
-	if (UnityEngine.Input.touchCount > 0)
+	if (Input.touchCount > 0)
 	{
-	for (int i = 0; i < UnityEngine.Input.touchCount; i++)
+	for (int i = 0; i < Input.touchCount; i++)
 	{
-			touch = UnityEngine.Input.GetTouch(i);
+			touch = Input.GetTouch(i);
 			if (touch.phase == TouchPhase.Began && uiTexture.HitTest(touch.position))
 			{
 				StartCoroutine(OnTouchUp());
@@ -71,12 +71,12 @@ public virtual void  Update()
 		
 	}
 	else if (BonusNumber.GetComponent<GUIText>().enabled ==  true)  BonusNumber.GetComponent<GUIText>().enabled = false; 
-UnityEngine.Rect inset;
+Rect inset;
 if (GameControler.BonusTornado <= 0)
 {
 	if ((uiTexture.color.a > 0))
 	{
-		UnityEngine.Color color = uiTexture.color;
+		Color color = uiTexture.color;
 		color.a -= 0.02f;
 		uiTexture.color = color;
 	}
@@ -97,13 +97,12 @@ else
 //Shrink when pressed
 public virtual System.Collections.IEnumerator OnMouseUp()
 {
-	const bool DEBUG=  true;
-if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
+if (Application.platform == RuntimePlatform.Android)
 {
 	yield break;
 }
 
-if (GameControler.InMenu == DEBUG)
+if (GameControler.InMenu)
 {
 	yield break;
 }
@@ -119,22 +118,20 @@ if (GameControler.InMenu == DEBUG)
 	}
 	else
 	{
-		int TS = GameDataManagerComponent.TornadoShop - 1;
-		GameDataManagerComponent.TornadoShop = TS;
+		GameDataManagerComponent.TornadoShop -= 1;
 		BonusNumberShop -= 1;
 		GameControler.BonusTornadoShop -= 1;
 	}
-	UnityEngine.GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
-	this.transform.localScale = new UnityEngine.Vector3(0.02f, 0.04f, this.transform.localScale.z);
+	GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
+	this.transform.localScale = new Vector3(0.02f, 0.04f, this.transform.localScale.z);
 	Player.Tornado = true;
-	yield return new UnityEngine.WaitForSeconds(0.2f);
-	this.transform.localScale = new UnityEngine.Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
+	yield return new WaitForSeconds(0.2f);
+	this.transform.localScale = new Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
 	}
 }
 public virtual System.Collections.IEnumerator OnTouchUp()
 {
-	const bool DEBUG= true;
-	if (GameControler.InMenu == DEBUG)
+	if (GameControler.InMenu)
 	{
 		yield break;
 	}
@@ -150,19 +147,15 @@ public virtual System.Collections.IEnumerator OnTouchUp()
 		}
 		else
 		{
-			int TS = GameDataManagerComponent.TornadoShop - 1;
-			GameDataManagerComponent.TornadoShop = TS;
+			GameDataManagerComponent.TornadoShop -= 1;
 			BonusNumberShop -= 1;
 			GameControler.BonusTornadoShop -= 1;
 		}
-		UnityEngine.GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
-		this.transform.localScale = new UnityEngine.Vector3(0.02f, 0.04f, this.transform.localScale.z);
+		GameObject.Find("SoundPlayer").gameObject.SendMessage("TurboSnd");
+		this.transform.localScale = new Vector3(0.02f, 0.04f, this.transform.localScale.z);
 		Player.Tornado = true;
-		yield return new UnityEngine.WaitForSeconds(0.2f);
-		this.transform.localScale = new UnityEngine.Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
+		yield return new WaitForSeconds(0.2f);
+		this.transform.localScale = new Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
 	}
-}
-public virtual void  Main()
-{
 }
 }

@@ -12,7 +12,4 @@ public class FB_Invite : MonoBehaviour
 	{
 		FB.AppRequest("Come and play Puffero with me!");
 	}
-	public virtual void  Main()
-	{
-	}
 }

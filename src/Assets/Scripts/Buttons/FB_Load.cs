@@ -85,7 +85,4 @@ public class FB_Load : MonoBehaviour
 			playersScore[i].text = i < players.Length ? string.Empty + players[i].ToInt("score") : string.Empty;
 		}
 	}
-	public virtual void  Main()
-	{
-	}
 }

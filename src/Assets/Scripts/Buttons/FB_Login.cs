@@ -24,7 +24,4 @@ public class FB_Login : MonoBehaviour
 		FB.Login();
 		GameObject.Find("Loading").SendMessage("LoadBoard");
 	}
-	public virtual void  Main()
-	{
-	}
 }

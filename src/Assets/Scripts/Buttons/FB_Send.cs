@@ -31,7 +31,4 @@ public class FB_Send : MonoBehaviour
 		transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
 		FB.AppRequest("I scored " + Score + " in Puffero, " + Mode + " level " + Level + ". Can you beat it?");
 	}
-	public virtual void  Main()
-	{
-	}
 }

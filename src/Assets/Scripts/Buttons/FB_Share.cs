@@ -31,7 +31,4 @@ public class FB_Share : MonoBehaviour
 		transform.localScale = new Vector3(button_scale_X, button_scale_Y, transform.localScale.z);
 		FB.Feed("I scored " + Score + " in Puffero, " + Mode + " level " + Level + "!");
 	}
-	public virtual void  Main()
-	{
-	}
 }

@@ -18,7 +18,4 @@ public class GUIScale : MonoBehaviour
 		inset.height *= y;
 		GetComponent<GUITexture>().pixelInset = inset;
 	}
-	public virtual void  Main()
-	{
-	}
 }

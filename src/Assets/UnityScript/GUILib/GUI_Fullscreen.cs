@@ -10,7 +10,4 @@ public class GUI_Fullscreen : MonoBehaviour
 	{
 		GetComponent<GUITexture>().pixelInset = new Rect(UnityEngine.Screen.width/ -2, UnityEngine.Screen.height/ -2, UnityEngine.Screen.width + 200, UnityEngine.Screen.height + 200);
 	}
-	public virtual void  Main()
-	{
-	}
 }

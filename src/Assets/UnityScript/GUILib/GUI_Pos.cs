@@ -12,7 +12,4 @@ public class GUI_Pos : MonoBehaviour
 	{
 		GetComponent<GUITexture>().pixelInset = new Rect(UnityEngine.Screen.width / 2 - Reight_X, UnityEngine.Screen.height / 2 - Reight_Y, GetComponent<GUITexture>().pixelInset.width, GetComponent<GUITexture>().pixelInset.height);
 	}
-	public virtual void  Main()
-	{
-	}
 }

@@ -72,7 +72,4 @@ public class BuyPower : MonoBehaviour
 		
 		
 	}
-	public virtual void  Main()
-	{
-	}
 }

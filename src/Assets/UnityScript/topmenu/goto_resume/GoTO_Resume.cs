@@ -27,7 +27,4 @@ public class GoTO_Resume : MonoBehaviour
 		InGameMenu.SetActive(false);
 		AudioListener.pause = false;
 	}
-	public virtual void  Main()
-	{
-	}
 }

@@ -34,7 +34,4 @@ public class GOTo_Shop : MonoBehaviour
 		this.transform.localScale = new Vector3(button_scale_X, button_scale_Y, this.transform.localScale.z);
 		
 	}
-	public virtual void  Main()
-	{
-	}
 }

@@ -27,7 +27,4 @@ public class GoTO_MainMenu : MonoBehaviour
 		AudioListener.pause = false;
 		Application.LoadLevel("Menu");
 	}
-	public virtual void  Main()
-	{
-	}
 }
