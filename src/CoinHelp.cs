@@ -95,8 +95,4 @@ public class CoinHelp : MonoBehaviour
 		GameControler.TimeBonusShow = false;
 		Destroy(gameObject);
 	}
-
-	public virtual void  Main()
-	{
-	}
 }

@@ -72,7 +72,4 @@ public class GhandilCreator : MonoBehaviour
 		yield return new WaitForSeconds (1.5f);
 		Create ();
 	}
-
-	public virtual void  Main (){
-	}
 }

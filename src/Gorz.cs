@@ -48,7 +48,4 @@ public class Gorz : MonoBehaviour
 			GVoice2 = false ;
 		}
 	}
-
-	public virtual void  Main (){
-	}
 }

@@ -14,7 +14,4 @@ public class HingeHandle : MonoBehaviour
 			this.Lola.SendMessage( "Open" );
 		}
 	}
-
-	public virtual void  Main (){
-	}
 }

@@ -124,7 +124,4 @@ public class IceRock : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void  Main (){
-	}
 }

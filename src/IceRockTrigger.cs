@@ -17,7 +17,4 @@ public class IceRockTrigger : MonoBehaviour
 			this.IceRock.SendMessage( "PlayerGranded", false );
 		}
 	}
-
-	public virtual void  Main (){
-	}
 }

@@ -35,7 +35,4 @@ public class LightOn : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void  Main (){
-	}
 }

@@ -193,7 +193,4 @@ public class Lola : MonoBehaviour
 		}
 		GoDown = false ;
 	}
-
-	public virtual void  Main (){
-	}
 }

@@ -651,8 +651,4 @@ public class Player : MonoBehaviour
 		yield return new WaitForSeconds(0.6f);
 		InDamage = false;
 	}
-	
-	public virtual void  Main()
-	{
-	}
 }

@@ -28,8 +28,4 @@ public class PlayerDie : MonoBehaviour
 			transform.position = position;
 		}
 	}
-	
-	public virtual void  Main()
-	{
-	}
 }

@@ -401,8 +401,4 @@ public class SurvivalControler : MonoBehaviour
 		}
 		MyScore.transform.localScale = MyScoreScale;
 	}
-	
-	public virtual void  Main()
-	{
-	}
 }

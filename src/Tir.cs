@@ -18,8 +18,4 @@ public class Tir : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-	
-	public virtual void  Main()
-	{
-	}
 }

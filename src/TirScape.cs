@@ -21,8 +21,4 @@ public class TirScape : MonoBehaviour
 			Destroy(other.gameObject);
 		}
 	}
-	
-	public virtual void  Main()
-	{
-	}
 }

@@ -30,8 +30,4 @@ public class Trigger : MonoBehaviour
 	{
 		Force = F;
 	}
-	
-	public virtual void  Main()
-	{
-	}
 }
