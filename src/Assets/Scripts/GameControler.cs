@@ -261,14 +261,14 @@ public class GameControler : MonoBehaviour
 	{
 		if (GameDataManagerComponent.getItem("ShieldShop") > 0)
 		{
-			GameObject gameObject = GameObject.Find("Sheild_Effect");
-			gameObject.GetComponent<Renderer>().material.SetColor("_TintColor", Color.red);
-			Vector3 scale = gameObject.transform.localScale;
+			GameObject shieldEffect = GameObject.Find("Sheild_Effect");
+			shieldEffect.GetComponent<Renderer>().material.SetColor("_TintColor", Color.red);
+			Vector3 scale = shieldEffect.transform.localScale;
 			scale.x = 4f;
-			gameObject.transform.localScale = scale;
-			scale = gameObject.transform.localScale;
+			shieldEffect.transform.localScale = scale;
+			scale = shieldEffect.transform.localScale;
 			scale.y = 4f;
-			gameObject.transform.localScale = scale;
+			shieldEffect.transform.localScale = scale;
 			PowerShield = true;
 		}
 		if (GameDataManagerComponent.getItem("MagnetShop") > 0)
@@ -411,10 +411,10 @@ public class GameControler : MonoBehaviour
 		{
 			GUI_Survaival.transform.GetChild(i).gameObject.SetActive(true);
 		}
-		GameObject gameObject = GameObject.Find("Facebook");
-		for (int j = 0; j < gameObject.transform.childCount; j++)
+		GameObject facebook = GameObject.Find("Facebook");
+		for (int j = 0; j < facebook.transform.childCount; j++)
 		{
-			gameObject.transform.GetChild(j).gameObject.SetActive(true);
+			facebook.transform.GetChild(j).gameObject.SetActive(true);
 		}
 		GameObject.Find("Loading").GetComponent<FB_Load>().StartScoreBoardGUI("survival", LevelNumber, Score);
 		if (GameDataManagerComponent.LevelCountSurvival <= LevelNumber)
@@ -595,10 +595,10 @@ public class GameControler : MonoBehaviour
 			}
 			if (!Training)
 			{
-				GameObject gameObject = GameObject.Find("Facebook");
-				for (int j = 0; j < gameObject.transform.childCount; j++)
+				GameObject facebook = GameObject.Find("Facebook");
+				for (int j = 0; j < facebook.transform.childCount; j++)
 				{
-					gameObject.transform.GetChild(j).gameObject.SetActive(true);
+					facebook.transform.GetChild(j).gameObject.SetActive(true);
 				}
 				GameObject.Find("Loading").GetComponent<FB_Load>().StartScoreBoardGUI("campaign", LevelNumber, Score);
 			}
@@ -953,8 +953,8 @@ public class GameControler : MonoBehaviour
 
 	public virtual void CoinCreator(Vector3 Pos2)
 	{
-		Transform transform = (Transform)UnityEngine.Object.Instantiate(this.Coin, Pos2, Quaternion.identity);
-		transform.GetComponent<Rigidbody>().AddForce(0f, -120f, 0f);
+		Transform coin = (Transform)UnityEngine.Object.Instantiate(this.Coin, Pos2, Quaternion.identity);
+		coin.GetComponent<Rigidbody>().AddForce(0f, -120f, 0f);
 	}
 
 	public virtual IEnumerator BonusSuckerSet()

@@ -62,11 +62,10 @@ public class EnemyJaint4 : MonoBehaviour
   {
     if (!Movement)
       return;
-    float num1 = Mathf.Abs(WayPoint[WayNumber].position.x - transform.position.x);
-    float x = Mathf.Lerp(transform.position.x, WayPoint[WayNumber].position.x, Time.deltaTime * WalkSpeed / num1);
-    Vector3 position1 = transform.position;
-    position1.x = x;
-    transform.position = position1;
+    float distance = Mathf.Abs(WayPoint[WayNumber].position.x - transform.position.x);
+    Vector3 position = transform.position;
+    position.x = Mathf.Lerp(transform.position.x, WayPoint[WayNumber].position.x, Time.deltaTime * WalkSpeed / distance);
+    transform.position = position;
     if (!GetComponent<Animation>().IsPlaying("EJ4_Walk"))
       GetComponent<Animation>().Play("EJ4_Walk");
     if (Vector3.Distance(transform.position, WayPoint[WayNumber].position) >= 0.5)
