@@ -32,12 +32,11 @@ public class IceRock : MonoBehaviour
 	}
 
 	public virtual void  Update (){
-		bool a = true ;
 		if (_Player.transform.position.y < this.transform.position.y) 
 		{
 			OutOfRange = true;
 		}
-		if ((_Player.transform.position.x > this.transform.position.x + RotationDestanc || _Player.transform.position.x < this.transform.position.x - RotationDestanc) && !OutOfRange && PlayerTuch == a) 
+		if ((_Player.transform.position.x > this.transform.position.x + RotationDestanc || _Player.transform.position.x < this.transform.position.x - RotationDestanc) && !OutOfRange && PlayerTuch) 
 		{
 			var x = (_Player.transform.position.x - this.transform.position.x) * AngleFactor;
 			var y = Mathf.LerpAngle( this.transform.localEulerAngles.z, x, Time.deltaTime * 2 );
@@ -50,7 +49,7 @@ public class IceRock : MonoBehaviour
 		}
 		else 
 		{
-			if (Aria == a) 
+			if (Aria) 
 			{
 				Sprit.GetComponent<Animation>().Play( Sprit.GetComponent<Animation>().clip.name );
 				this.GetComponent<AudioSource>().PlayOneShot( IceRock_Audio );
@@ -80,7 +79,7 @@ public class IceRock : MonoBehaviour
 				this.transform.localEulerAngles = _v2;
 			}
 		}
-		if (Mathf.Abs(this.transform.position.x - _Player.transform.position.x) > BrokeDistance && !OutOfRange && PlayerTuch == a && Time.timeScale != 0) 
+		if (Mathf.Abs(this.transform.position.x - _Player.transform.position.x) > BrokeDistance && !OutOfRange && PlayerTuch && Time.timeScale != 0) 
 		{
 			BrokeTime += 1 * Time.deltaTime * 60;
 			if (!Splash_Show) 

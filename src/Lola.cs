@@ -12,7 +12,7 @@ public class Lola : MonoBehaviour
 	public float OpenWait = 4;
 	public AudioClip Lola_Audio ;
 	public AudioClip Steam_Audio ;
-	private int NUM ;
+	private int Balloons ;
 	private bool Signal ;
 	private bool GoDown ;
 	private bool End ;
@@ -35,7 +35,6 @@ public class Lola : MonoBehaviour
 	}
 
 	public virtual void  Update (){
-		bool a = true ;
 		if (Time.time > OpenTime) 
 		{
 			if (!Signal) 
@@ -49,7 +48,7 @@ public class Lola : MonoBehaviour
 		}
 		if (GameControler.Enemys < 23) 
 		{
-			if (GameControler.GeneratFinal == a) 
+			if (GameControler.GeneratFinal) 
 			{
 				if (!Signal) 
 				{
@@ -62,28 +61,27 @@ public class Lola : MonoBehaviour
 	public virtual void  OnTriggerEnter ( Collider other  ){
 		if (other.gameObject.tag == "baloon"  ) 
 		{
-			NUM++;
+			Balloons++;
 		}
 	}
 
 	public virtual void  OnTriggerExit ( Collider other  ){
 		if (other.gameObject.tag == "baloon"  ) 
 		{
-			NUM--;
+			Balloons--;
 		}
 	}
 
 	public virtual void  OnTriggerStay ( Collider other  ){
-		bool b = true ;
 		if (other.gameObject.tag == "baloon"  ) 
 		{
 			if (!Signal) 
 			{
-				var a = other.transform.position - Point.transform.position;
-				other.GetComponent<Rigidbody>().AddForceAtPosition( -a.normalized * 2, Point.transform.position );
+				var away = other.transform.position - Point.transform.position;
+				other.GetComponent<Rigidbody>().AddForceAtPosition( -away.normalized * 2, Point.transform.position );
 			}
 		}
-		if (GoDown == b) 
+		if (GoDown) 
 		{
 			if (other.GetComponent<Rigidbody>()) 
 			{
@@ -129,7 +127,7 @@ public class Lola : MonoBehaviour
 		LolaGraphic.GetComponent<Collider>().enabled = false ;
 		GoDown = false ;
 		yield return new WaitForSeconds (OpenWait);
-		NUM = 0;
+		Balloons = 0;
 		LolaGraphic.GetComponent<Collider>().enabled = true ;
 		RotSpeed = -300;
 		while (LolaGraphic.transform.localPosition.x > MyPosition + 0.02f) 

@@ -10,7 +10,7 @@ public class FollowTest : MonoBehaviour
 	
 	public FollowTest ()
 	{
-		this.SmoothFolow = (float)1;
+		this.SmoothFolow = 1f;
 	}
 	
 	// Use this for initialization
@@ -22,14 +22,12 @@ public class FollowTest : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update ()
 	{
-		Vector3 a = (this._Player.transform.position - this.transform.position).normalized;
-		float b = Mathf.Atan2 (a.y, a.x) * 57.2957764f;
-		Quaternion g;
-		g = (Quaternion)default(Quaternion);
-		Quaternion r = g;
-		r.eulerAngles = new Vector3 ((float)0, (float)0, b + (float)90);
-		float w = Quaternion.Angle (this.transform.rotation, r);
-		float x = this.SmoothFolow + (w / (float)50-(float)1);
-		this.transform.rotation = Quaternion.Slerp (this.transform.rotation, r, Time.deltaTime * x);
+		Vector3 direction = (this._Player.transform.position - this.transform.position).normalized;
+		float angle = Mathf.Atan2 (direction.y, direction.x) * Mathf.Rad2Deg;
+		Quaternion rotation = default(Quaternion);
+		rotation.eulerAngles = new Vector3 (0, 0, angle + 90);
+		float gap = Quaternion.Angle (this.transform.rotation, rotation);
+		float speed = this.SmoothFolow + (gap / 50 - 1);
+		this.transform.rotation = Quaternion.Slerp (this.transform.rotation, rotation, Time.deltaTime * speed);
 	}	
 }

@@ -21,9 +21,9 @@ public class LaserScaner : MonoBehaviour
 	
 	public LaserScaner ()
 	{
-		this.arcAngle = (float)180;
+		this.arcAngle = 180f;
 		this.numLines = 181;
-		this.maxDist = (float)8;
+		this.maxDist = 8f;
 		this.scansPerSec = 3;
 	}
 	
@@ -34,22 +34,21 @@ public class LaserScaner : MonoBehaviour
 	
 	public virtual void DoScan1 ()
 	{
-		if (!(this.timer <= (float)1 / (float)this.scansPerSec)) {
+		if (!(this.timer <= 1f / this.scansPerSec)) {
 			this.ranges = new float[this.numLines];
 			for (int i = 0; i < this.numLines; i++) {
-				Vector3 a = this.transform.rotation * Quaternion.AngleAxis ((float)-1 * this.arcAngle / (float)2 + (float)i * this.arcAngle / (float)this.numLines + this.arcAngle / ((float)2 * (float)this.numLines), Vector3.up) * Vector3.forward;
-				RaycastHit b;
-				b = (RaycastHit)default(RaycastHit);
-				Debug.DrawRay (this.transform.position, a, Color.red);
-				if (Physics.Raycast (this.transform.position, a, out b, this.maxDist)) {
-					Debug.DrawLine (this.transform.position, b.point, Color.red);
-					this.ranges[i] = (float)b.distance;
+				Vector3 direction = this.transform.rotation * Quaternion.AngleAxis (-this.arcAngle / 2 + i * this.arcAngle / this.numLines + this.arcAngle / (2f * this.numLines), Vector3.up) * Vector3.forward;
+				RaycastHit hit;
+				Debug.DrawRay (this.transform.position, direction, Color.red);
+				if (Physics.Raycast (this.transform.position, direction, out hit, this.maxDist)) {
+					Debug.DrawLine (this.transform.position, hit.point, Color.red);
+					this.ranges[i] = hit.distance;
 				} else {
-					this.ranges[i] = (float)this.maxDist;
+					this.ranges[i] = this.maxDist;
 				}
 
 			}
-			this.timer = (float)0;
+			this.timer = 0f;
 		} else {
 			this.timer += Time.deltaTime;
 		}
@@ -57,22 +56,21 @@ public class LaserScaner : MonoBehaviour
 	
 	public virtual void DoScan2 ()
 	{
-		int a = this.numLines + 1;
-		if (!(this.timer <= (float)1 / (float)this.scansPerSec)) {
-			this.ranges = new float[a];
-			for (int i = 0; i < a; i++) {
-				Vector3 g = this.transform.rotation * Quaternion.AngleAxis ((float)-1 * this.arcAngle / (float)2 + (float)i * this.arcAngle / (float)this.numLines, Vector3.up) * Vector3.forward;
-				RaycastHit r;
-				r = (RaycastHit)default(RaycastHit);
-				Debug.DrawRay (this.transform.position, g, Color.blue);
-				if (Physics.Raycast (this.transform.position, g, out r, this.maxDist)) {
-					Debug.DrawLine (this.transform.position, r.point, Color.blue);
-					this.ranges[i] = (float)r.distance;
+		int count = this.numLines + 1;
+		if (!(this.timer <= 1f / this.scansPerSec)) {
+			this.ranges = new float[count];
+			for (int i = 0; i < count; i++) {
+				Vector3 direction = this.transform.rotation * Quaternion.AngleAxis (-this.arcAngle / 2 + i * this.arcAngle / this.numLines, Vector3.up) * Vector3.forward;
+				RaycastHit hit;
+				Debug.DrawRay (this.transform.position, direction, Color.blue);
+				if (Physics.Raycast (this.transform.position, direction, out hit, this.maxDist)) {
+					Debug.DrawLine (this.transform.position, hit.point, Color.blue);
+					this.ranges[i] = hit.distance;
 				} else {
-					this.ranges[i] = (float)this.maxDist;
+					this.ranges[i] = this.maxDist;
 				}
 			}
-			this.timer = (float)0;
+			this.timer = 0f;
 		} else {
 			this.timer += Time.deltaTime;
 		}
