@@ -13,17 +13,12 @@ public class GhandilCreator : MonoBehaviour
 	public bool Survival = false;
 	private int Number_Cuont = 0;
 	public virtual void  Start (){
-		var Ob = ((GameObject)(Instantiate(Prefab, new Vector3(this.transform.position.x, this.transform.position.y - 0.8f, this.transform.position.z), Quaternion.identity) ));
+		GameObject Ob = (GameObject)Instantiate(Prefab, new Vector3(this.transform.position.x, this.transform.position.y - 0.8f, this.transform.position.z), Quaternion.identity);
 		var Rand = Random.Range(-this.ScaleRange, this.ScaleRange);
-		var _fx = Ob.transform.localScale.x + Rand;
-		var _vx = Ob.transform.localScale;
-		_vx.x = _fx;
-		Ob.transform.localScale = _vx;
-		var _local = Ob.transform.localScale;
-		var _f = Ob.transform.localScale.y + Rand;
-		var _v = _local;
-		_v.y = _f;
-		Ob.transform.localScale = _v;
+		Vector3 scale = Ob.transform.localScale;
+		scale.x += Rand;
+		scale.y += Rand;
+		Ob.transform.localScale = scale;
 		if (!Survival) 
 		{
 			Number_Cuont++;
@@ -34,17 +29,12 @@ public class GhandilCreator : MonoBehaviour
 	public virtual void  Create (){
 		if (Number_Cuont < MaxNumber) 
 		{
-			var Ob = ((GameObject)(Instantiate(Prefab, this.transform.position, Quaternion.identity) ));
+			GameObject Ob = (GameObject)Instantiate(Prefab, this.transform.position, Quaternion.identity);
 			var Rand = Random.Range(-this.ScaleRange/2, this.ScaleRange);
-			var _fx = Ob.transform.localScale.x + Rand;
-			var _vx = Ob.transform.localScale;
-			_vx.x = _fx;
-			Ob.transform.localScale = _vx;
-			var _local = Ob.transform.localScale;
-			var _f = Ob.transform.localScale.y + Rand;
-			var _v = _local;
-			_v.y = _f;
-			Ob.transform.localScale = _v;
+			Vector3 scale = Ob.transform.localScale;
+			scale.x += Rand;
+			scale.y += Rand;
+			Ob.transform.localScale = scale;
 			if (!Survival) 
 			{
 				Number_Cuont++;
@@ -57,10 +47,9 @@ public class GhandilCreator : MonoBehaviour
 		var pos = obj.transform.position.y - 1;
 		while ( obj.transform.position.y > pos + 0.2f ) 
 		{
-			var _d = Mathf.Lerp(obj.transform.position.y, pos, Time.deltaTime * 3);
-			var _v = obj.transform.position;
-			_v.y = _d;
-			obj.transform.position = _v;
+			Vector3 position = obj.transform.position;
+			position.y = Mathf.Lerp(obj.transform.position.y, pos, Time.deltaTime * 3);
+			obj.transform.position = position;
 			yield return null;
 		}
 		StartCoroutine(Shoot( obj, Speed ));

@@ -105,21 +105,15 @@ public class Lola : MonoBehaviour
 		while (LolaGraphic.transform.localPosition.x < MovePosition - 0.02f) 
 		{
 			if (End) yield break;
-			var _d = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MovePosition, SmoothMove * Time.deltaTime);
-			var _local = LolaGraphic.transform.localPosition;
-			var _f = _d;
-			var _v = _local;
-			_v.x = _f;
-			LolaGraphic.transform.localPosition = _v;
+			Vector3 position = LolaGraphic.transform.localPosition;
+			position.x = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MovePosition, SmoothMove * Time.deltaTime);
+			LolaGraphic.transform.localPosition = position;
 			CharkhDande.Rotate( new Vector3(0, 0, RotSpeed) * Time.deltaTime );
 			if (MoveScale) 
 			{
-				var _d1 = Mathf.Lerp(LolaGraphic.transform.localScale.x, MoveScaleRange, SmoothMove * Time.deltaTime);
-				var _local1 = LolaGraphic.transform.localScale;
-				var _f1 = _d1;
-				var _v1 = _local1;
-				_v1.x = _f1;
-				LolaGraphic.transform.localScale = _v1;
+				Vector3 scale = LolaGraphic.transform.localScale;
+				scale.x = Mathf.Lerp(LolaGraphic.transform.localScale.x, MoveScaleRange, SmoothMove * Time.deltaTime);
+				LolaGraphic.transform.localScale = scale;
 			}
 			if (RotSpeed > 0) RotSpeed -= 4;
 			yield return null;
@@ -133,21 +127,15 @@ public class Lola : MonoBehaviour
 		while (LolaGraphic.transform.localPosition.x > MyPosition + 0.02f) 
 		{
 			if (End) yield break;
-			var _d2 = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MyPosition, SmoothMove * 1.3f * Time.deltaTime);
-			var _local2 = LolaGraphic.transform.localPosition;
-			var _f2 = _d2;
-			var _v2 = _local2;
-			_v2.x = _f2;
-			LolaGraphic.transform.localPosition = _v2;
+			Vector3 position = LolaGraphic.transform.localPosition;
+			position.x = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MyPosition, SmoothMove * 1.3f * Time.deltaTime);
+			LolaGraphic.transform.localPosition = position;
 			CharkhDande.Rotate( new Vector3(0, 0, RotSpeed) * Time.deltaTime );
 			if (MoveScale) 
 			{
-				var _d3 = Mathf.Lerp(LolaGraphic.transform.localScale.x, MyScale, SmoothMove * Time.deltaTime);
-				var _local3 = LolaGraphic.transform.localScale;
-				var _f3 = _d3;
-				var _v3 = _local3;
-				_v3.x = _f3;
-				LolaGraphic.transform.localScale = _v3;
+				Vector3 scale = LolaGraphic.transform.localScale;
+				scale.x = Mathf.Lerp(LolaGraphic.transform.localScale.x, MyScale, SmoothMove * Time.deltaTime);
+				LolaGraphic.transform.localScale = scale;
 			}
 			if (RotSpeed < 0) RotSpeed += 4;
 			yield return null;
@@ -170,21 +158,15 @@ public class Lola : MonoBehaviour
 		var RotSpeed = 300;
 		while (LolaGraphic.transform.localPosition.x < MovePosition - 0.02f) 
 		{
-			var _d = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MovePosition, SmoothMove * Time.deltaTime);
-			var _local = LolaGraphic.transform.localPosition;
-			var _f = _d;
-			var _v = _local;
-			_v.x = _f;
-			LolaGraphic.transform.localPosition = _v;
+			Vector3 position = LolaGraphic.transform.localPosition;
+			position.x = Mathf.Lerp(LolaGraphic.transform.localPosition.x, MovePosition, SmoothMove * Time.deltaTime);
+			LolaGraphic.transform.localPosition = position;
 			CharkhDande.Rotate( new Vector3(0, 0, RotSpeed) * Time.deltaTime );
 			if (MoveScale) 
 			{
-				var _d1 = Mathf.Lerp(LolaGraphic.transform.localScale.x, MoveScaleRange, SmoothMove * Time.deltaTime);
-				var _local1 = LolaGraphic.transform.localScale;
-				var _f1 = _d1;
-				var _v1 = _local1;
-				_v1.x = _f1;
-				LolaGraphic.transform.localScale = _v1;
+				Vector3 scale = LolaGraphic.transform.localScale;
+				scale.x = Mathf.Lerp(LolaGraphic.transform.localScale.x, MoveScaleRange, SmoothMove * Time.deltaTime);
+				LolaGraphic.transform.localScale = scale;
 			}
 			if (RotSpeed > 0) RotSpeed -= 4;
 			yield return null;

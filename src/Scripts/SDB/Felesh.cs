@@ -54,20 +54,12 @@ public class Felesh : MonoBehaviour
 			Collid.GetComponent<Collider>().enabled=false;
 		}
 		yield return new WaitForSeconds (1);
-		var turnedY = transform.eulerAngles.y+180;
-		Vector3 newAngles;
-		var currentAngles = transform.eulerAngles;
-		newAngles = currentAngles;
-		newAngles.y =(float)turnedY;
-		var resultAngles = newAngles;
-		transform.eulerAngles=resultAngles;
-		var otherTurnedY = OtherFlesh.transform.eulerAngles.y+180;
-		Vector3 otherNewAngles = new Vector3();
-		var otherCurrentAngles = OtherFlesh.transform.eulerAngles;
-		otherNewAngles = otherCurrentAngles;
-		otherNewAngles.y =(float)otherTurnedY;
-		var otherResultAngles = otherNewAngles;
-		OtherFlesh.transform.eulerAngles=otherResultAngles;
+		Vector3 angles = transform.eulerAngles;
+		angles.y += 180;
+		transform.eulerAngles=angles;
+		Vector3 otherAngles = OtherFlesh.transform.eulerAngles;
+		otherAngles.y += 180;
+		OtherFlesh.transform.eulerAngles=otherAngles;
 		if (Collid)
 		{
 			Collid.GetComponent<Collider>().enabled=true;
