@@ -281,6 +281,6 @@ public void OnTriggerStay(Collider other2)
 
 public void Main()
 {
-animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
+animSprite = GetComponent<tk2dAnimatedSprite>();
 }
 }

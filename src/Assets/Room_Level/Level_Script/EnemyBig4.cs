@@ -32,7 +32,7 @@ public class EnemyBig4 : MonoBehaviour
     private Rigidbody Body;
 	void Awake ()
 	{
-	    animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
+	    animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 	public System.Collections.IEnumerator Start ()
 	{
