@@ -350,6 +350,6 @@ public class EnemyRocket : MonoBehaviour
 	#endregion
 
 	public void Awake(){
-		animSprite = (tk2dAnimatedSprite) Character.GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = Character.GetComponent<tk2dAnimatedSprite>();
 	}
 }

@@ -385,6 +385,6 @@ public class EnemyTof : MonoBehaviour
 	}
 	#endregion Die&Dam
 	public void Awake(){
-		animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}	
 }

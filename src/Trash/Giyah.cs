@@ -151,6 +151,6 @@ public class Giyah : MonoBehaviour {
 	
 	
 	public virtual void Awake (){
-		animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 }

@@ -49,7 +49,7 @@ public class Pig : MonoBehaviour {
 	
 	public virtual IEnumerator Start (){
 	
-		controller = (CharacterController) GetComponent(typeof(CharacterController));
+		controller = GetComponent<CharacterController>();
 	
 		Signal = false;
 		controller.detectCollisions = false;
@@ -359,6 +359,6 @@ public class Pig : MonoBehaviour {
 	
 	
 	public virtual void Awake (){
-		animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));		
+		animSprite = GetComponent<tk2dAnimatedSprite>();		
 	}
 }

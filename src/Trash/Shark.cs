@@ -25,6 +25,6 @@ public class Shark : MonoBehaviour {
 	
 	
 	public virtual void Awake (){
-		animSprite = (tk2dAnimatedSprite) Graphic.GetComponent(typeof(tk2dAnimatedSprite));		
+		animSprite = Graphic.GetComponent<tk2dAnimatedSprite>();		
 	}
 }

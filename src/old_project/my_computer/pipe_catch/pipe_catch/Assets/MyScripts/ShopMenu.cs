@@ -14,7 +14,7 @@ public class ShopMenu : MonoBehaviour
 		GameDataManagerComponent = GameObject.Find("Startup").GetComponent("GameDataManager") as GameDataManager;
 		yield return null;
 		CoinNumber = GameObject.Find("CoinNumber");
-		((TextMesh)CoinNumber.GetComponent(typeof(TextMesh))).text = GameDataManagerComponent.Coins.ToString();
+		CoinNumber.GetComponent<TextMesh>().text = GameDataManagerComponent.Coins.ToString();
 	}
 
 	public void Update()

@@ -82,7 +82,7 @@ public class ShopWindow : MonoBehaviour
 				GameDataManagerComponent.setItem(ItemName, num);
 				int num2 = GameDataManagerComponent.Coins - ItemPrice;
 				GameDataManagerComponent.Coins = num2;
-				((TextMesh)CoinNumber.GetComponent(typeof(TextMesh))).text = GameDataManagerComponent.Coins.ToString();
+				CoinNumber.GetComponent<TextMesh>().text = GameDataManagerComponent.Coins.ToString();
 				for (int i = 0; i < Items.Length; i++)
 				{
 					Items[i].SendMessage("UpdateTick");
