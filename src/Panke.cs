@@ -21,7 +21,7 @@ public class Panke : MonoBehaviour{
 	public void Start () {
 		GetComponent<Collider>().enabled = false;
 		_Player = GameObject.Find("Player");
-		MyCollider = (BoxCollider)GetComponent(typeof(BoxCollider));
+		MyCollider = GetComponent<BoxCollider>();
 		MyColliderSize = MyCollider.size.y;
 	}
 	

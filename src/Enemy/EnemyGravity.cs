@@ -187,7 +187,7 @@ public class EnemyGravity : MonoBehaviour {
 	}
 	
 	void Awake () {
-		animSprite = (tk2dAnimatedSprite) GetComponent (typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 
 }

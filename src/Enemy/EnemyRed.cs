@@ -132,7 +132,7 @@ public class EnemyRed : MonoBehaviour {
 		GetComponent<Rigidbody>().isKinematic =true;
 		GetComponent<Collider>().isTrigger =true;
 		SphereCollider SC; 
-		SC= (SphereCollider) GetComponent(typeof(SphereCollider));
+		SC= GetComponent<SphereCollider>();
 		
 		SC.radius = 0.5f ;
 		gameObject.tag = "DamAreaE";
@@ -198,7 +198,7 @@ public class EnemyRed : MonoBehaviour {
 	}
 	
 	void Awake () {
-		animSprite = (tk2dAnimatedSprite) GetComponent (typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 
 }

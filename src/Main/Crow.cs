@@ -87,6 +87,6 @@ public class Crow : MonoBehaviour
 
 	public void Awake ()
 	{
-		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 }

@@ -58,6 +58,6 @@ public class Friend : MonoBehaviour
 
 	public void Awake ()
 	{
-		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 }

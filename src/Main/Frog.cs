@@ -77,6 +77,6 @@ public class Frog : MonoBehaviour
 
 	public void Awake ()
 	{
-		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 }

@@ -75,6 +75,6 @@ public class GFrog : MonoBehaviour
 
 	public void Awake ()
 	{
-		animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
+		animSprite = GetComponent<tk2dAnimatedSprite>();
 	}
 }

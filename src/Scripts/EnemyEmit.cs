@@ -386,6 +386,6 @@ public class EnemyEmit : MonoBehaviour
 
     public void Awake()
     {
-        animSprite = (tk2dAnimatedSprite)GetComponent(typeof(tk2dAnimatedSprite));
+        animSprite = GetComponent<tk2dAnimatedSprite>();
     }
 }

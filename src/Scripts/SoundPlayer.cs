@@ -35,10 +35,8 @@ public class SoundPlayer : MonoBehaviour
 	public virtual void  Start ()
 	{
 		var sources = GetComponents( typeof(AudioSource));
-		var firstSource=(sources[0] as AudioSource);
-		var secondSource=(sources[1] as AudioSource);
-		audio1=firstSource;
-		audio2=secondSource;
+		audio1=sources[0] as AudioSource;
+		audio2=sources[1] as AudioSource;
 	}
 
 	public virtual void  BonusSnd ()
@@ -147,14 +145,12 @@ public class SoundPlayer : MonoBehaviour
 	public virtual void EnemyGrundedFXBig(Vector3 Pos)
 	{
         var effect = (GameObject)(Instantiate(_EnemyGrundedFX, new Vector3(Pos.x, Pos.y + 0.5f, Pos.z), Quaternion.identity));
-		var raisedY = effect.transform.position.y+1;
-		var currentPos = effect.transform.position;
-		Vector3 newPos = currentPos;
-		newPos.y = (float)raisedY;
+		Vector3 newPos = effect.transform.position;
+		newPos.y += 1;
 		effect.transform.position =newPos;
 		effect.GetComponent<ParticleEmitter>().minSize = 10;
 		effect.GetComponent<ParticleEmitter>().maxSize = 10;
-		(effect.GetComponent(typeof(ParticleRenderer))as ParticleRenderer).maxParticleSize =0.5f;
+		effect.GetComponent<ParticleRenderer>().maxParticleSize =0.5f;
 
 	}
 

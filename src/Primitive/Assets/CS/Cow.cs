@@ -10,7 +10,7 @@ public class Cow : MonoBehaviour
 
 		public IEnumerator Start ()
 		{
-				animator = (Animator) GetComponent(typeof(Animator));
+				animator = GetComponent<Animator>();
 				animator.Play("Idle", - 1, 0);
 				yield return new WaitForSeconds(1);
 				while (true) {

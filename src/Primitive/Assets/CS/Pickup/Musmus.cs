@@ -18,7 +18,7 @@ public class Musmus : MonoBehaviour
 	
 			public void  Start ()
 		{
-				State = "null";		Gui = (GUILayer) Camera.main.GetComponent(typeof(GUILayer));
+				State = "null";		Gui = Camera.main.GetComponent<GUILayer>();
 				MyScale = transform.localScale;
 				Idle();
 		}
@@ -141,6 +141,6 @@ public class Musmus : MonoBehaviour
 
 		public void Awake ()
 		{
-				animSprite = (tk2dAnimatedSprite) GetComponent(typeof(tk2dAnimatedSprite));
+				animSprite = GetComponent<tk2dAnimatedSprite>();
 		}
 }
