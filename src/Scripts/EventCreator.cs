@@ -37,10 +37,10 @@ public class EventCreator : MonoBehaviour
 	
 	public virtual IEnumerator Create ()
 	{
-		yield return new WaitForSeconds ((float)1);
+		yield return new WaitForSeconds (1f);
 		this.TargetObject.SendMessage ("Create");
 
-		yield return new WaitForSeconds ((float)1);
+		yield return new WaitForSeconds (1f);
 		Object.Destroy (this.gameObject);
 	}
 }

@@ -15,7 +15,7 @@ public class Hendone_Generator : MonoBehaviour
 	
 	public Hendone_Generator ()
 	{
-		this.FirstWait = (float)1;
+		this.FirstWait = 1f;
 		this.Speed = 10;
 	}
 	

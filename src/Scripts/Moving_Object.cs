@@ -17,7 +17,7 @@ public class Moving_Object : MonoBehaviour
 	
 	public virtual void FixedUpdate ()
 	{
-		float t = Mathf.Cos (Time.time * this.speed * 2 * Mathf.PI) * (float)0.5 + (float)0.5;
+		float t = Mathf.Cos (Time.time * this.speed * 2 * Mathf.PI) * 0.5f + 0.5f;
 		this.transform.position = (this.targetA.transform.position * t + this.targetB.transform.position * (1 - t));
 	}
 }

@@ -21,6 +21,6 @@ public class UVScroller_x : MonoBehaviour
 			((Camera)Camera.main).depthTextureMode = (DepthTextureMode)((int)((Camera)Camera.main).depthTextureMode | (int)DepthTextureMode.Depth);
 		}
 		float a = (float)Time.time * (float)this.scrollSpeed;
-		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a, (float)0));
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a, 0f));
 	}
 }

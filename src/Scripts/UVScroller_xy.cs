@@ -19,6 +19,6 @@ public class UVScroller_xy : MonoBehaviour
 			((Camera)Camera.main).depthTextureMode = (DepthTextureMode)((int)((Camera)Camera.main).depthTextureMode | (int)DepthTextureMode.Depth);
 		}
 		float a = Time.time * this.scrollSpeed;
-		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a / (float)2, a));
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (a / 2f, a));
 	}
 }

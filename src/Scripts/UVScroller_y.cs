@@ -21,7 +21,7 @@ public class UVScroller_y : MonoBehaviour
 			((Camera)Camera.main).depthTextureMode = (DepthTextureMode)((int)((Camera)Camera.main).depthTextureMode | (int)DepthTextureMode.Depth);
 		}
 		float a = (float)Time.time * (float)this.scrollSpeed;
-		rend.material.SetTextureOffset ("_BumpMap", new Vector2 ((float)0, a / (float)1.5));
-		rend.material.SetTextureOffset ("_MainTex", new Vector2 ((float)0, a));
+		rend.material.SetTextureOffset ("_BumpMap", new Vector2 (0f, a / 1.5f));
+		rend.material.SetTextureOffset ("_MainTex", new Vector2 (0f, a));
 	}
 }

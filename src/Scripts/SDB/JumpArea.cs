@@ -22,7 +22,7 @@ public class JumpArea : MonoBehaviour
 		{
 			RaycastHit hit = default(RaycastHit);
 			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			if ((Physics.Raycast(ray,out hit,(float)100) && ((hit.collider.tag=="JumpArea") && hit.collider.name==TouchCollider.name)))
+			if ((Physics.Raycast(ray,out hit,100f) && ((hit.collider.tag=="JumpArea") && hit.collider.name==TouchCollider.name)))
 			{
 				_Player.SendMessage("JumpUp",new Vector3(Hight,hit.point.x,FirstHightForce));
 			}
