@@ -44,8 +44,8 @@ public class CoinHelp : MonoBehaviour
 		{
 			int i = 0;
 			while (i < 60) {
-				GameObject create = (GameObject)Instantiate(Coin, new Vector3(UnityEngine.Random.Range(-6, 6), UnityEngine.Random.Range((float)4, (float)11), (float)0), Quaternion.identity);
-				create.GetComponent<Rigidbody>().AddForce((float)0, -200, (float)0);
+				GameObject create = (GameObject)Instantiate(Coin, new Vector3(UnityEngine.Random.Range(-6, 6), UnityEngine.Random.Range(4f, 11f), 0f), Quaternion.identity);
+				create.GetComponent<Rigidbody>().AddForce(0f, -200, 0f);
 				yield return new WaitForSeconds(0.025f);
 				i++;
 			}

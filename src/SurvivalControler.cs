@@ -127,7 +127,7 @@ public class SurvivalControler : MonoBehaviour
 
 	private GUIText _time;
 
-	public Vector2 BonusGravity = new Vector2((float)0, (float)0);
+	public Vector2 BonusGravity = new Vector2(0f, 0f);
 
 	public float BonusWait;
 
@@ -183,44 +183,44 @@ public class SurvivalControler : MonoBehaviour
 		// brązowa bomba
 		if (FirstLevelTime + BronzBombTime < Time.time) {
 			BronzBombTime += 90000;
-			Instantiate(EnemyBomb, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 		//srebrna bomba
 		if (FirstLevelTime + SilverBombTime < Time.time) {
 			SilverBombTime += 90000;
-			Instantiate(EnemyBomb_StartFaz3, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb_StartFaz3, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 		//złota bomba
 		if (FirstLevelTime + GoldBombTme < Time.time)
 		{
 			GoldBombTme += 90000;
-			Instantiate(EnemyBomb_StartFaz4, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb_StartFaz4, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 		// zloto 2 bomba
 		if (FirstLevelTime + Gold2BombTime < Time.time) 
 		{
 			Gold2BombTime += 90000;
-			Instantiate(EnemyBomb_StartFaz5, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb_StartFaz5, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 
 		//złoto 3 bomba
 		if (FirstLevelTime + Gold3BombTime < Time.time) 
 		{
 			Gold3BombTime += 90000;
-			Instantiate(EnemyBomb_StartFaz6, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb_StartFaz6, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 		
 		// platinowa bomba
 		if (FirstLevelTime + Faz7Time < Time.time) {
 			Faz7Time += 90000;
-			Instantiate(EnemyBomb_StartFaz7, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb_StartFaz7, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 
 		//normalna bomba
 		if (FirstLevelTime + BombTimeBase < Time.time)
 		{	
 			BombTimeBase += BombTimeRange;
-			Instantiate(EnemyBomb, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range((float)0, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
+			Instantiate(EnemyBomb, new Vector3(GeneratorPosation_B.position.x + UnityEngine.Random.Range(-BonusRange, BonusRange), GeneratorPosation_B.position.y + UnityEngine.Random.Range(0f, BonusRange), GeneratorPosation_B.position.z), Quaternion.identity);
 		}
 		//spawn 60 wrogów
 		if (FirstLevelTime + WaveTime < Time.time)
@@ -239,7 +239,7 @@ public class SurvivalControler : MonoBehaviour
 
 	public virtual void Create( GameObject prefab, Vector3 Pos )
 	{
-		GameObject create = (GameObject)Instantiate(prefab, new Vector3(Pos.x + UnityEngine.Random.Range(-BonusRange, BonusRange), Pos.y + UnityEngine.Random.Range((float)0, BonusRange), Pos.z), Quaternion.identity);		
+		GameObject create = (GameObject)Instantiate(prefab, new Vector3(Pos.x + UnityEngine.Random.Range(-BonusRange, BonusRange), Pos.y + UnityEngine.Random.Range(0f, BonusRange), Pos.z), Quaternion.identity);		
 		Vector3 angles = create.transform.eulerAngles;
 		angles.x = -90;
 		create.transform.eulerAngles = angles;
@@ -291,7 +291,7 @@ public class SurvivalControler : MonoBehaviour
 	public virtual void  StartFaz3()
 	{		
 		Faz = 3;
-		MaxNumberGenrate = (int)(MaxNumberGenrate / 6);
+		MaxNumberGenrate = MaxNumberGenrate / 6;
 		GenerateBigTimer.SendMessage("SetOption", new Vector4(4, -4, 250, 8));
 		GenerateBigTimer.SendMessage("GenerateEnable", 1);
 		
@@ -312,7 +312,7 @@ public class SurvivalControler : MonoBehaviour
 				enemy_Generate.SendMessage("StopGenerate", 25);
 			}
 		}
-		yield return new WaitForSeconds( (float)1);
+		yield return new WaitForSeconds(1);
 		EnemyBigGenerator.SendMessage("Create");
 		EnemyBigGenerator.SendMessage("Create");
 		EnemyBigGenerator.SendMessage("Create");

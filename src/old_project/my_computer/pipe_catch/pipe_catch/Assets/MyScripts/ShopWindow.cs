@@ -48,9 +48,7 @@ public class ShopWindow : MonoBehaviour
 
 	public void Shop(shopItem data)
 	{
-		int num = GameDataManagerComponent.Coins;
-		int price = data.Price;
-		if (num >= price)
+		if (GameDataManagerComponent.Coins >= data.Price)
 		{
 			BuyMenu = 1;
 			ItemName = data.Name;
@@ -78,10 +76,8 @@ public class ShopWindow : MonoBehaviour
 			GUI.Label(new Rect(500f, 400f, 350f, 300f), ItemScript);
 			if (GUI.Button(new Rect(420f, 520f, 260f, 130f), "Buy"))
 			{
-				int num = GameDataManagerComponent.getItem(ItemName) + 10;
-				GameDataManagerComponent.setItem(ItemName, num);
-				int num2 = GameDataManagerComponent.Coins - ItemPrice;
-				GameDataManagerComponent.Coins = num2;
+				GameDataManagerComponent.setItem(ItemName, GameDataManagerComponent.getItem(ItemName) + 10);
+				GameDataManagerComponent.Coins -= ItemPrice;
 				CoinNumber.GetComponent<TextMesh>().text = GameDataManagerComponent.Coins.ToString();
 				for (int i = 0; i < Items.Length; i++)
 				{
