@@ -38,13 +38,10 @@ public class IceRock : MonoBehaviour
 		}
 		if ((_Player.transform.position.x > this.transform.position.x + RotationDestanc || _Player.transform.position.x < this.transform.position.x - RotationDestanc) && !OutOfRange && PlayerTuch) 
 		{
-			var x = (_Player.transform.position.x - this.transform.position.x) * AngleFactor;
-			var y = Mathf.LerpAngle( this.transform.localEulerAngles.z, x, Time.deltaTime * 2 );
-			var _local = this.transform.localEulerAngles;
-			var _f = y;
-			var _v = _local;
-			_v.z = _f;
-			this.transform.localEulerAngles = _v;
+			var targetAngle = (_Player.transform.position.x - this.transform.position.x) * AngleFactor;
+			var angles = this.transform.localEulerAngles;
+			angles.z = Mathf.LerpAngle( this.transform.localEulerAngles.z, targetAngle, Time.deltaTime * 2 );
+			this.transform.localEulerAngles = angles;
 			Aria = true;
 		}
 		else 
@@ -61,22 +58,18 @@ public class IceRock : MonoBehaviour
 		{
 			if (this.transform.localEulerAngles.z < 50) 
 			{
-				var _local1 = this.transform.localEulerAngles;
-				var _f1 = 12;
-				var _v1 = _local1;
-				_v1.z = _f1;
-				this.transform.localEulerAngles = _v1;
+				var angles = this.transform.localEulerAngles;
+				angles.z = 12;
+				this.transform.localEulerAngles = angles;
 			}
 		}
 		if (this.transform.localEulerAngles.z < 348) 
 		{
 			if (this.transform.localEulerAngles.z > 300) 
 			{
-				var _local2 = this.transform.localEulerAngles;
-				var _f2 = 348;
-				var _v2 = _local2;
-				_v2.z = _f2;
-				this.transform.localEulerAngles = _v2;
+				var angles = this.transform.localEulerAngles;
+				angles.z = 348;
+				this.transform.localEulerAngles = angles;
 			}
 		}
 		if (Mathf.Abs(this.transform.position.x - _Player.transform.position.x) > BrokeDistance && !OutOfRange && PlayerTuch && Time.timeScale != 0) 

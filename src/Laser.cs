@@ -40,12 +40,9 @@ public class Laser : MonoBehaviour
 		{
 			if (Movment) 
 			{
-				var _d = Mathf.Lerp(this.transform.position.x, Player.transform.position.x, Time.deltaTime * SmoothFollow);
-				var _local = this.transform.position;
-				var _f = _d;
-				var _v = _local;
-				_v.x = _f;
-				this.transform.position = _v;
+				var position = this.transform.position;
+				position.x = Mathf.Lerp(this.transform.position.x, Player.transform.position.x, Time.deltaTime * SmoothFollow);
+				this.transform.position = position;
 			}
 			if (Time.time > LaserTime) 
 			{
@@ -68,12 +65,9 @@ public class Laser : MonoBehaviour
 		if (Physics.Raycast( this.transform.position, (-Vector3.up), out hit, 50, myLayerMask )) 
 		{
 			var Dis = Mathf.Abs(DistancToGraund - hit.distance);
-			var a = LaserEffectPos + Dis;
-			var _local = LaserEffect.transform.position;
-			var _f = a;
-			var _v1 = _local;
-			_v1.y = _f;
-			LaserEffect.transform.position = _v1;
+			var effectPosition = LaserEffect.transform.position;
+			effectPosition.y = LaserEffectPos + Dis;
+			LaserEffect.transform.position = effectPosition;
 		}
 		animSprite.Play( "Laser_shoot" );
 		LaserEffectUp.GetComponent<Renderer>().enabled = true ;
