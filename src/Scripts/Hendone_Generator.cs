@@ -25,13 +25,13 @@ public class Hendone_Generator : MonoBehaviour
 		yield return new WaitForSeconds (this.FirstWait);
 		this.Create ();
 		while (true) {
-			yield return new WaitForSeconds ((float)this.Speed);
+			yield return new WaitForSeconds (this.Speed);
 			this.Create ();
 		}
 	}
 	
 	public virtual void Create ()
 	{
-		GameObject obj = (GameObject)Object.Instantiate (this.Prefab, this.transform.position, this.Prefab.transform.rotation);
+		Object.Instantiate (this.Prefab, this.transform.position, this.Prefab.transform.rotation);
 	}
 }
