@@ -35,7 +35,7 @@ public virtual void  OnTriggerStay ( Collider  other  ){
 		float add = Mathf.SmoothDamp (transform.localPosition.y, My_Y+Max_Y, ref yVelocity, 0.5f);
 		Vector3 add2;
 		transform.localPosition= add2 = new Vector3(transform.localPosition.x, add, transform.localPosition.z);
-		 var t = Mathf.Cos(Time.time * Bals_Speed * 2 * 3.1415927f) * 0.5f + 0.5f;
+		 var t = Mathf.Cos(Time.time * Bals_Speed * 2 * Mathf.PI) * 0.5f + 0.5f;
 		for (var i = 0; i < Bals.Length; i++) {
 			 var zRot = -20 + Random.Range(0f, -20f) * t + 20 + Random.Range(0f, 20f) * (1 - t);
 			 Vector3 add3;
